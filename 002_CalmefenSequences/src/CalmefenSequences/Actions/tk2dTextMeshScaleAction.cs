@@ -1,0 +1,30 @@
+using CalmefenSequences.Core;
+using System;
+using UnityEngine;
+
+namespace CalmefenSequences.Actions
+{
+	[Serializable]
+	public class tk2dTextMeshScaleAction : SimpleCurvedAction<Vector3>
+	{
+		public tk2dTextMesh targetBaseSprite;
+
+		protected override Vector3 CurrentValue()
+		{
+			return targetBaseSprite.scale;
+		}
+
+		/// <summary>
+		/// Scales through the text mesh's own scale property, each axis linearly.
+		/// </summary>
+		protected override void ApplyValues(Vector3 from, Vector3 to, float time)
+		{
+			targetBaseSprite.scale = Vector3.Lerp(from, to, time);
+		}
+
+		public override float GetContentDuration()
+		{
+			return 1f;
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class DependencyViewManager : SceneResourceDependency<ViewManager> {
+	ApplicationSession _session;
+	
+	public DependencyViewManager (ApplicationSession pInOutSession) {
+		_session = pInOutSession;
+	}
+	
+	public override void Load ()
+	{
+		// Single mode swaps out every open scene for the Gui scene.
+		BeginSceneLoad ("Gui", false);
+	}
+	
+	protected override void SetResult (ViewManager pResult)
+	{
+		_session.viewManager = pResult;
+	}
+	public override bool isLoaded
+	{
+		// Loaded means a ViewManager was stored, whatever scene it came from.
+		get { return _session.viewManager != null; }
+	}
+}

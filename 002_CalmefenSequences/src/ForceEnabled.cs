@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Turns every listed object back on each frame, so disabling one elsewhere lasts at most one
+/// frame.
+/// </summary>
+public class ForceEnabled : MonoBehaviour
+{
+	public GameObject[] Objects;
+
+	void Update()
+	{
+		foreach (GameObject gameObject in this.Objects)
+		{
+			gameObject.SetActive(true);
+		}
+	}
+}

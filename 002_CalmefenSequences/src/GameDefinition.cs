@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class GameDefinition  {
+	public OpponentDefinition opponent;
+	public OpponentDefinition player;
+	public GameMode gameMode;
+	public Arena arena;
+
+	/// <summary>
+	/// Voice slot 0 is the player and slot 1 the opponent; both definitions must be set.
+	/// </summary>
+	public void SetVoices () {
+		
+		AudioInterface.GenericAction("SetVoice", 0, player.voice);
+		AudioInterface.GenericAction("SetVoice", 1, opponent.voice);		
+	}
+}

@@ -1,0 +1,15 @@
+using Hello;
+using Hello.Events;
+using Hello.TextInput;
+using Hello.Validation;
+using UnityEngine;
+using RenvaTra.Modules.StoreModules;
+using CalmefenSequences;
+
+/// <summary>
+/// A lock button that also carries which tournament it opens.
+/// </summary>
+public class TournamentButton : LockButton
+{
+	public int TournamentId;
+}

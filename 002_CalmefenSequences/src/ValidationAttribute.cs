@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Marker attribute with no data of its own.
+/// </summary>
+public class ValidationAttribute : PropertyAttribute
+{
+	public ValidationAttribute()
+	{
+		
+	}
+	
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using Hello.Sound;
+using CalmefenSequences;
+
+/// <summary>
+/// Uses ViewStoryPopup's behaviour unchanged.
+/// </summary>
+public class ViewNoMoreAds : ViewStoryPopup
+{	
+}
