@@ -19,28 +19,28 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         // but merging into an existing object keeps its old value when the sender's value is zero.
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
         val = obj.GamesLost;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
         val = obj.RoundsWon;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
         val = obj.RoundsLost;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
@@ -237,21 +237,21 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         val = obj.Number;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
         val = obj.Team;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
         val = obj.Character;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
@@ -261,7 +261,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         // keeps the existing value.
         if (locked)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(locked, dest);
         }
         
@@ -280,7 +280,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         // indistinguishable from an unset field.
         if((qos != default(global::FENVIBEXCloudService.NetworkQoS)))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::FENVIBEXCloudService.NetworkQoS qosValue = qos;
             // Each member is mapped explicitly to a fixed wire number: Good to 0, Poor to 1 and
             // Bad to 2. Reordering or renumbering the enum does not change the wire format, but
@@ -307,7 +307,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         val = obj.Rank;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
@@ -477,14 +477,14 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         val = obj.Team0Score;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
         val = obj.Team1Score;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
@@ -784,7 +784,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         val = obj.Hidden;
         if (val)
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteBoolean(val, dest);
         }
         
@@ -877,7 +877,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         val = obj.Kills;
         if (val != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
         }
         
@@ -885,7 +885,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         deaths = obj.Deaths;
         if (deaths != default(int))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt32(deaths, dest);
         }
         
@@ -893,7 +893,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         damageDone = obj.DamageDone;
         if (damageDone != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(damageDone, dest);
         }
         
@@ -901,7 +901,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         damageReceived = obj.DamageReceived;
         if (damageReceived != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(damageReceived, dest);
         }
         
@@ -909,7 +909,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         healingDone = obj.HealingDone;
         if (healingDone != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(healingDone, dest);
         }
         
@@ -917,7 +917,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         healingReceived = obj.HealingReceived;
         if (healingReceived != default(long))
         {
-            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
             global::ProtoBuf.ProtoWriter.WriteInt64(healingReceived, dest);
         }
         
@@ -1044,23 +1044,23 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.AccountMatchmakingStatus val, global::ProtoBuf.ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
-        // Nothing to Canceling map to 0 to 4. These numbers are the wire contract, independent of
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
+        // NotInMatchmakingPool to Reconnect map to 0 to 4. These numbers are the wire contract, independent of
         // the enum's declared values.
         switch (val) {
-            case global::FENVIBEXCloudService.AccountMatchmakingStatus.Nothing:
+            case global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::FENVIBEXCloudService.AccountMatchmakingStatus.Queued:
+            case global::FENVIBEXCloudService.AccountMatchmakingStatus.Queue:
                 global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::FENVIBEXCloudService.AccountMatchmakingStatus.Ready:
+            case global::FENVIBEXCloudService.AccountMatchmakingStatus.QueueSoloAuto:
                 global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case global::FENVIBEXCloudService.AccountMatchmakingStatus.Playing:
+            case global::FENVIBEXCloudService.AccountMatchmakingStatus.QueueGroupAuto:
                 global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
-            case global::FENVIBEXCloudService.AccountMatchmakingStatus.Canceling:
+            case global::FENVIBEXCloudService.AccountMatchmakingStatus.Reconnect:
                 global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
             
@@ -1078,19 +1078,19 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         val = default(global::FENVIBEXCloudService.AccountMatchmakingStatus);
         switch (raw) {
             case 0:
-                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Nothing;
+                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool;
                 break;
             case 1:
-                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Queued;
+                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Queue;
                 break;
             case 2:
-                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Ready;
+                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.QueueSoloAuto;
                 break;
             case 3:
-                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Playing;
+                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.QueueGroupAuto;
                 break;
             case 4:
-                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Canceling;
+                val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Reconnect;
                 break;
         default:
             source.ThrowEnumException(typeof(global::FENVIBEXCloudService.AccountMatchmakingStatus), raw);
@@ -1103,7 +1103,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.NetworkQoS val, global::ProtoBuf.ProtoWriter dest)
     {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
         switch (val) {
             case global::FENVIBEXCloudService.NetworkQoS.Good:
                 global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);

@@ -63,14 +63,14 @@ public sealed partial class ZalmeVex : TypeModel
         // cannot tell an explicit 0 Size from an absent one.
         if(val != (int)(0))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val, dest);
         }
         bool val2;
         val2 = (bool)(instance.Ranked);
         if(val2 != (bool)(false))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(val2, dest);
         }
         string val3;
@@ -84,7 +84,7 @@ public sealed partial class ZalmeVex : TypeModel
         val4 = (int)(instance.MatchmakingRating);
         if(val4 != (int)(0))
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val4, dest);
         }
         string val5;
@@ -197,7 +197,7 @@ public sealed partial class ZalmeVex : TypeModel
     }
 
     /// <summary>
-    /// Status and group are each optional, so an Off status with an empty group serializes to zero
+    /// Status and group are each optional, so a NotInMatchmakingPool status with an empty group serializes to zero
     /// bytes.
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingStatus instance, ProtoWriter dest)
@@ -205,21 +205,21 @@ public sealed partial class ZalmeVex : TypeModel
         if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingStatus)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingStatus), instance.GetType());
         global::FENVIBEXCloudService.AccountMatchmakingStatus val;
         val = (global::FENVIBEXCloudService.AccountMatchmakingStatus)(instance.Status);
-        // Off is the default and is never written. A reader that sees no field 1 leaves Status at
-        // whatever the new instance starts with, so Off should stay the zero-valued member for the
+        // NotInMatchmakingPool is the default and is never written. A reader that sees no field 1 leaves Status at
+        // whatever the new instance starts with, so NotInMatchmakingPool should stay the zero-valued member for the
         // round trip to hold.
-        if(val != global::FENVIBEXCloudService.AccountMatchmakingStatus.Off)
+        if(val != global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-            // Each enum member is mapped to an explicit wire number (Off 0, Queue 1, QueueSoloAuto
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+            // Each enum member is mapped to an explicit wire number (NotInMatchmakingPool 0, Queue 1, QueueSoloAuto
             // 2, QueueGroupAuto 3, Reconnect 4). Reordering or renumbering the C# enum does not
             // change the wire format, but a new member must be added both here and in the reader,
             // or writing it throws.
             switch (val)
             {
-                // This branch cannot be reached because Off is filtered out above. It keeps the
+                // This branch cannot be reached because NotInMatchmakingPool is filtered out above. It keeps the
                 // table complete if the default check changes.
-                case global::FENVIBEXCloudService.AccountMatchmakingStatus.Off:
+                case global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool:
                     ProtoWriter.WriteInt32(0, dest);
                     break;
                 case global::FENVIBEXCloudService.AccountMatchmakingStatus.Queue:
@@ -267,7 +267,7 @@ public sealed partial class ZalmeVex : TypeModel
                     switch (num2)
                     {
                         case 0:
-                            val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Off;
+                            val = global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool;
                             break;
                         case 1:
                             val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Queue;
@@ -311,7 +311,7 @@ public sealed partial class ZalmeVex : TypeModel
         val3 = (int)(instance.Timer);
         if(val3 != (int)(0))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val3, dest);
         }
     }
@@ -347,7 +347,7 @@ public sealed partial class ZalmeVex : TypeModel
         val4 = (bool)(instance.Allowed);
         if(val4 != (bool)(false))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(val4, dest);
         }
         string val5;
@@ -415,7 +415,7 @@ public sealed partial class ZalmeVex : TypeModel
         val8 = (bool)(instance.Custom);
         if(val8 != (bool)(false))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(val8, dest);
         }
     }
@@ -533,14 +533,14 @@ public sealed partial class ZalmeVex : TypeModel
         val11 = (bool)(instance.Ranked);
         if(val11 != (bool)(false))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(val11, dest);
         }
         int val12;
         val12 = (int)(instance.Size);
         if(val12 != (int)(0))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(val12, dest);
         }
     }

@@ -8,7 +8,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.LobbyGameRunning a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.LobbyGameRunning))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyGameRunning), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyGameRunning), a.GetType());
         {
             // A null PublicEndPoint is simply omitted. On read the property then keeps whatever
             // the instance already held.
@@ -71,7 +71,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.LobbyReadyCheck a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.LobbyReadyCheck))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyReadyCheck), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyReadyCheck), a.GetType());
         {
             bool key = a.Ready;
             // Default values are omitted to keep the message compact: false for Ready here, 0 for
@@ -151,7 +151,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.LobbyGameDone a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.LobbyGameDone))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyGameDone), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyGameDone), a.GetType());
         {
             int team0Score = a.Team0Score;
             if ((team0Score != 0))
@@ -248,7 +248,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.EndSubItem(token, b);
         }
         else if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.ChatMessage))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessage), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessage), a.GetType());
         {
             string s = a.Channel;
             if ((s != null))
@@ -387,7 +387,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.ChatMessageUser a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.ChatMessageUser))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageUser), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageUser), a.GetType());
         {
             string username = a.Username;
             if ((username != null))
@@ -487,7 +487,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.ChatMessageJoin a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.ChatMessageJoin))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageJoin), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageJoin), a.GetType());
     }
     /// <summary>
     /// Every field inside the 8200 sub-item is skipped. An empty sub-item still produces an
@@ -523,7 +523,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.ChatMessageLeave a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.ChatMessageLeave))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageLeave), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageLeave), a.GetType());
     }
     /// <summary>
     /// As with Join, all nested fields are skipped and an instance is always returned.
@@ -558,7 +558,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.CharacterStats a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.CharacterStats))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.CharacterStats), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.CharacterStats), a.GetType());
         {
             System.Guid guid = a.CharacterId;
             if ((guid != ((System.Guid)(System.Guid.Empty))))
@@ -650,11 +650,11 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.DialogModes a, ProtoBuf.ProtoWriter b)
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.Normal)))
+        if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.Info)))
             ProtoBuf.ProtoWriter.WriteInt32(0, b);
-        else if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.ConfirmCancel)))
+        else if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.Warning)))
             ProtoBuf.ProtoWriter.WriteInt32(1, b);
-        else if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.SingleButton)))
+        else if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.Error)))
             ProtoBuf.ProtoWriter.WriteInt32(2, b);
         else ProtoBuf.ProtoWriter.ThrowEnumException(b, ((FENVIBEXCloudService.DialogModes)(a)));
     }
@@ -667,11 +667,11 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
         FENVIBEXCloudService.DialogModes val = default(FENVIBEXCloudService.DialogModes);
         int num = b.ReadInt32();
         if (((num) == 0))
-            val = FENVIBEXCloudService.DialogModes.Normal;
+            val = FENVIBEXCloudService.DialogModes.Info;
         else if (((num) == 1))
-            val = FENVIBEXCloudService.DialogModes.ConfirmCancel;
+            val = FENVIBEXCloudService.DialogModes.Warning;
         else if (((num) == 2))
-            val = FENVIBEXCloudService.DialogModes.SingleButton;
+            val = FENVIBEXCloudService.DialogModes.Error;
         else b.ThrowEnumException(typeof(FENVIBEXCloudService.DialogModes), num);
         return val;
     }
@@ -682,7 +682,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.Feedback a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.Feedback))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.Feedback), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.Feedback), a.GetType());
         {
             string username = a.Username;
             if ((username != null))
@@ -819,7 +819,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     private static void Write(FENVIBEXCloudService.FriendListInvites.Invite a, ProtoBuf.ProtoWriter b)
     {
         if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.FriendListInvites.Invite))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.FriendListInvites.Invite), ((object)(a.GetType())));
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.FriendListInvites.Invite), a.GetType());
         {
             string username = a.Username;
             if ((username != null))
@@ -890,21 +890,21 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
         return a;
     }
     /// <summary>
-    /// Writes FriendStatus as fixed numbers 0 to 4, None through Blocked. Reordering the C# enum
+    /// Writes FriendStatus as fixed numbers 0 to 4, Unknown through Disconnected. Reordering the C# enum
     /// must not change these numbers, or existing peers will misread them. Unnamed values throw.
     /// </summary>
     private static void Write(FENVIBEXCloudService.FriendStatus a, ProtoBuf.ProtoWriter b)
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.None)))
+        if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Unknown)))
             ProtoBuf.ProtoWriter.WriteInt32(0, b);
-        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Online)))
+        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Unaccepted)))
             ProtoBuf.ProtoWriter.WriteInt32(1, b);
-        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Offline)))
+        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Accepted)))
             ProtoBuf.ProtoWriter.WriteInt32(2, b);
-        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Away)))
+        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Busy)))
             ProtoBuf.ProtoWriter.WriteInt32(3, b);
-        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Blocked)))
+        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Disconnected)))
             ProtoBuf.ProtoWriter.WriteInt32(4, b);
         else ProtoBuf.ProtoWriter.ThrowEnumException(b, ((FENVIBEXCloudService.FriendStatus)(a)));
     }
@@ -917,15 +917,15 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
         FENVIBEXCloudService.FriendStatus val = default(FENVIBEXCloudService.FriendStatus);
         int num = b.ReadInt32();
         if (((num) == 0))
-            val = FENVIBEXCloudService.FriendStatus.None;
+            val = FENVIBEXCloudService.FriendStatus.Unknown;
         else if (((num) == 1))
-            val = FENVIBEXCloudService.FriendStatus.Online;
+            val = FENVIBEXCloudService.FriendStatus.Unaccepted;
         else if (((num) == 2))
-            val = FENVIBEXCloudService.FriendStatus.Offline;
+            val = FENVIBEXCloudService.FriendStatus.Accepted;
         else if (((num) == 3))
-            val = FENVIBEXCloudService.FriendStatus.Away;
+            val = FENVIBEXCloudService.FriendStatus.Busy;
         else if (((num) == 4))
-            val = FENVIBEXCloudService.FriendStatus.Blocked;
+            val = FENVIBEXCloudService.FriendStatus.Disconnected;
         else b.ThrowEnumException(typeof(FENVIBEXCloudService.FriendStatus), num);
         return val;
     }

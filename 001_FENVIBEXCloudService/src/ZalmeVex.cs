@@ -6,7 +6,28 @@ using System.Collections.Generic;
 
 public sealed partial class ZalmeVex : TypeModel
 {
-	private static readonly Dictionary<Type, int> knownTypes;
+	private static readonly Dictionary<Type, int> knownTypes = new Dictionary<Type, int>
+	{
+		{ typeof(Authenticate), 0 }, { typeof(Dialog), 1 }, { typeof(KeepAlive), 2 }, { typeof(NewsListing), 3 },
+		{ typeof(NoticeListing), 4 }, { typeof(FeedbackSubmit), 5 }, { typeof(StatisticsListing), 6 },
+		{ typeof(FrameDump), 7 }, { typeof(Logout), 8 }, { typeof(FriendList), 9 }, { typeof(FriendListStatus), 10 },
+		{ typeof(FriendListInvites), 11 }, { typeof(FriendListRequest), 12 }, { typeof(FriendWhisper), 13 },
+		{ typeof(FriendInvite), 14 }, { typeof(MatchmakingSoloStart), 15 }, { typeof(MatchmakingCancel), 16 },
+		{ typeof(MatchmakingStatus), 17 }, { typeof(MatchmakingReconnectBegin), 18 },
+		{ typeof(MatchmakingReconnectEnd), 19 }, { typeof(MatchmakingGroupCreate), 20 },
+		{ typeof(MatchmakingGroupJoin), 21 }, { typeof(MatchmakingGroupLeave), 22 }, { typeof(MatchmakingGroupStart), 23 },
+		{ typeof(MatchmakingGroupInvite), 24 }, { typeof(MatchmakingGroupUpdate), 25 }, { typeof(LobbyMessage), 26 },
+		{ typeof(LobbyError), 27 }, { typeof(LobbyChatMessage), 28 }, { typeof(LobbyPickCharacter), 29 },
+		{ typeof(LobbyPlayerUpdate), 30 }, { typeof(LobbyOpen), 31 }, { typeof(LobbyCharacterSelect), 32 },
+		{ typeof(LobbyGameStarting), 33 }, { typeof(LobbyGameRunning), 34 }, { typeof(LobbyReadyCheck), 35 },
+		{ typeof(LobbyGameDone), 36 }, { typeof(ChatMessage), 37 }, { typeof(ChatMessageUser), 38 },
+		{ typeof(ChatMessageJoin), 39 }, { typeof(ChatMessageLeave), 40 }, { typeof(Message), 41 },
+		{ typeof(CharacterStats), 42 }, { typeof(DialogModes), 43 }, { typeof(Feedback), 44 },
+		{ typeof(FriendListInvites.Invite), 45 }, { typeof(FriendStatus), 46 }, { typeof(GameStats), 47 },
+		{ typeof(LobbyGameResult), 48 }, { typeof(LobbyPlayer), 49 }, { typeof(MatchResult), 50 }, { typeof(News), 51 },
+		{ typeof(Notice), 52 }, { typeof(PlayerStats), 53 }, { typeof(AccountMatchmakingStatus), 54 },
+		{ typeof(NetworkQoS), 55 }
+	};
 
 	/// <summary>
 	/// Writes only Authenticate's own four fields. A derived type is rejected rather than sent with

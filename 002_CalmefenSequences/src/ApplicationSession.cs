@@ -62,7 +62,7 @@ public class ApplicationSession
         coroutineRunner.Invoke(enumerator);
     }
 
-    public void GotoState(BaseState pState, bool pShowViewLoad = true)
+    public void GotoState(BaseState pState, bool immediate = true)
     {
         coroutineStopper.Invoke();
         if (pState != null)
@@ -72,7 +72,7 @@ public class ApplicationSession
             pState.session = this;
             IList<IDependency> dependencies = pState.GetDependencies();
             if (NeedsPreloader(dependencies))
-                _stateMachine.ChangeState(new StateLoad(pState, dependencies, this, pShowViewLoad));
+                _stateMachine.ChangeState(new StateLoad(pState, dependencies, this, immediate));
             else
                 _stateMachine.ChangeState(pState);
         }

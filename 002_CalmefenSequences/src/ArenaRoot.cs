@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using Hello.ArrayExtensions;
+using Hello;
 
 public class ArenaRoot : ValidatableGUIElement
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Hello.Validation;
-using Hello.Debug;
 
 //-------------------------------------------------------
 public class AudioDatabase : ValidatableScriptableObject 

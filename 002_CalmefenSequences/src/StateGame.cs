@@ -76,7 +76,7 @@ public partial class StateGame : BaseState
 		viewManager.RemoveAllActiveViews();
 		viewHud = viewManager.AddToActiveViews<ViewHud>();
 		
-		viewHud.StartNewGame (session.gameDefinition.gameMode == GameMode.Tutorial, (runner.localPlayerIndex == 0)? ViewHud.PlayerSide.Left: ViewHud.PlayerSide.Right );
+		viewHud.StartNewGame (session.gameDefinition.gameMode == GameMode.Tutorial, (runner.localPlayerIndex == 0)? ViewHud.PlayerSide.LEFT: ViewHud.PlayerSide.RIGHT );
 		previousCountDown = 0;
 		
 		viewHud.buttonWin.gameObject.SetActive(false);

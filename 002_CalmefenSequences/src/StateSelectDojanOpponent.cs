@@ -34,7 +34,7 @@ public class StateSelectDojanOpponent : BaseState
 		
 		view.EnableDojanSelectOpponentButtons();
 
-		// The arena cameras are switched off only once the view reaches Combined; see Update.
+		// The arena cameras are switched off only once the view is SHOWING; see Update.
 		enableArenaCameras = true;
 	}
 	
@@ -42,7 +42,7 @@ public class StateSelectDojanOpponent : BaseState
 	{
 		base.Update();
 
-		if (enableArenaCameras && viewManager.GetView<ViewSelectDojanOpponent>().state == ViewSelectDojanOpponent.State.Combined)
+		if (enableArenaCameras && viewManager.GetView<ViewSelectDojanOpponent>().state == View.State.SHOWING)
 		{
 			enableArenaCameras = false;
 			ArenaRoot.loadedArenaRoot.SetInGame(false);
@@ -93,8 +93,8 @@ public class StateSelectDojanOpponent : BaseState
 
 		Debug.Log("ChooseOpponentAndGotoPreGame");
 		AudioInterface.GenericAction(new object[]{ "StopMusic" });
-		// A difficulty of exactly 1 selects the junior mode.
-		GameMode gameMode = opponent.difficulty == 1f ? GameMode.DojangJunior : GameMode.Dojang;
+		// A difficulty of exactly 1 selects the tutorial.
+		GameMode gameMode = opponent.difficulty == 1f ? GameMode.Tutorial : GameMode.Solo;
 		session.gameDefinition = new GameDefinition
 		{
 			player = session.localPlayerStats.GetUserAvatarDefinition(),

@@ -100,7 +100,7 @@ public class StateSettings : BaseState
 			(result) =>
 			{
 				// Left is the "yes" button; input comes back whichever button was chosen.
-				if(result == ViewDialog.DialogResult.Left)
+				if(result == ViewDialog.DialogResult.Ok)
 				{
 					string email = Globalizer.GetLocalizedPhrase("home.feedback.email");
 					string subject = Globalizer.GetLocalizedPhrase("home.feedback.subject");
@@ -166,7 +166,7 @@ public class StateSettings : BaseState
 		
 		if(!HelloEveryplay.Instance.isRecordingSupported)
 		{
-			ViewWifiInfo.ShowPopup(viewManager, view, "everyplay.notsupported.title", "everyplay.notsupported.bread");
+			ViewStoryPopup.ShowPopup<ViewErrorPopup>(viewManager, view, "everyplay.notsupported.title", "everyplay.notsupported.bread");
 		}
 		else
 		{

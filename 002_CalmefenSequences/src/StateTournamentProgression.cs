@@ -102,7 +102,7 @@ public class StateTournamentProgression : BaseState
 		
 		if(enableArenaCameras)
 		{
-			if(viewManager.GetView<ViewTournamentProgression>().state == ViewTransitionGUI.State.Hidden)
+			if(viewManager.GetView<ViewTournamentProgression>().state == View.State.HIDING)
 			{
 				enableArenaCameras = false;
 				// SetInGame(false) turns on only the menu camera.

@@ -1,9 +1,7 @@
 #pragma warning disable CS1591, CS0612, NU1701
 using System;
-namespace FENVIBEXCloudService {
 
 
-using ProtoBuf = global::ProtoBuf;
 
 public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel {
 
@@ -402,12 +400,9 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel {
                         a = new FENVIBEXCloudService.FriendList();
                         ProtoBuf.ProtoReader.NoteObject((object)a, b);
                     }
-                    // Unlike the News and Notices readers, this run replaces Friends with the
-                    // names from the current run rather than appending, so if field 2 arrives in
-                    // separated runs only the last run survives.
                     string[] newval;
                     System.Collections.Generic.List<string> list;
-                    list = new System.Collections.Generic.List<string>();
+                    list = new System.Collections.Generic.List<string>(a.Friends ?? new string[0]);
                     int field = b.FieldNumber;
                     do {
                         list.Add(b.ReadString());
@@ -494,7 +489,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel {
                     }
                     FENVIBEXCloudService.FriendStatus[] newval;
                     System.Collections.Generic.List<FENVIBEXCloudService.FriendStatus> list;
-                    list = new System.Collections.Generic.List<FENVIBEXCloudService.FriendStatus>();
+                    list = new System.Collections.Generic.List<FENVIBEXCloudService.FriendStatus>(a.FriendsStatus ?? new FENVIBEXCloudService.FriendStatus[0]);
                     int field;
                     // A repeated enum may arrive either as one header per value or packed into one
                     // length-delimited block; the wire type of the current header decides which
@@ -567,8 +562,6 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel {
                         }
                         ProtoBuf.ProtoReader.EndSubItem(token, b);
                     }
-                    // As with Friends, each run of field 2 replaces FriendsStatus rather than
-                    // appending to it.
                     newval = new FENVIBEXCloudService.FriendStatus[list.Count];
                     list.CopyTo(newval, 0);
                     if (newval != null) a.FriendsStatus = newval;
@@ -608,7 +601,7 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel {
                 }
                 FENVIBEXCloudService.FriendListInvites.Invite[] newval;
                 System.Collections.Generic.List<FENVIBEXCloudService.FriendListInvites.Invite> list;
-                list = new System.Collections.Generic.List<FENVIBEXCloudService.FriendListInvites.Invite>();
+                list = new System.Collections.Generic.List<FENVIBEXCloudService.FriendListInvites.Invite>(a.Invites ?? new FENVIBEXCloudService.FriendListInvites.Invite[0]);
                 int field = b.FieldNumber;
                 do {
                     FENVIBEXCloudService.FriendListInvites.Invite item;
@@ -617,7 +610,6 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel {
                     ProtoBuf.ProtoReader.EndSubItem(token, b);
                     list.Add(item);
                 } while (b.TryReadFieldHeader(field));
-                // Invites likewise are replaced by each run rather than appended.
                 newval = new FENVIBEXCloudService.FriendListInvites.Invite[list.Count];
                 list.CopyTo(newval, 0);
                 if (newval != null) a.Invites = newval;
@@ -757,4 +749,3 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel {
     }
 }
 
-}
