@@ -1,5 +1,4 @@
 using UnityEngine;
-using tk2dAnim;
 
 //-------------------------------------------------------
 [RequireComponent(typeof(AmplifyColorBase))]

@@ -1,5 +1,4 @@
 using UnityEngine;
-using tk2dAnim;
 
 //-------------------------------------------------------
 public class AnimateColors : MonoBehaviour 

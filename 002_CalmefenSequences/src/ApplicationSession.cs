@@ -1,7 +1,6 @@
 using UnityEngine;
 using Hello.ApplicationStateMachine;
 using System;
-using fenvibex.utils;
 using System.Collections.Generic;
 using System.Collections;
 using Hello.Dependency;

@@ -1,5 +1,3 @@
-using Hello.Save;
-using tk2dAnim;
 using UnityEngine;
 
 //-------------------------------------------------------

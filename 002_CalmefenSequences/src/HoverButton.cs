@@ -1,5 +1,3 @@
-using Hello.Events;
-using Hello.Spring;
 using Hello.Validation;
 using UnityEngine;
 using CalmefenSequences;

@@ -1,6 +1,5 @@
 using FENVIBEXCloudService;
 using tkd;
-using tkd.serializer;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using Hello.Events;
 using Hello.Validation;
 using CalmefenSequences;
 using UnityEngine;

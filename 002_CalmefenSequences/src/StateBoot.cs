@@ -2,7 +2,6 @@ using UnityEngine;
 
 using System.Collections.Generic;
 using Hello.Dependency;
-using Symelor;
 
 public class StateBoot : BaseState
 {

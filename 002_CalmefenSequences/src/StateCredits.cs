@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Hello.Dependency;
-using Symelor;
 
 public class StateCredits : BaseState
     {

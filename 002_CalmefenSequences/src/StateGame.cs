@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Hello.Dependency;
-using Hello.UnityExtensions;
 using RenvaTra.ChainReaction;
 using tkd;
 

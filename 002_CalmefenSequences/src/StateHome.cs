@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Hello.UnityExtensions;
 using Hello.Dependency;
 using RenvaTra.ChainReaction;
 using tkd;

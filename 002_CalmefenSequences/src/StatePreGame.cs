@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Hello.Dependency;
-using tkd.serializer;
 using UnityEngine;
 
 /// <summary>

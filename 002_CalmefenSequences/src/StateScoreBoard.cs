@@ -1,6 +1,5 @@
 using Hello;
 using Hello.Dependency;
-using Hello.Http;
 using System;
 using System.Collections;
 using System.Collections.Generic;

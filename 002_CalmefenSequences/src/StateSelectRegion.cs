@@ -1,5 +1,4 @@
 using UnityEngine;
-using tkd.fenvibex.client;
 using System.Collections;
 
 /// <summary>

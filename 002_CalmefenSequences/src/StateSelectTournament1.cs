@@ -1,5 +1,4 @@
 using Hello.Dependency;
-using Hello.Save;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

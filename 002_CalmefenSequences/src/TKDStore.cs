@@ -1,5 +1,4 @@
 using UnityEngine;
-using RenvaTra.Modules.AnalyticsModules;
 using RenvaTra.Modules.StoreModules;
 
 public class TKDStore : StoreModule 

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using Hello.Ads;
 using RenvaTra.Modules;
-using RenvaTra.Modules.ComScoreModules;
 
 public class TkdAds
 {

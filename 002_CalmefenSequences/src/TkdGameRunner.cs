@@ -289,78 +289,78 @@ public partial class TkdGameRunner
     /// Maps each confirmed arena event to its sound and particle handlers; event types not listed
     /// are ignored.
     /// </summary>
-    private void HandleEvent(World w, Arena.Event ev)
+    private void HandleEvent(World w, tkd.State.Arena.Event ev)
     {
         switch (ev.EventType)
         {
-            case Arena.EventType.Hit:
+            case tkd.State.Arena.EventType.Hit:
                 OnHit(w, ev);
                 break;
-            case Arena.EventType.AttackBlock:
+            case tkd.State.Arena.EventType.AttackBlock:
                 OnHitBlocked(w, ev, 0);
                 break;
-            case Arena.EventType.AttackBlockFail:
+            case tkd.State.Arena.EventType.AttackBlockFail:
                 OnHitBlocked(w, ev, -1);
                 break;
-            case Arena.EventType.AttackBlockSuccess:
+            case tkd.State.Arena.EventType.AttackBlockSuccess:
                 OnHitBlocked(w, ev, 1);
                 break;
-            case Arena.EventType.AttackHit:
+            case tkd.State.Arena.EventType.AttackHit:
                 OnAttackHit(w, ev);
                 break;
-            case Arena.EventType.AttackBlocked:
+            case tkd.State.Arena.EventType.AttackBlocked:
                 OnAttackBlocked(w, ev);
                 break;
-            case Arena.EventType.AttackStarted:
+            case tkd.State.Arena.EventType.AttackStarted:
                 OnAttackStarted(w, ev);
                 break;
-            case Arena.EventType.AttackTeched:
+            case tkd.State.Arena.EventType.AttackTeched:
                 OnAttackTeched(w, ev);
                 break;
             // A tech start also plays the normal attack-start effects first.
-            case Arena.EventType.AttackStartedTech:
+            case tkd.State.Arena.EventType.AttackStartedTech:
                 OnAttackStarted(w, ev);
                 OnAttackStartedTech(w, ev);
                 break;
-            case Arena.EventType.FocusAttackStarted:
+            case tkd.State.Arena.EventType.FocusAttackStarted:
                 OnFocusAttackStarted(w, ev);
                 break;
-            case Arena.EventType.FocusAttacks:
+            case tkd.State.Arena.EventType.FocusAttacks:
                 OnFocusAttacks(w, ev);
                 break;
-            case Arena.EventType.ClinchStartedAttacker:
+            case tkd.State.Arena.EventType.ClinchStartedAttacker:
                 OnClinchStartedAttacker(w, ev);
                 break;
-            case Arena.EventType.ClinchPushAway:
+            case tkd.State.Arena.EventType.ClinchPushAway:
                 OnClinchPushAway(w, ev);
                 break;
-            case Arena.EventType.ClinchSwing:
+            case tkd.State.Arena.EventType.ClinchSwing:
                 OnClinchSwing(w, ev);
                 break;
         }
     }
 
-    private void OnClinchSwing(World w, Arena.Event ev)
+    private void OnClinchSwing(World w, tkd.State.Arena.Event ev)
     {
         AudioInterface.PlaySound("fx_Swing");
     }
 
-    private void OnClinchStartedAttacker(World w, Arena.Event ev)
+    private void OnClinchStartedAttacker(World w, tkd.State.Arena.Event ev)
     {
         AudioInterface.GenericAction("ResetChannel", "FocusFX");
         PlayFxOnPlayer(w, ev, "Particles/Clinch");
     }
 
-    private void OnAttackStartedTech(World w, Arena.Event ev)
+    private void OnAttackStartedTech(World w, tkd.State.Arena.Event ev)
     {
         PlayFxOnPlayer(w, ev, "Particles/TechAttacker");
     }
 
-    private void OnAttackTeched(World w, Arena.Event ev)
+    private void OnAttackTeched(World w, tkd.State.Arena.Event ev)
     {
     }
 
-    private void OnFocusAttackStarted(World w, Arena.Event ev)
+    private void OnFocusAttackStarted(World w, tkd.State.Arena.Event ev)
     {
         AudioInterface.PlaySound("fx_FocusCharge");
         AudioInterface.PlaySound("fx_FocusActivate");
@@ -368,7 +368,7 @@ public partial class TkdGameRunner
         PlayFxOnPlayer(w, ev, "Particles/FocusWindup");
     }
 
-    private void OnFocusAttacks(World w, Arena.Event ev)
+    private void OnFocusAttacks(World w, tkd.State.Arena.Event ev)
     {
         PlayFxOnPlayer(w, ev, "Particles/FocusBlast");
     }
@@ -377,7 +377,7 @@ public partial class TkdGameRunner
     /// Sets a freeze point 0.15 s of real time ahead and shakes the camera; PlayerCollider 0 picks
     /// the body effects, any other value the head effects.
     /// </summary>
-    private void OnHit(World w, Arena.Event ev)
+    private void OnHit(World w, tkd.State.Arena.Event ev)
     {
         freezeTime = Time.realtimeSinceStartup + 0.15f;
         TkdCamera.Shake(0.5f);
@@ -403,7 +403,7 @@ public partial class TkdGameRunner
     /// fx selects the variant: 0 is a plain block, -1 a failed block, 1 a successful block; other
     /// values do nothing.
     /// </summary>
-    private void OnHitBlocked(World w, Arena.Event ev, int fx)
+    private void OnHitBlocked(World w, tkd.State.Arena.Event ev, int fx)
     {
         switch (fx)
         {
@@ -423,7 +423,7 @@ public partial class TkdGameRunner
         }
     }
 
-    private void OnAttackHit(World w, Arena.Event ev)
+    private void OnAttackHit(World w, tkd.State.Arena.Event ev)
     {
         // Only a focus attack that lands resets the FocusFX channel and plays the focus swing.
         if (ArenaSim.GetPlayingMoveType(w, ev.Player) == MoveType.FocusAttack)
@@ -433,11 +433,11 @@ public partial class TkdGameRunner
         }
     }
 
-    private void OnAttackBlocked(World w, Arena.Event ev)
+    private void OnAttackBlocked(World w, tkd.State.Arena.Event ev)
     {
     }
 
-    private void OnAttackStarted(World w, Arena.Event ev)
+    private void OnAttackStarted(World w, tkd.State.Arena.Event ev)
     {
         PlayFxOnPlayer(w, ev, "Particles/Move");
 

@@ -1,6 +1,4 @@
 using Hello;
-using Hello.Events;
-using Hello.TextInput;
 using Hello.Validation;
 using UnityEngine;
 using RenvaTra.Modules.StoreModules;

@@ -1,4 +1,3 @@
-using Hello.Util;
 using Hello.Validation;
 using CalmefenSequences;
 using System;

@@ -1,8 +1,6 @@
 using Hello;
-using Hello.Localization;
 using Hello.Validation;
 using UnityEngine;
-using UnityEngine.UI;
 using CalmefenSequences;
 
 /// <summary>

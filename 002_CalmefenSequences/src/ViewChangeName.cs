@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using RenvaTra.Modules.RuntimeResources;
 
 /// <summary>
 /// View used to prompt the player to input a display name.

@@ -2,7 +2,6 @@ using UnityEngine;
 using RenvaTra.Modules.StoreModules;
 using UnityEngine.Purchasing;
 using System;
-using RenvaTra.Modules.RuntimeResources;
 
 public class ViewChooseBuyGameOrAdsPopup : View
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using tkd.Tkd.Components.TkdAssetBundles.Util;
 using tkd.net2;
 
 public class ViewDisconnected : View

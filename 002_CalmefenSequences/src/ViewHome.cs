@@ -1,9 +1,6 @@
 using UnityEngine;
 using System;
 
-using RenvaTra.Modules.ApplicationUpgrade;
-using tkd.Tkd.Components.TkdAssetBundles.Util;
-using RenvaTra.Modules.RuntimeResources;
 
 /// <summary>
 /// Main menu view, allow player to go to solo/multiplayer game, set his name and avatar, and go to the webpage

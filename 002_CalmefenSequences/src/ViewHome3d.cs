@@ -1,5 +1,4 @@
 using UnityEngine;
-using RenvaTra.Modules.RuntimeResources;
 
 public class ViewHome3d: View
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Hello.Validation;
-using RenvaTra.Modules.ApplicationUpgrade;
 
 /// <summary>
 /// Main menu background

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using Hello.Sound;
 using CalmefenSequences;
-using GameplayEntities;
-using Hello.Games.TaekwonDo;
 
 /// <summary>
 /// In-match screen that holds the two player status panels, the round and timer texts, the six

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Hello.Sound;
 using CalmefenSequences;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Hello.Sound;
 
 public class ViewPause : View
 {	

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Hello.Sound;
-using Hello.Games.TaekwonDo.Entities;
 using CalmefenSequences;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using System.Text;
-using Hello.Util;
 
 namespace RenvaTra.ChainReaction{
 	/// <summary>

@@ -1,0 +1,10 @@
+namespace Hello.Ads
+{
+	public enum AdsCallback
+	{
+		Finished,
+		Skipped,
+		Failed,
+		NoAds,
+	}
+}

@@ -1,0 +1,10 @@
+namespace Hello.Validation {
+	/// <summary>
+	/// Receives each lookup or validation outcome.
+	/// </summary>
+	public delegate void ValidationResultHandler( ValidationResult pResult );
+
+	public interface IValidatable {
+		void Validate( ValidationResultHandler pResultHandler );
+	}
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Globalization;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Does the engine's part for the Boot scene: creates its objects (Bootstrap, ApplicationRunner) and
+/// runs the player loop for the frames or seconds given, e.g. `BootHost 600` or `BootHost 10s`.
+/// Scenes are engine data and are not written, so every other scene the game loads stays empty.
+/// </summary>
+public static class Program
+{
+	public static int Main(string[] args)
+	{
+		string length = args.Length > 0 ? args[0] : "300";
+		SceneManager.sceneLoaded += (scene, mode) => Debug.Log("Scene " + scene.name + " loaded: engine data, not written here, so it holds no objects.");
+		GameObject boot = new GameObject("Boot");
+		boot.AddComponent<Bootstrap>();
+		boot.AddComponent<ApplicationRunner>();
+		if (length.EndsWith("s"))
+			Engine.RunSeconds(float.Parse(length.TrimEnd('s'), CultureInfo.InvariantCulture));
+		else
+			Engine.RunFrames(int.Parse(length, CultureInfo.InvariantCulture));
+		return 0;
+	}
+}
