@@ -25,7 +25,7 @@ namespace Tests
 			SceneManager.sceneLoaded += (scene, mode) =>
 			{
 				if (scene.name == "Gui") BuildGui();
-				else if (Enum.GetNames(typeof(Arena)).Contains(scene.name)) Build(typeof(ArenaRoot), scene.name);
+				else if (Enum.IsDefined(typeof(Arena), scene.name)) ((ArenaRoot)Build(typeof(ArenaRoot), scene.name)).arena = (Arena)Enum.Parse(typeof(Arena), scene.name);
 			};
 		}
 
@@ -39,14 +39,30 @@ namespace Tests
 
 		public static Component Build(Type type, string name)
 		{
-			Component component = new GameObject(name).AddComponent(type);
+			GameObject gameObject = new GameObject(name);
+			gameObject.SetActive(false);
+			if (type.IsSubclassOf(typeof(View)))
+			{
+				gameObject.AddComponent<Camera>();
+				gameObject.AddComponent<tk2dUICamera>();
+				Child(gameObject.transform, "Root");
+			}
+			Component component = gameObject.AddComponent(type);
 			Fill(component, 0);
+			gameObject.SetActive(true);
 			return component;
 		}
 
 		static Type Concrete(Type type)
 		{
 			return type.IsAbstract ? type.Assembly.GetTypes().FirstOrDefault(t => t.IsSubclassOf(type) && !t.IsAbstract) : type;
+		}
+
+		static Component Add(Transform at, Type type)
+		{
+			if (typeof(Button).IsAssignableFrom(type)) Child(at, "Text").gameObject.AddComponent<tk2dTextMesh>();
+			if (type == typeof(TkdAvatarNew)) Child(at, "Body").gameObject.AddComponent<SkinnedMeshRenderer>();
+			return at.gameObject.AddComponent(type);
 		}
 
 		static Transform Child(Transform parent, string name)
@@ -65,10 +81,22 @@ namespace Tests
 			foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 			{
 				if (field.GetValue(component) as UnityEngine.Object != null) continue;
+				if (field.FieldType.IsSubclassOf(typeof(ScriptableObject)) && !field.FieldType.IsAbstract)
+				{
+					ScriptableObject asset = ScriptableObject.CreateInstance(field.FieldType);
+					foreach (FieldInfo art in field.FieldType.GetFields().Where(f => f.FieldType.IsArray && f.FieldType.GetElementType().IsSubclassOf(typeof(UnityEngine.Object))))
+					{
+						Array one = Array.CreateInstance(art.FieldType.GetElementType(), 1);
+						one.SetValue(Resources.Load(field.Name, art.FieldType.GetElementType()), 0);
+						art.SetValue(asset, one);
+					}
+					field.SetValue(component, asset);
+					continue;
+				}
 				Type type = field.FieldType == typeof(GameObject) ? typeof(Transform) : Concrete(field.FieldType);
 				if (type == null || !typeof(Component).IsAssignableFrom(type) || type.IsSubclassOf(typeof(View))) continue;
 				Transform child = Child(component.transform, field.Name);
-				Component value = type == typeof(Transform) ? child : child.GetComponent(type) ?? child.gameObject.AddComponent(type);
+				Component value = type == typeof(Transform) ? child : child.GetComponent(type) ?? Add(child, type);
 				field.SetValue(component, field.FieldType == typeof(GameObject) ? (object)child.gameObject : value);
 				if (value != child) Fill(value, depth + 1);
 			}
@@ -76,7 +104,9 @@ namespace Tests
 			for (int i = 0; validatable != null && i < 100; i++)
 			{
 				FindComponentResult missing = null;
-				validatable.Validate(r => { if (missing == null && !r.success) missing = r as FindComponentResult; });
+				// A view may use an element right after looking it up, before it is there: the lookup has been reported by then.
+				try { validatable.Validate(r => { if (missing == null && !r.success) missing = r as FindComponentResult; }); }
+				catch (Exception) { }
 				if (missing == null) return;
 				Transform at = validatable.FindTransform(missing.searchPath);
 				if (at == null)
@@ -88,7 +118,7 @@ namespace Tests
 				if (missing.searchPath == "*") at = Child(validatable.transform, missing.componentType.Name);
 				Type type = Concrete(missing.componentType);
 				if (missing is FailedValidating) Fill(at.GetComponent(type), depth + 1);
-				else if (type != null && typeof(Component).IsAssignableFrom(type) && at.GetComponent(type) == null) Fill(at.gameObject.AddComponent(type), depth + 1);
+				else if (type != null && typeof(Component).IsAssignableFrom(type) && at.GetComponent(type) == null) Fill(Add(at, type), depth + 1);
 			}
 		}
 	}

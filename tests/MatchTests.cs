@@ -57,7 +57,7 @@ namespace Tests
 		static GameObject Avatar(string name) { return N(name, N("Body", typeof(SkinnedMeshRenderer)), typeof(TkdAvatarNew)); }
 		static GameObject Bar(string name) { return N(name, typeof(TiledProgressBar)); }
 
-		static GameObject View(Type view, params object[] parts)
+		static GameObject ViewObject(Type view, params object[] parts)
 		{
 			return N(view.Name, parts.Concat(new object[] { Seq("In"), Seq("Out"), N("Root"), typeof(Camera), typeof(tk2dUICamera), view }).ToArray());
 		}
@@ -74,19 +74,19 @@ namespace Tests
 			N("Dojang", N("Camera_MAIN", typeof(Camera), typeof(TkdCamera)), N("Camera_FX", typeof(Camera)), N("MenuCamera", typeof(Camera)),
 				N("Camera_GROUP", typeof(Animator)), typeof(ArenaRoot)).GetComponent<ArenaRoot>().arena = Arena.Dojang;
 			GameObject gui = N("Gui",
-				View(typeof(ViewPreGameBackground), Avatar("AvatarMesh0"), Avatar("AvatarMesh1"), Avatar("AIMeshOpponent"), N("# Sequences #", Seq("BringInPlayer"), Seq("BringInOpponent"))),
-				View(typeof(ViewPreGame), Txt("TitleText"), N("AnimatedLoadingSprite", typeof(tk2dSpriteAnimator)), Txt("StatusMessageText"), N("VSAnimated", typeof(tk2dSpriteAnimator)),
+				ViewObject(typeof(ViewPreGameBackground), Avatar("AvatarMesh0"), Avatar("AvatarMesh1"), Avatar("AIMeshOpponent"), N("# Sequences #", Seq("BringInPlayer"), Seq("BringInOpponent"))),
+				ViewObject(typeof(ViewPreGame), Txt("TitleText"), N("AnimatedLoadingSprite", typeof(tk2dSpriteAnimator)), Txt("StatusMessageText"), N("VSAnimated", typeof(tk2dSpriteAnimator)),
 					Txt("OpponentRankNumber"), Txt("PlayerRankNumber"), Txt("OpponentUsernameText"), Txt("PlayerUsernameText"), N("OpponentRankBoxBlue"), N("PlayerRankBoxRed"), Btn("ButtonBack")),
-				View(typeof(ViewHud), PlayerHud("Player0"), PlayerHud("Player1"), Txt("Time"), Txt("TextDebug"), Txt("Round"), Txt("RoundTitle"), N("round1", typeof(tk2dSprite)),
+				ViewObject(typeof(ViewHud), PlayerHud("Player0"), PlayerHud("Player1"), Txt("Time"), Txt("TextDebug"), Txt("Round"), Txt("RoundTitle"), N("round1", typeof(tk2dSprite)),
 					Txt("TextCountDown"), Txt("TextGoldenPoint"), Seq("FiveSecondsLeft"), Seq("GoldenPoint"), Btn("ButtonPause"), Btn("ButtonWin"), N("ConnectionUnstable"), Txt("ConnectionUnstableTxt"),
 					Hover("ButtonBlock"), Hover("ButtonRight"), Hover("ButtonLeft"), Hover("ButtonAttackHigh"), Hover("ButtonAttackLow"), Hover("ButtonFocus"),
 					Seq("CountDown"), Seq("Chong"), Seq("Hong"), Seq("Sijak"), Seq("Junbi"), Seq("Kooman")),
-				View(typeof(ViewPause), Btn("ButtonResume"), Btn("ButtonHome"), N("AnchorUpperCenter", Txt("Text"))),
-				View(typeof(ViewTutorial), N("ButtonIndicator", typeof(tk2dSlicedSprite)), Txt("TextTutorial"), N("TextBackgroundGroup"), N("TextBackgroundGroupUpperRight"),
+				ViewObject(typeof(ViewPause), Btn("ButtonResume"), Btn("ButtonHome"), N("AnchorUpperCenter", Txt("Text"))),
+				ViewObject(typeof(ViewTutorial), N("ButtonIndicator", typeof(tk2dSlicedSprite)), Txt("TextTutorial"), N("TextBackgroundGroup"), N("TextBackgroundGroupUpperRight"),
 					Btn("ButtonBack"), Btn("ButtonNext"), N("NextGroup"), Btn("ButtonOk"), Seq("TryIt"), Seq("Good")),
-				View(typeof(CoverUpView)),
-				View(typeof(ViewStoryPopup), Txt("TextTitle"), Txt("TextBread"), Btn("ButtonOk")),
-				View(typeof(ViewResult), Btn("ButtonOK"), Btn("ButtonOKDojang"), N("KeyGroup"), Btn("ButtonHome"), N("YouWin"), N("NoKeys"), Seq("ResultLose"), Seq("ResultWin"),
+				ViewObject(typeof(CoverUpView)),
+				ViewObject(typeof(ViewStoryPopup), Txt("TextTitle"), Txt("TextBread"), Btn("ButtonOk")),
+				ViewObject(typeof(ViewResult), Btn("ButtonOK"), Btn("ButtonOKDojang"), N("KeyGroup"), Btn("ButtonHome"), N("YouWin"), N("NoKeys"), Seq("ResultLose"), Seq("ResultWin"),
 					Btn("Dance1"), Btn("Dance2"), Btn("Dance3"), N("Player0", Txt("GameScore")), N("Player1", Txt("GameScore"))),
 				typeof(ViewManager));
 			ViewHud hud = gui.GetComponentInChildren<ViewHud>();
@@ -161,10 +161,11 @@ namespace Tests
 		{
 			Host host = BuildScene();
 			StartMatch(host, GameMode.FirstBoot, OpponentDatabase.Instance.Opponents[1]);
-			RunUntil(() => host.session.viewManager.ActiveViews.Contains(host.session.viewManager.GetView<ViewStoryPopup>()), 5000);
+			ViewStoryPopup popup = host.session.viewManager.GetView<ViewStoryPopup>();
+			RunUntil(() => popup.state == View.State.SHOWING, 5000);
 			Assert.Equal(0, host.entered.OfType<StateGame>().Single().Runner.confirmedState.Round);
 
-			Assert.True(Element<tk2dUIItem>("ButtonOk", host.session.viewManager.GetView<ViewStoryPopup>()).SimulateClick());
+			Assert.True(Element<tk2dUIItem>("ButtonOk", popup).SimulateClick());
 			RunUntil(() => host.states.currentState is StateEnterName, 600);
 			Assert.IsType<StateEnterName>(host.states.currentState);
 		}
@@ -174,11 +175,12 @@ namespace Tests
 		{
 			Host host = BuildScene();
 			StartMatch(host, GameMode.Tutorial, Opponent("Jae"));
-			RunUntil(() => host.states.currentState is StateGame, 600);
+			ViewTutorial tutorial = host.session.viewManager.GetView<ViewTutorial>();
+			RunUntil(() => tutorial.state == View.State.SHOWING, 600);
 			Assert.True(host.session.localPlayerStats.hasPlayedTutorial);
 
-			tk2dTextMesh instruction = Element<tk2dTextMesh>("TextTutorial", host.session.viewManager.GetView<ViewTutorial>());
-			Assert.True(Element<tk2dUIItem>("ButtonNext", host.session.viewManager.GetView<ViewTutorial>()).SimulateClick());
+			tk2dTextMesh instruction = Element<tk2dTextMesh>("TextTutorial", tutorial);
+			Assert.True(Element<tk2dUIItem>("ButtonNext", tutorial).SimulateClick());
 			string forward = instruction.text;
 			Assert.Equal(Globalizer.GetLocalizedPhrase("tutorial.forward"), forward);
 

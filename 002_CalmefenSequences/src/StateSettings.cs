@@ -99,7 +99,7 @@ public class StateSettings : BaseState
 		dialog.ShowLocalized(viewManager, "home.feedbackdialog.title", "home.feedbackdialog.body", "yes", "no",
 			(result) =>
 			{
-				// Left is the "yes" button; input comes back whichever button was chosen.
+				// Ok is the "yes" button; input comes back whichever button was chosen.
 				if(result == ViewDialog.DialogResult.Ok)
 				{
 					string email = Globalizer.GetLocalizedPhrase("home.feedback.email");

@@ -8,9 +8,7 @@ public class ViewHomeBackground : View
 {
     protected override void OnValidateGUIElement(ValidationResultHandler pResultHandler)
     {
-        // Hands validation to the base component check; this view has no elements of its own to
-        // look up.
-        base.OnValidateComponent(pResultHandler);
+        // This view has no elements of its own to look up.
     }
 
     protected override void OnViewEnabled()

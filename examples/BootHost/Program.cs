@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Does the engine's part for the Boot scene: creates its objects (Bootstrap, ApplicationRunner) and
+/// Does the engine's part for the Boot scene: creates its objects (Bootstrap, ApplicationRunner, the TextStatus label, whose text it prints) and
 /// runs the player loop for the frames or seconds given, e.g. `BootHost 600` or `BootHost 10s`.
 /// Scenes are engine data and are not written, so every other scene the game loads stays empty.
 /// </summary>
@@ -17,10 +17,16 @@ public static class Program
 		GameObject boot = new GameObject("Boot");
 		boot.AddComponent<Bootstrap>();
 		boot.AddComponent<ApplicationRunner>();
-		if (length.EndsWith("s"))
-			Engine.RunSeconds(float.Parse(length.TrimEnd('s'), CultureInfo.InvariantCulture));
-		else
-			Engine.RunFrames(int.Parse(length, CultureInfo.InvariantCulture));
+		tk2dTextMesh status = new GameObject("TextStatus").AddComponent<tk2dTextMesh>();
+		string shown = status.text;
+		float seconds = length.EndsWith("s") ? float.Parse(length.TrimEnd('s'), CultureInfo.InvariantCulture) : float.MaxValue;
+		int frames = length.EndsWith("s") ? int.MaxValue : int.Parse(length, CultureInfo.InvariantCulture);
+		for (int frame = 0; frame < frames && Time.time < seconds; frame++)
+		{
+			Engine.RunFrames(1);
+			if (status != null && status.text != shown)
+				Debug.Log("TextStatus: " + (shown = status.text));
+		}
 		return 0;
 	}
 }

@@ -41,7 +41,7 @@ namespace CalmefenSequences
 				float start = action.startTime;
 				float end = start + action.duration;
 				bool reached = forward
-					? start <= to && (end > from || false)
+					? start <= to && (end > from || (closedFrom && end >= from))
 					: end >= to && (start < from || (closedFrom && start <= from));
 				if (!reached && !action.active) {
 					continue;

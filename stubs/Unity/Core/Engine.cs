@@ -69,7 +69,8 @@ namespace UnityEngine
 		/// Destroys every object and starts Time and the scenes afresh.
 		public static void Reset()
 		{
-			foreach (GameObject g in objects.ToArray()) if (!g.destroyed && g.transform.parent == null) g.DestroyNow();
+			for (int pass = 0; pass < 3 && objects.Count > 0; pass++)
+				foreach (GameObject g in objects.ToArray()) if (!g.destroyed && g.transform.parent == null) g.DestroyNow();
 			objects.Clear();
 			behaviours.Clear();
 			coroutines.Clear();

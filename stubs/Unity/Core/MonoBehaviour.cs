@@ -56,7 +56,7 @@ namespace UnityEngine
 		internal static MethodInfo Find(Type type, string name, int args)
 		{
 			if (methods.TryGetValue((type, name, args), out MethodInfo m)) return m;
-			for (Type t = type; m == null && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject) && t != typeof(Object); t = t.BaseType)
+			for (Type t = type; m == null && t != null && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject) && t != typeof(Object); t = t.BaseType)
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (mi.Name == name && mi.GetParameters().Length == args && !mi.ContainsGenericParameters) { m = mi; break; }
 			return methods[(type, name, args)] = m;

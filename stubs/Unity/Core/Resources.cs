@@ -48,35 +48,31 @@ namespace UnityEngine
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			Type t = systemTypeInstance;
-			string key = path + "|" + t.FullName;
-			if (cache.TryGetValue(key, out Object hit) && hit) return hit;
-			return cache[key] = LoadUncached(path, t);
-		}
-
-		static Object LoadUncached(string path, Type t)
-		{
-			string f;
+			string f, name = Path.GetFileName(path);
 			if ((t.IsAssignableFrom(typeof(ScriptableObject)) || typeof(ScriptableObject).IsAssignableFrom(t)) && (f = File(path, ".asset.json")) != null)
 			{
-				using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllText(f)))
-					return BuildAsset(doc.RootElement, t, Path.GetFileName(path));
+				Object so = Cached(f, () => { using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllText(f))) return BuildAsset(doc.RootElement, t, name); });
+				return t.IsInstanceOfType(so) ? so : null;
 			}
 			if ((t.IsAssignableFrom(typeof(GameObject)) || typeof(Component).IsAssignableFrom(t)) && (f = File(path, ".prefab.json")) != null)
 			{
-				GameObject prefab;
-				using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllText(f)))
-					prefab = BuildPrefab(doc.RootElement, Path.GetFileName(path));
+				var prefab = (GameObject)Cached(f, () => { using (JsonDocument doc = JsonDocument.Parse(System.IO.File.ReadAllText(f))) return BuildPrefab(doc.RootElement, name); });
 				return t.IsAssignableFrom(typeof(GameObject)) ? prefab : prefab.GetComponent(t);
 			}
 			if (t.IsAssignableFrom(typeof(TextAsset)) && (f = textExtensions.Select(e => File(path, e)).FirstOrDefault(x => x != null)) != null)
-				return new TextAsset(System.IO.File.ReadAllBytes(f)) { name = Path.GetFileName(path) };
+				return Cached(f, () => new TextAsset(System.IO.File.ReadAllBytes(f)) { name = name });
 			if (t.Namespace == "UnityEngine" && artTypes.Contains(t.Name))
-			{
-				var art = (Object)Activator.CreateInstance(t, true);
-				art.name = Path.GetFileName(path);
-				return art;
-			}
+				return Cached(path + "|" + t.Name, () => { Object art = Object.Create(t); art.name = name; return art; });
 			return null;
+		}
+
+		/// The same object for every load of one asset, as the engine gives.
+		static Object Cached(string key, Func<Object> make)
+		{
+			if (cache.TryGetValue(key, out Object hit) && hit) return hit;
+			Object made = make();
+			if (made != null) cache[key] = made;
+			return made;
 		}
 
 		static Type FindType(string name)

@@ -15,7 +15,7 @@ namespace UnityEngine.SceneManagement
 		SceneManager.Entry entry { get { return SceneManager.Get(handle); } }
 		public string name { get { return entry?.name; } }
 		public bool isLoaded { get { return entry != null && entry.loaded; } }
-		public GameObject[] GetRootGameObjects()
+		internal GameObject[] GetRootGameObjects()
 		{
 			int h = handle;
 			return Engine.LiveObjects().Where(g => g.transform.parent == null && g.sceneHandle == h).ToArray();

@@ -13,14 +13,14 @@ namespace UnityEngine
 	{
 		const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
-		/// The fields the engine serializes: public or [SerializeField], not [NonSerialized], of a serializable type;
-		/// engine-side classes (this assembly) keep all their fields.
+		/// The fields the engine serializes: not [NonSerialized]; public or [SerializeField], of a serializable type;
+		/// engine-side classes (this assembly) keep all their other fields.
 		internal static IEnumerable<FieldInfo> SerializedFields(Type type)
 		{
 			for (Type t = type; t != null && t != typeof(object) && t != typeof(Object) && t != typeof(Component)
 				&& t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(ScriptableObject); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(Fields))
-					if (!f.IsLiteral && (IsEngine(f) || !f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly
+					if (!f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute)) && (IsEngine(f) || !f.IsInitOnly
 						&& (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && IsSerializable(f.FieldType)))
 						yield return f;
 		}

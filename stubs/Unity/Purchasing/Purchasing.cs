@@ -51,19 +51,17 @@ namespace UnityEngine.Purchasing
 	public class ProductDefinition
 	{
 		public string id { get; private set; }
-		public ProductType type { get; private set; }
 
-		public ProductDefinition(string id, ProductType type)
+		public ProductDefinition(string id)
 		{
 			this.id = id;
-			this.type = type;
 		}
 	}
 
 	/// <summary>The store's listing of a product; the stand-in store lists no prices.</summary>
 	public class ProductMetadata
 	{
-		public string localizedPriceString { get; internal set; } = string.Empty;
+		public string localizedPriceString { get; private set; } = string.Empty;
 	}
 
 	public class Product
@@ -128,7 +126,7 @@ namespace UnityEngine.Purchasing
 
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
 		{
-			products.Add(new ProductDefinition(id, type));
+			products.Add(new ProductDefinition(id));
 			return this;
 		}
 
