@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Does the engine's part for the Boot scene: creates its objects (Bootstrap, ApplicationRunner, the TextStatus label, whose text it prints) and
+/// Does the engine's part for the Boot scene: creates its objects (Bootstrap, ApplicationRunner, AudioHandler, the TextStatus label, whose text it prints) and
 /// runs the player loop for the frames or seconds given, e.g. `BootHost 600` or `BootHost 10s`.
 /// Scenes are engine data and are not written, so every other scene the game loads stays empty.
 /// </summary>
@@ -17,6 +17,7 @@ public static class Program
 		GameObject boot = new GameObject("Boot");
 		boot.AddComponent<Bootstrap>();
 		boot.AddComponent<ApplicationRunner>();
+		new GameObject("AudioHandler").AddComponent<AudioHandler>();
 		tk2dTextMesh status = new GameObject("TextStatus").AddComponent<tk2dTextMesh>();
 		string shown = status.text;
 		float seconds = length.EndsWith("s") ? float.Parse(length.TrimEnd('s'), CultureInfo.InvariantCulture) : float.MaxValue;
