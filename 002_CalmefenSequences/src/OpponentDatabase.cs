@@ -49,13 +49,13 @@ public class OpponentDatabase : ValidatableScriptableObject
 	public bool isValid()
 	{
         bool valid = ValidateOpponentArray(Opponents);
-        valid |= ValidateOpponentArray(OpponentsIran);
-        valid |= ValidateOpponentArray(OpponentsMexico);
-        valid |= ValidateOpponentArray(OpponentsKorea);
-        valid |= ValidateOpponentArray(OpponentsUSA);
-        valid |= ValidateOpponentArray(OpponentsShanghai);
-        valid |= ValidateOpponentArray(OpponentsTanzania);
-        valid |= ValidateOpponentArray(OpponentsRio);
+        valid &= ValidateOpponentArray(OpponentsIran);
+        valid &= ValidateOpponentArray(OpponentsMexico);
+        valid &= ValidateOpponentArray(OpponentsKorea);
+        valid &= ValidateOpponentArray(OpponentsUSA);
+        valid &= ValidateOpponentArray(OpponentsShanghai);
+        valid &= ValidateOpponentArray(OpponentsTanzania);
+        valid &= ValidateOpponentArray(OpponentsRio);
         return valid;
 	}
 
@@ -113,7 +113,7 @@ public class OpponentDatabase : ValidatableScriptableObject
             case Arena.Tanzania:
                 return OpponentsTanzania;
             case Arena.Rio:
-                return OpponentsTanzania;
+                return OpponentsRio;
             default:
                 return Opponents;
         }

@@ -118,7 +118,7 @@ public class StateBoot : BaseState
     public override IList<IDependency> GetDependencies()
     {
         List<IDependency> dependencies = new List<IDependency>();
-        dependencies.Add(new DependencyLanguage(session, language));
+        dependencies.Add(new DependencyLanguage(session, languageOverride));
         return dependencies;
     }
     #endregion
