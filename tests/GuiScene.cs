@@ -49,6 +49,10 @@ namespace Tests
 			}
 			Component component = gameObject.AddComponent(type);
 			Fill(component, 0);
+			// Made again on the finished children, so that what it caches on its first validation is whole, as in a scene.
+			UnityEngine.Object.DestroyImmediate(component);
+			component = gameObject.AddComponent(type);
+			Fill(component, 0);
 			gameObject.SetActive(true);
 			return component;
 		}

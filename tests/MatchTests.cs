@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Threading;
-using CalmefenSequences;
 using FENVIBEXCloudService;
 using Hello.ApplicationStateMachine;
 using tkd;
@@ -42,59 +41,14 @@ namespace Tests
 			void Update() { states.Update(); }
 		}
 
-		static GameObject N(string name, params object[] parts)
-		{
-			var go = new GameObject(name);
-			foreach (GameObject child in parts.OfType<GameObject>()) child.transform.parent = go.transform;
-			foreach (Type t in parts.OfType<Type>()) go.AddComponent(t);
-			return go;
-		}
-
-		static GameObject Seq(string name) { return N(name, typeof(CalmefenSequencePlayer)); }
-		static GameObject Txt(string name) { return N(name, typeof(tk2dTextMesh)); }
-		static GameObject Btn(string name) { return N(name, Seq("Down"), Seq("Up"), Txt("Text"), typeof(Button)); }
-		static GameObject Hover(string name) { return N(name, Seq("Down"), Seq("Up"), typeof(HoverButton)); }
-		static GameObject Avatar(string name) { return N(name, N("Body", typeof(SkinnedMeshRenderer)), typeof(TkdAvatarNew)); }
-		static GameObject Bar(string name) { return N(name, typeof(TiledProgressBar)); }
-
-		static GameObject ViewObject(Type view, params object[] parts)
-		{
-			return N(view.Name, parts.Concat(new object[] { Seq("In"), Seq("Out"), N("Root"), typeof(Camera), typeof(tk2dUICamera), view }).ToArray());
-		}
-
-		static GameObject PlayerHud(string name)
-		{
-			return N(name, Txt("Name"), Txt("Score"), Bar("StaminaBarCurrentMax"), Bar("StaminaBarCurrentAmount"), N("ScoreFlag", typeof(tk2dSpriteAnimator)),
-				Seq("StaminaLow"), Seq("HitAnimation"), Seq("ScoreEffect"), Seq("Score1Points"), Seq("Score2Points"), Seq("Score3Points"), Seq("Score4Points"), typeof(PlayerHud));
-		}
-
-		/// <summary>What the Dojang and Gui scenes hold for a match: the arena root and the views of the match states.</summary>
+		/// <summary>The Dojang arena and the Gui scene as a match finds them loaded.</summary>
 		static Host BuildScene()
 		{
-			N("Dojang", N("Camera_MAIN", typeof(Camera), typeof(TkdCamera)), N("Camera_FX", typeof(Camera)), N("MenuCamera", typeof(Camera)),
-				N("Camera_GROUP", typeof(Animator)), typeof(ArenaRoot)).GetComponent<ArenaRoot>().arena = Arena.Dojang;
-			GameObject gui = N("Gui",
-				ViewObject(typeof(ViewPreGameBackground), Avatar("AvatarMesh0"), Avatar("AvatarMesh1"), Avatar("AIMeshOpponent"), N("# Sequences #", Seq("BringInPlayer"), Seq("BringInOpponent"))),
-				ViewObject(typeof(ViewPreGame), Txt("TitleText"), N("AnimatedLoadingSprite", typeof(tk2dSpriteAnimator)), Txt("StatusMessageText"), N("VSAnimated", typeof(tk2dSpriteAnimator)),
-					Txt("OpponentRankNumber"), Txt("PlayerRankNumber"), Txt("OpponentUsernameText"), Txt("PlayerUsernameText"), N("OpponentRankBoxBlue"), N("PlayerRankBoxRed"), Btn("ButtonBack")),
-				ViewObject(typeof(ViewHud), PlayerHud("Player0"), PlayerHud("Player1"), Txt("Time"), Txt("TextDebug"), Txt("Round"), Txt("RoundTitle"), N("round1", typeof(tk2dSprite)),
-					Txt("TextCountDown"), Txt("TextGoldenPoint"), Seq("FiveSecondsLeft"), Seq("GoldenPoint"), Btn("ButtonPause"), Btn("ButtonWin"), N("ConnectionUnstable"), Txt("ConnectionUnstableTxt"),
-					Hover("ButtonBlock"), Hover("ButtonRight"), Hover("ButtonLeft"), Hover("ButtonAttackHigh"), Hover("ButtonAttackLow"), Hover("ButtonFocus"),
-					Seq("CountDown"), Seq("Chong"), Seq("Hong"), Seq("Sijak"), Seq("Junbi"), Seq("Kooman")),
-				ViewObject(typeof(ViewPause), Btn("ButtonResume"), Btn("ButtonHome"), N("AnchorUpperCenter", Txt("Text"))),
-				ViewObject(typeof(ViewTutorial), N("ButtonIndicator", typeof(tk2dSlicedSprite)), Txt("TextTutorial"), N("TextBackgroundGroup"), N("TextBackgroundGroupUpperRight"),
-					Btn("ButtonBack"), Btn("ButtonNext"), N("NextGroup"), Btn("ButtonOk"), Seq("TryIt"), Seq("Good")),
-				ViewObject(typeof(CoverUpView)),
-				ViewObject(typeof(ViewStoryPopup), Txt("TextTitle"), Txt("TextBread"), Btn("ButtonOk")),
-				ViewObject(typeof(ViewResult), Btn("ButtonOK"), Btn("ButtonOKDojang"), N("KeyGroup"), Btn("ButtonHome"), N("YouWin"), N("NoKeys"), Seq("ResultLose"), Seq("ResultWin"),
-					Btn("Dance1"), Btn("Dance2"), Btn("Dance3"), N("Player0", Txt("GameScore")), N("Player1", Txt("GameScore"))),
-				typeof(ViewManager));
-			ViewHud hud = gui.GetComponentInChildren<ViewHud>();
-			hud.SoundJunbi = hud.SoundSijak = hud.SoundHong = hud.SoundChong = hud.SoundKooman = ScriptableObject.CreateInstance<AudioSetting>();
-			hud.SoundJunbi.Clips = new[] { Resources.Load<AudioClip>("Sounds/Referee") };
+			((ArenaRoot) GuiScene.Build(typeof(ArenaRoot), "Dojang")).arena = Arena.Dojang;
+			ViewManager gui = GuiScene.BuildGui();
 			Host host = new GameObject("Host").AddComponent<Host>();
 			Engine.RunFrames(1);
-			host.session.viewManager = gui.GetComponent<ViewManager>();
+			host.session.viewManager = gui;
 			return host;
 		}
 
