@@ -155,7 +155,7 @@ namespace Tests
 			var runner = new TkdGameRunner();
 			runner.Setup(new tkd_game.GameConfig { mode = tkd_game.GameConfig.Mode.Network }, new TkdGameRunnerAvatarSetup(), new TkdGameRunnerNetworkSetup
 			{
-				LocalPeer = localPeer, RemotePeer = remotePeer, LocalPlayer = player, LocalAddress = new IPEndPoint(IPAddress.Any, 0), RemoteAddress = remote,
+				LocalPeer = localPeer, RemotePeer = remotePeer, LocalPlayer = player, LocalAddress = new IPEndPoint(IPAddress.Loopback, 0), RemoteAddress = remote,
 			});
 			return runner;
 		}

@@ -165,7 +165,7 @@ public class CloudServer
 		c.Group = Guid.NewGuid();
 		c.Size = s.Size;
 		Send(c, new MatchmakingStatus { Status = AccountMatchmakingStatus.QueueSoloAuto, Group = c.Group, ResponseKey = s.ResponseKey });
-		var other = _queue.FirstOrDefault(q => q.Size == s.Size);
+		var other = _queue.FirstOrDefault(q => q.Size == s.Size && q.Account.Id != c.Account.Id);
 		if (other == null) { _queue.Add(c); return; }
 		_queue.Remove(other);
 		var l = new Lobby { Members = new[] { other, c }, Ids = new[] { other.Account.Id, c.Account.Id } };
