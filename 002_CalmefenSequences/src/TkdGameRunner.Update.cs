@@ -87,8 +87,10 @@ public partial class TkdGameRunner
         if (!resourcesCache.TryGetValue(name, out prefab))
         {
             prefab = Resources.Load(name) as GameObject;
+            resourcesCache[name] = prefab;
         }
 
+        if (prefab == null) return;
         UnityEngine.Object.Destroy(UnityEngine.Object.Instantiate(prefab, position, Quaternion.identity), 3f);
     }
 }

@@ -47,7 +47,6 @@ namespace UnityEngine
 			if (!fields.TryGetValue(fieldName, out object v)) throw new AndroidJavaException("java.lang.NoSuchFieldError: " + fieldName + " in " + className);
 			return (FieldType)v;
 		}
-		public void Set<FieldType>(string fieldName, FieldType val) { fields[fieldName] = val; }
 
 		public void Call(string methodName, params object[] args) { Invoke(methodName, args); }
 		public ReturnType Call<ReturnType>(string methodName, params object[] args) { return (ReturnType)Invoke(methodName, args); }

@@ -17,6 +17,7 @@ namespace UnityEngine
 	public class AnimationState
 	{
 		readonly Animation owner;
+		readonly AnimationClip clip;
 		bool _enabled;
 		float _speed = 1f, baseTime, baseAt;
 		WrapMode _wrapMode;
@@ -26,7 +27,6 @@ namespace UnityEngine
 			this.owner = owner; this.clip = clip; this.name = name;
 		}
 
-		public AnimationClip clip { get; private set; }
 		public string name { get; set; }
 		public float weight { get; set; }
 		public float length { get { return clip != null ? clip.length : 0f; } }
@@ -47,7 +47,6 @@ namespace UnityEngine
 		public bool enabled { get { Settle(); return _enabled; } set { Settle(); if (value == _enabled) return; float t = Raw; _enabled = value; Rebase(t); } }
 		public float speed { get { return _speed; } set { Settle(); float t = Raw; _speed = value; Rebase(t); } }
 		public float time { get { Settle(); return Raw; } set { Settle(); Rebase(value); } }
-		public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
 	}
 
 	public class Animation : Behaviour, IEnumerable
@@ -84,10 +83,7 @@ namespace UnityEngine
 		}
 
 		public bool isPlaying { get { foreach (AnimationState s in States.Values) if (s.enabled) return true; return false; } }
-		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
-		/// Plays the default clip (false when there is none).
-		public bool Play() { return m_Animation != null && Play(m_Animation.name); }
 		/// Plays that state from its start, stopping the others.
 		public bool Play(string animation)
 		{
@@ -99,8 +95,6 @@ namespace UnityEngine
 			s.enabled = true;
 			return true;
 		}
-		public void Stop() { foreach (AnimationState s in States.Values) { s.enabled = false; s.time = 0f; } }
-		public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
 		/// Applies the states' current poses; there is no skeleton to pose here.
 		public void Sample() { }
 	}

@@ -1,13 +1,11 @@
-// Stands in for the Unity engine: ParticleSystem. It emits over its duration in player-loop time (Time.time at its
-// playback speed) and counts the particles emitted; nothing is drawn. Play, Stop and Clear reach its child systems too,
-// as the engine's do.
+// Stands in for the Unity engine: ParticleSystem. It plays over its duration in player-loop time (Time.time at its
+// playback speed); no particle is made or drawn. Play and Stop reach its child systems too, as the engine's do.
 namespace UnityEngine
 {
 	public class ParticleSystem : Component
 	{
 		[System.NonSerialized] bool playing;
 		[System.NonSerialized] float baseTime, baseAt;
-		[System.NonSerialized] int emitted;
 		float _speed = 1f;
 
 		public float duration { get; set; } = 5f;
@@ -24,14 +22,12 @@ namespace UnityEngine
 			set { Rebase(Mathf.Max(0f, value)); }
 		}
 		public bool isPlaying { get { return playing && (loop || Raw < duration); } }
-		public int particleCount { get { return emitted; } }
 
 		ParticleSystem[] All { get { return GetComponentsInChildren<ParticleSystem>(true); } }
 
 		public void Play() { foreach (ParticleSystem p in All) p.PlayOwn(); }
 		void PlayOwn() { if (isPlaying) return; if (!loop && Raw >= duration) baseTime = 0f; playing = true; Rebase(baseTime); }
 		public void Stop() { foreach (ParticleSystem p in All) { p.playing = false; p.baseTime = 0f; } }
-		public void Clear() { foreach (ParticleSystem p in All) p.emitted = 0; }
-		public void Emit(int count) { emitted += count; }
+		public void Clear() { }
 	}
 }

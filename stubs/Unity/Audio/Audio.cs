@@ -1,21 +1,12 @@
 // Stands in for the Unity engine: AudioSource (plays its clip for the clip's length in player-loop time: Time.time),
-// AudioClip (a blank clip with a length, no samples), AudioReverbFilter and AudioChorusFilter. No sound is made.
+// AudioClip (a blank clip: no samples, 0 s long), AudioReverbFilter and AudioChorusFilter. No sound is made.
 namespace UnityEngine
 {
 	public class AudioClip : Object
 	{
 		protected AudioClip() { }
 
-		public int samples { get; private set; }
-		public int channels { get; private set; } = 1;
-		public int frequency { get; private set; } = 44100;
-		public float length { get { return frequency > 0 ? (float)samples / frequency : 0f; } }
-
-		/// A clip of lengthSamples samples at frequency Hz (lengthSamples / frequency seconds long).
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
-		{
-			return new AudioClip { name = name, samples = lengthSamples, channels = channels, frequency = frequency };
-		}
+		public float length { get { return 0f; } }
 	}
 
 	public class AudioSource : Behaviour

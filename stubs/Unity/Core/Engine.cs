@@ -60,12 +60,6 @@ namespace UnityEngine
 			behaviours.RemoveAll(b => b.destroyed);
 		}
 
-		/// Sends OnApplicationPause(paused) to every active script, as the device does when the app goes to or comes back from the background.
-		public static void SetApplicationPause(bool paused)
-		{
-			foreach (MonoBehaviour b in behaviours.ToArray()) if (b.isOn) b.Send("OnApplicationPause", paused);
-		}
-
 		/// Destroys every object and starts Time and the scenes afresh.
 		public static void Reset()
 		{

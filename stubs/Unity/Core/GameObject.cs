@@ -24,7 +24,6 @@ namespace UnityEngine
 			if (!asset) { sceneHandle = SceneManagement.SceneManager.ActiveHandle; Engine.Register(this); }
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public Transform transform { get { return (Transform)components[0]; } }
 		public string tag { get; set; } = "Untagged";
 		public int layer { get; set; }
@@ -54,7 +53,7 @@ namespace UnityEngine
 		{
 			if (componentType == typeof(Transform)) return null;
 			foreach (RequireComponent rc in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1 })
 					if (req != null && GetComponent(req) == null) AddComponent(req);
 			var c = (Component)Create(componentType);
 			c.go = this;
@@ -86,10 +85,8 @@ namespace UnityEngine
 			return SelfAndDescendants(includeInactive).SelectMany(g => g.GetComponents(type)).ToArray();
 		}
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray(); }
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public Component GetComponentInChildren(Type type, bool includeInactive = false) { return GetComponentsInChildren(type, includeInactive).FirstOrDefault(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
-		public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
 		public Component GetComponentInParent(Type type) { return SelfAndAncestors(false).SelectMany(g => g.GetComponents(type)).FirstOrDefault(); }
 		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
 

@@ -1,8 +1,8 @@
-// Stands in for the Unity engine: the device's on-screen keyboard. Only one is open at a time; the user's typing,
-// submitting and cancelling are done through SimulateType, SimulateDone and SimulateCancel.
+// Stands in for the Unity engine: the device's on-screen keyboard. Only one is open at a time; the user's typing and
+// submitting are done through SimulateType and SimulateDone; it is never cancelled.
 namespace UnityEngine
 {
-	public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+	public enum TouchScreenKeyboardType { Default, ASCIICapable }
 
 	public class TouchScreenKeyboard
 	{
@@ -15,13 +15,13 @@ namespace UnityEngine
 		bool _active;
 		public string text { get; set; }
 		public bool done { get; private set; }
-		public bool wasCanceled { get; private set; }
+		public bool wasCanceled { get { return false; } }
 		public TouchScreenKeyboardType type { get; private set; }
 		public string placeholder { get; private set; }
 		public bool active
 		{
 			get { return _active; }
-			set { _active = value; if (value) { open = this; done = wasCanceled = false; } else if (open == this) open = null; }
+			set { _active = value; if (value) { open = this; done = false; } else if (open == this) open = null; }
 		}
 
 		public static bool hideInput { get; set; }
@@ -44,16 +44,12 @@ namespace UnityEngine
 		/// The user types: the open keyboard's text becomes this.
 		public static void SimulateType(string text) { if (open != null) open.text = text; }
 		/// The user presses the keyboard's done key: it closes.
-		public static void SimulateDone() { Close(false); }
-		/// The user dismisses the keyboard: it closes cancelled.
-		public static void SimulateCancel() { Close(true); }
-		static void Close(bool cancel)
+		public static void SimulateDone()
 		{
 			TouchScreenKeyboard k = open;
 			if (k == null) return;
 			k.active = false;
 			k.done = true;
-			k.wasCanceled = cancel;
 		}
 	}
 }

@@ -3,14 +3,13 @@ using System;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
+	public enum WrapMode { Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
 
 	[Serializable]
 	public struct Keyframe
 	{
 		public float time, value, inTangent, outTangent;
 
-		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0f; }
 		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
 	}
 
@@ -18,13 +17,9 @@ namespace UnityEngine
 	public class AnimationCurve
 	{
 		public Keyframe[] keys;
-		public WrapMode preWrapMode = WrapMode.ClampForever;
-		public WrapMode postWrapMode = WrapMode.ClampForever;
 
 		public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; Array.Sort(this.keys, (a, b) => a.time.CompareTo(b.time)); }
 		public AnimationCurve() : this(new Keyframe[0]) { }
-
-		public int length { get { return keys.Length; } }
 
 		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
 		{
@@ -36,9 +31,7 @@ namespace UnityEngine
 		{
 			if (keys == null || keys.Length == 0) return 0f;
 			if (keys.Length == 1) return keys[0].value;
-			float start = keys[0].time, end = keys[keys.Length - 1].time, span = end - start;
-			if (time < start) time = Wrap(time, start, span, preWrapMode);
-			else if (time > end) time = Wrap(time, start, span, postWrapMode);
+			time = Mathf.Clamp(time, keys[0].time, keys[keys.Length - 1].time);
 			int i = 0;
 			while (i < keys.Length - 2 && time > keys[i + 1].time) i++;
 			Keyframe k0 = keys[i], k1 = keys[i + 1];
@@ -48,14 +41,6 @@ namespace UnityEngine
 			float t = (time - k0.time) / dt, t2 = t * t, t3 = t2 * t;
 			float m0 = k0.outTangent * dt, m1 = k1.inTangent * dt;
 			return (2f * t3 - 3f * t2 + 1f) * k0.value + (t3 - 2f * t2 + t) * m0 + (-2f * t3 + 3f * t2) * k1.value + (t3 - t2) * m1;
-		}
-
-		static float Wrap(float time, float start, float span, WrapMode mode)
-		{
-			if (span <= 0f) return start;
-			if (mode == WrapMode.Loop) return start + Mathf.Repeat(time - start, span);
-			if (mode == WrapMode.PingPong) return start + Mathf.PingPong(time - start, span);
-			return Mathf.Clamp(time, start, start + span);
 		}
 	}
 }

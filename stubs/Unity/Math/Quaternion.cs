@@ -36,7 +36,6 @@ namespace UnityEngine
 			Vector3 u = Vector3.Cross(f, r);
 			return FromBasis(r, u, f);
 		}
-		public static Quaternion LookRotation(Vector3 forward) { return LookRotation(forward, Vector3.up); }
 
 		static Quaternion FromBasis(Vector3 r, Vector3 u, Vector3 f)
 		{

@@ -1,10 +1,10 @@
-// Stands in for the Unity engine: Camera (its settings, and the screen/world mapping of an orthographic or perspective
+// Stands in for the Unity engine: Camera (its settings, and the screen-to-world mapping of an orthographic or perspective
 // camera drawing to the whole Screen or its target texture), with TransparencySortMode and DepthTextureMode.
 // Nothing is drawn.
 namespace UnityEngine
 {
-	public enum TransparencySortMode { Default, Perspective, Orthographic, CustomAxis }
-	[System.Flags] public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2, MotionVectors = 4 }
+	public enum TransparencySortMode { Default }
+	[System.Flags] public enum DepthTextureMode { None = 0, Depth = 1 }
 
 	public class Camera : Behaviour
 	{
@@ -34,13 +34,6 @@ namespace UnityEngine
 			Vector2 half = HalfSize(s.z);
 			Vector3 local = new Vector3((s.x / PixelWidth * 2f - 1f) * half.x, (s.y / PixelHeight * 2f - 1f) * half.y, s.z);
 			return transform.position + transform.rotation * local;
-		}
-		/// A world point on the screen (pixels, z = distance in front of the camera).
-		public Vector3 WorldToScreenPoint(Vector3 p)
-		{
-			Vector3 local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
-			Vector2 half = HalfSize(local.z);
-			return new Vector3((local.x / half.x * 0.5f + 0.5f) * PixelWidth, (local.y / half.y * 0.5f + 0.5f) * PixelHeight, local.z);
 		}
 	}
 }

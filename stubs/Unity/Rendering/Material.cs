@@ -1,5 +1,5 @@
-// Stands in for the Unity engine: Material (its named floats, colours, vectors, textures and texture offsets/scales
-// kept by name), Texture, RenderTexture and Mesh. No pixels are drawn.
+// Stands in for the Unity engine: Material (its named floats, colours, textures and texture offsets/scales kept by
+// name; vectors are not kept), Texture, RenderTexture and Mesh. No pixels are drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -8,22 +8,19 @@ namespace UnityEngine
 	{
 		Dictionary<string, float> floats = new Dictionary<string, float>();
 		Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		Dictionary<string, Vector4> vectors = new Dictionary<string, Vector4>();
 		Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
 		Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>(), scales = new Dictionary<string, Vector2>();
 
 		protected Material() { }
 		public Material(Material source) { CopyPropertiesFromMaterial(source); name = source.name; }
 
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 
 		public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public Color GetColor(string name) { return colors.TryGetValue(name, out Color v) ? v : new Color(0f, 0f, 0f, 0f); }
 		public void SetColor(string name, Color value) { colors[name] = value; }
-		public Vector4 GetVector(string name) { return vectors.TryGetValue(name, out Vector4 v) ? v : Vector4.zero; }
-		public void SetVector(string name, Vector4 value) { vectors[name] = value; }
+		public void SetVector(string name, Vector4 value) { }
 		Texture GetTexture(string name) { return textures.TryGetValue(name, out Texture v) ? v : null; }
 		void SetTexture(string name, Texture value) { textures[name] = value; }
 		public Vector2 GetTextureOffset(string name) { return offsets.TryGetValue(name, out Vector2 v) ? v : Vector2.zero; }
@@ -35,7 +32,6 @@ namespace UnityEngine
 		{
 			floats = new Dictionary<string, float>(m.floats);
 			colors = new Dictionary<string, Color>(m.colors);
-			vectors = new Dictionary<string, Vector4>(m.vectors);
 			textures = new Dictionary<string, Texture>(m.textures);
 			offsets = new Dictionary<string, Vector2>(m.offsets);
 			scales = new Dictionary<string, Vector2>(m.scales);
@@ -70,7 +66,7 @@ namespace UnityEngine
 		public int height { get; set; }
 	}
 
-	public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Default = 7 }
+	public enum RenderTextureFormat { ARGB32 = 0 }
 
 	public class RenderTexture : Texture
 	{

@@ -14,7 +14,7 @@ public class tk2dSpriteAnimationFrame
 [Serializable]
 public class tk2dSpriteAnimationClip
 {
-	public enum WrapMode { Loop, LoopSection, Once, PingPong, RandomFrame, RandomLoop, Single }
+	public enum WrapMode { Loop, Once = 2, Single = 6 }
 
 	public string name = "Default";
 	public tk2dSpriteAnimationFrame[] frames = new tk2dSpriteAnimationFrame[0];
@@ -53,7 +53,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	}
 
 	public bool Playing { get { Settle(); return playing; } }
-	public bool IsPlaying(string name) { return Playing && current.name == name; }
 	public float ClipTimeSeconds { get { Settle(); float fps = Fps; return fps > 0f ? RawFrames / fps : 0f; } }
 
 	/// Plays the current clip, or the default one, from its start (a clip already playing goes on).

@@ -39,7 +39,7 @@ public class tk2dSpriteCollectionData : MonoBehaviour
 [RequireComponent(typeof(MeshRenderer))]
 public class tk2dBaseSprite : MonoBehaviour, ILocalBounds
 {
-	public enum Anchor { LowerLeft, LowerCenter, LowerRight, MiddleLeft, MiddleCenter, MiddleRight, UpperLeft, UpperCenter, UpperRight }
+	public enum Anchor { LowerLeft, MiddleCenter = 4 }
 
 	[SerializeField] tk2dSpriteCollectionData collection;
 	[SerializeField] protected Color _color = Color.white;
@@ -53,7 +53,6 @@ public class tk2dBaseSprite : MonoBehaviour, ILocalBounds
 	}
 	public Color color { get { return _color; } set { _color = value; } }
 	public Vector3 scale { get { return _scale; } set { _scale = value; } }
-	public tk2dSpriteDefinition CurrentSprite { get { return Collection.IsValidSpriteId(_spriteId) ? Collection.spriteDefinitions[_spriteId] : null; } }
 
 	public bool SetSprite(string spriteName) { _spriteId = Collection.GetSpriteIdByName(spriteName); return true; }
 	public bool SetSprite(tk2dSpriteCollectionData newCollection, int newSpriteId) { Collection = newCollection; _spriteId = newSpriteId; return Collection.IsValidSpriteId(newSpriteId); }
@@ -77,7 +76,8 @@ public class tk2dBaseSprite : MonoBehaviour, ILocalBounds
 
 public class tk2dSprite : tk2dBaseSprite { }
 
-public class tk2dSlicedSprite : tk2dBaseSprite
+/// A sprite drawn at its own dimensions (sliced or tiled).
+public abstract class tk2dSizedSprite : tk2dBaseSprite
 {
 	[SerializeField] Vector2 _dimensions = new Vector2(50f, 50f);
 	[SerializeField] Anchor _anchor = Anchor.LowerLeft;
@@ -87,12 +87,6 @@ public class tk2dSlicedSprite : tk2dBaseSprite
 	protected override Anchor Pivot { get { return _anchor; } }
 }
 
-public class tk2dTiledSprite : tk2dBaseSprite
-{
-	[SerializeField] Vector2 _dimensions = new Vector2(50f, 50f);
-	[SerializeField] Anchor _anchor = Anchor.LowerLeft;
+public class tk2dSlicedSprite : tk2dSizedSprite { }
 
-	public Vector2 dimensions { get { return _dimensions; } set { _dimensions = value; } }
-	protected override Vector2 Size { get { return _dimensions; } }
-	protected override Anchor Pivot { get { return _anchor; } }
-}
+public class tk2dTiledSprite : tk2dSizedSprite { }

@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace UnityEngine
 {
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { LowerLeft = 6 }
 }
 
 public class tk2dFontData : MonoBehaviour

@@ -1,7 +1,7 @@
 // Stands in for 2D Toolkit (third-party engine-side code): tk2dCamera, tk2dUICamera, tk2dUIManager, tk2dUIItem and
-// tk2dUIScrollableArea. There is no pointer here: a touch on an item is made with tk2dUIItem.SimulateDown/
-// SimulateRelease/SimulateClick, and it reaches the item as the toolkit's input would: only while the item is active
-// and enabled, the UI manager (if there is one) is enabled, and the tk2dUICamera the item is under (if any) is enabled.
+// tk2dUIScrollableArea. There is no pointer here: a tap on an item is made with tk2dUIItem.SimulateClick, and it
+// reaches the item as the toolkit's input would: only while the item is active and enabled, the UI manager (if there
+// is one) is enabled, and the tk2dUICamera the item is under (if any) is enabled.
 using System;
 using UnityEngine;
 
@@ -33,9 +33,7 @@ public class tk2dUIManager : MonoBehaviour
 
 public class tk2dUIItem : MonoBehaviour
 {
-	[field: NonSerialized] public event Action OnDown, OnUp, OnClick, OnRelease;
-
-	[field: NonSerialized] public bool IsPressed { get; private set; }
+	[field: NonSerialized] public event Action OnDown, OnUp, OnClick;
 
 	/// Whether a touch would reach this item now.
 	bool CanReceiveTouch
@@ -50,26 +48,15 @@ public class tk2dUIItem : MonoBehaviour
 		}
 	}
 
-	/// A finger goes down on the item: OnDown. False when the touch does not reach it.
-	public bool SimulateDown()
+	/// A tap on the item: OnDown, OnUp, then OnClick. False when the touch does not reach it.
+	public bool SimulateClick()
 	{
-		if (IsPressed || !CanReceiveTouch) return false;
-		IsPressed = true;
+		if (!CanReceiveTouch) return false;
 		OnDown?.Invoke();
-		return true;
-	}
-	/// The finger lifts: OnUp, then OnClick if it lifts over the item, then OnRelease.
-	public bool SimulateRelease(bool overItem = true)
-	{
-		if (!IsPressed) return false;
-		IsPressed = false;
 		OnUp?.Invoke();
-		if (overItem) { OnClick?.Invoke(); }
-		OnRelease?.Invoke();
+		OnClick?.Invoke();
 		return true;
 	}
-	/// A tap on the item: down and release over it. False when the touch does not reach it.
-	public bool SimulateClick() { return SimulateDown() && SimulateRelease(true); }
 }
 
 public class tk2dUIScrollableArea : MonoBehaviour

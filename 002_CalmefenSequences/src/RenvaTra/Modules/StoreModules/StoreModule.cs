@@ -133,11 +133,6 @@ namespace RenvaTra.Modules.StoreModules
 			this.extensions = extensions;
 		}
 
-		public void OnInitializeFailed(InitializationFailureReason error)
-		{
-			Debug.LogWarning("Store initialization failed: " + error);
-		}
-
 		public PurchaseProcessingResult ProcessPurchase(PurchaseEventArgs args)
 		{
 			Action<PurchaseEventArgs> callback = onPurchased;
