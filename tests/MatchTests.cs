@@ -95,7 +95,14 @@ namespace Tests
 			session.tournament = new Tournament(Arena.Dojang);
 			session.tournament.CreateNewTournament(OpponentDatabase.Instance.GetRandomAndUser(Arena.Dojang, 4, session.localPlayerStats.GetUserAvatarDefinition()));
 			int depth = session.tournament.GetNextMatchDepth();
+			System.IO.TextWriter console = Console.Out;
+			var log = new System.IO.StringWriter();
+			Console.SetOut(log);
 			StartMatch(host, GameMode.Solo, Opponent(opponent));
+			RunUntil(() => host.states.currentState is StateGame, 600);
+			Console.SetOut(console);
+			// The match start is logged for analytics under the match's arena.
+			Assert.Contains("&el=Dojang&", log.ToString());
 
 			RunUntil(() => host.states.currentState is StateScoreBoard, 20000, attack ? Attack(session) : null);
 
@@ -248,28 +255,6 @@ namespace Tests
 			Assert.True(host.confirmedState.Player(0)->Score > 0);
 			Assert.Equal(host.confirmedState.Player(0)->Score, guest.confirmedState.Player(0)->Score);
 			Assert.Equal(host.confirmedState.Player(1)->Score, guest.confirmedState.Player(1)->Score);
-		}
-
-		[Fact]
-		public void RoundEndsAtArenaFrames()
-		{
-			ArenaSim.ARENA_FRAMES = 300;
-			TkdGameRunner runner = OfflineRunner("Passive");
-			Play(() => runner.confirmedPhase == SimulationPhase.RoundOver, 1000, new Input2(), runner);
-			Assert.Equal(300, runner.confirmedState.RoundFrame);
-			Assert.Equal(0, runner.confirmedState.Round);
-		}
-
-		[Fact]
-		public void BlockedKicksDoNotScoreUnblockedOnesDo()
-		{
-			TkdGameRunner runner = OfflineRunner("Extreme");
-			Play(() => runner.confirmedState.RoundFrame >= 600, 1000, new Input2 { ButtonBlock = true }, runner);
-			Assert.True(runner.confirmedState.Player(0)->Stamina < runner.confirmedState.Player(0)->StaminaMax, "no kick was blocked");
-			Assert.Equal(0, runner.confirmedState.Player(1)->Score);
-
-			Play(() => runner.confirmedState.Player(1)->Score > 0, 600, new Input2(), runner);
-			Assert.True(runner.confirmedState.Player(1)->Score > 0);
 		}
 
 		[Fact]

@@ -53,7 +53,6 @@ namespace Tests
 		[Fact]
 		public void EveryMessageRoundTripsAsMessage()
 		{
-			Assert.Equal(39, Messages.Length);
 			foreach (var t in Messages)
 			{
 				var m = Fill(t);

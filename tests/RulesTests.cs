@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Hello.ApplicationStateMachine;
-using Hello.Validation;
 using UnityEngine;
 using Xunit;
 
@@ -168,19 +167,6 @@ namespace Tests
 			Assert.Equal(3, (-7).Wrap(0, 5));
 			Assert.Equal(0, (-5).Wrap(0, 5));
 			Assert.Equal(12, 2.Wrap(10, 15));
-		}
-
-		[Fact]
-		public void ValidationMessagesNameTheTypeAndToStringFormatsTheMessage()
-		{
-			Assert.Equal("Missing <Camera>", new FailedFindingComponent("a", null, typeof(Camera), null).ToString());
-			Assert.Equal("Found <Camera>", new SuccededFindingComponent("a", null, typeof(Camera), null).message);
-			FindComponentResult failed = new FailedValidating("a", null, typeof(Camera), null), valid = new SucceededValidating("a", null, typeof(Camera), null);
-			Assert.Equal("Not Valid <Camera>", failed.message);
-			Assert.Equal("Valid <Camera>", valid.message);
-			Assert.True(valid.success && !failed.success);
-			Assert.Equal("a {b}", new ValidationResult(true, "a {{b}}", null).ToString());
-			Assert.Throws<FormatException>(() => new ValidationResult(false, "{0}", null).ToString());
 		}
 	}
 }

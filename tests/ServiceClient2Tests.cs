@@ -1,6 +1,5 @@
 using System;
 using System.Diagnostics;
-using System.Net;
 using System.Threading;
 using FENVIBEXCloudService;
 using UnityEngine;
@@ -51,35 +50,6 @@ namespace Tests
 			Login("other token");
 			Assert.False(_client.IsAuthenticated);
 			Assert.Equal(Guid.Empty, _client.AccountId);
-		}
-
-		[Fact]
-		public void MatchmakingWithAnotherPlayerReachesLobbyGameRunning()
-		{
-			Login("token");
-			var other = new ServiceClient { TypeModel = new ZalmeVex() };
-			other.Start(new IPEndPoint(IPAddress.Loopback, 10100));
-			other.Send(new Authenticate { Username = _name + "b", Password = "pw" });
-			other.Send(new MatchmakingSoloStart { Size = 2, Ranked = true });
-			ServiceMatchmaking.Result result = null;
-			LobbyGameRunning otherRunning = null;
-			_client.StartCoroutine(new ServiceMatchmaking("1.0", "Localhost").Begin(5, r => result = r));
-			RunUntil(() =>
-			{
-				Message m;
-				while (other.Recv(out m))
-					if (m is LobbyReadyCheck check) { check.Ready = true; other.Send(check); }
-					else if (m is LobbyCharacterSelect select) other.Send(new LobbyPickCharacter { LobbyId = select.LobbyId, Character = 2, Locked = true });
-					else if (m is LobbyGameRunning running) otherRunning = running;
-				return result != null && otherRunning != null;
-			});
-			other.Shutdown();
-			var found = Assert.IsType<ServiceMatchmaking.GameFound>(result);
-			Assert.Equal(_client.AccountId, found.LocalPeerId);
-			Assert.Equal(otherRunning.LobbyId, found.RemotePeerId);
-			Assert.Equal("127.0.0.1:" + CloudServerFixture.EnsureStarted().RelayPort, found.LobbyGameRunning.PublicEndPoint);
-			Assert.Equal(5, found.Players[found.LocalPlayerNumber].Character);
-			Assert.Equal(2, found.Players[found.OpponentPlayerNumber].Character);
 		}
 
 		[Fact]

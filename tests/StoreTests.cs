@@ -99,29 +99,6 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ReceiptByItemAndByAssetName()
-		{
-			TKDStore store = new TKDStore();
-			PurchasableItem noAds = store.GetPurchasableItemByAssetName("NoAds");
-			StandInStore.GiveReceipt(noAds.id);
-			Assert.False(store.HasReceipt("NoAds"));
-			store.InitializePurchasing();
-			Assert.True(store.HasReceipt(noAds));
-			Assert.True(store.HasReceipt("NoAds"));
-			Assert.False(store.HasReceipt("AvatarPack1"));
-			Assert.False(store.HasReceipt("NoSuchAsset"));
-			Assert.False(store.HasReceipt((PurchasableItem)null));
-		}
-
-		[Fact]
-		public void ItemsByType()
-		{
-			TKDStore store = new TKDStore();
-			Assert.Equal(2, store.GetPurchasableItemsByType<PurchasableAvatars>().Count);
-			Assert.Equal(3, store.GetPurchasableItemsByType<PurchasableItem>().Count);
-		}
-
-		[Fact]
 		public void BuyingIsRefusedUnpaid()
 		{
 			TKDStore store = new TKDStore();

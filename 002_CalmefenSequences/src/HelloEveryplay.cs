@@ -1,6 +1,5 @@
 /// <summary>
-/// Gameplay video recording. The recording service is a device service not built here, so
-/// recording is not supported and there is never a recording to stop.
+/// Gameplay video recording, through the recording plugin.
 /// </summary>
 public class HelloEveryplay
 {
@@ -8,10 +7,11 @@ public class HelloEveryplay
 
 	public bool isRecordingSupported
 	{
-		get { return false; }
+		get { return Everyplay.IsRecordingSupported(); }
 	}
 
 	public void StopRecording()
 	{
+		Everyplay.StopRecording();
 	}
 }

@@ -46,6 +46,7 @@ public partial class StateGame : BaseState
 
 	public override void Begin ()
 	{
+		arena = session.gameDefinition.arena;
 		session.gameDefinition.SetVoices();
 		
 		switch(session.gameDefinition.gameMode)

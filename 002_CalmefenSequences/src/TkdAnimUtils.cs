@@ -52,8 +52,6 @@ public static class TkdAnimUtils
     public static void Apply(TkdAvatarNew avatar, Anim anim, int frame)
     {
         AnimFrame f = anim.frames[frame];
-        avatar.anim = anim;
-        avatar.frame = frame;
         avatar.body.localPosition = new Vector3(0f, f.y, f.x);
     }
 }

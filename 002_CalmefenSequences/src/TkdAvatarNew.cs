@@ -6,8 +6,6 @@ using UnityEngine;
 public class TkdAvatarNew : MonoBehaviour
 {
     public int avatarId = -1;
-    public tkd.Anim anim;
-    public int frame;
     public Color rimColor = Color.gray;
 
     public Material[] materials { get; private set; }

@@ -34,7 +34,6 @@ public class CloudServer
 	readonly Dictionary<string, Account> _accounts = new Dictionary<string, Account>();
 	readonly List<Conn> _conns = new List<Conn>(), _queue = new List<Conn>();
 	readonly Dictionary<Guid, Lobby> _lobbies = new Dictionary<Guid, Lobby>();
-	readonly List<Feedback> _feedback = new List<Feedback>();
 	readonly News[] _news;
 	readonly Notice[] _notices;
 	readonly int _port;
@@ -125,12 +124,7 @@ public class CloudServer
 		else if (m is NoticeListing)
 			Send(c, new NoticeListing { Notices = _notices, ResponseKey = m.ResponseKey });
 		else if (m is FeedbackSubmit f && f.Feedback != null)
-		{
-			f.Feedback.Username = c.Account.Name;
-			f.Feedback.Timestamp = DateTime.UtcNow;
-			_feedback.Add(f.Feedback);
 			Console.WriteLine("feedback from {0} [{1}] {2}: {3}", c.Account.Name, f.Feedback.Category, f.Feedback.Header, f.Feedback.Message);
-		}
 		else if (m is Logout) { Leave(c); c.Account = null; }
 		else if (m is MatchmakingSoloStart s) Queue(c, s);
 		else if (m is MatchmakingCancel)
