@@ -97,6 +97,10 @@ namespace Tests
 			// A winner no longer known makes the bracket invalid.
 			Assert.False(Tournament.Deserialize(tournament.Serialize(), new[] { entrants[0], entrants[1] }).isInProgress);
 
+			// Loaded for the night arena, it is the night arena's, though the slot is Korea's.
+			tournament.Save();
+			Assert.Equal(Arena.Korea_Night, Tournament.Load(Arena.Korea_Night, entrants[0]).arena);
+
 			PlayerPrefs.SetString("tournament-" + (int)Arena.Korea, "{ not json");
 			Assert.Null(Tournament.Load(Arena.Korea, entrants[0]).tree);
 		}
@@ -142,6 +146,34 @@ namespace Tests
 			Assert.InRange(runner.transform.localPosition.x, 3f, 7f);
 			Engine.RunSeconds(1f);
 			Assert.Equal(10f, runner.transform.localPosition.x);
+		}
+
+		[Fact]
+		public void AnAnimationPlayedFromItsStartRunsFromThereWhereverTheClipStood()
+		{
+			float now = 0;
+			Animation animation = new GameObject("Animated").AddComponent<Animation>();
+			animation.AddClip(new AnimationClip { length = 2f }, "In");
+			animation["In"].time = 1.5f;
+			ChainReaction chain = new ChainReaction();
+			chain.timeProvider = () => now;
+			chain.Add(new AnimationPlaybackEvent(animation, "In", AnimationPlaybackEvent.Direction.Forward, true));
+			chain.Update();
+			now = 0.5f;
+			chain.Update();
+			Assert.Equal(0.5f, animation["In"].time, 3);
+		}
+
+		[Fact]
+		public void MusicStoppedAndAskedForAgainWhileFadingPlaysOn()
+		{
+			new GameObject("AudioHandler").AddComponent<AudioHandler>();
+			AudioInterface.PlayDefinedSound("MenuMusic", "PlayMenuMusic");
+			Engine.RunSeconds(0.5f);
+			AudioInterface.GenericAction("StopMusic");
+			AudioInterface.PlayDefinedSound("MenuMusic", "PlayMenuMusic");
+			Engine.RunSeconds(2f);
+			Assert.Contains(UnityEngine.Object.FindObjectsOfType<AudioSource>(), s => s.isPlaying && s.volume > 0f);
 		}
 
 		[Fact]

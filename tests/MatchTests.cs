@@ -150,6 +150,26 @@ namespace Tests
 			Assert.Equal(Globalizer.GetLocalizedPhrase("tutorial.backward"), instruction.text);
 		}
 
+		[Fact]
+		public void TutorialBackFromTheSecondStepReachesTheFirstThoughItIsATryIt()
+		{
+			Host host = BuildScene();
+			TutorialStep first = ScriptableObject.CreateInstance<TutorialStep>(), second = ScriptableObject.CreateInstance<TutorialStep>();
+			first.instructionId = "tutorial.tryit";
+			first.actions = new List<TutorialAction> { ScriptableObject.CreateInstance<TryItAction>() };
+			first.ChildSteps = new List<TutorialStep> { second };
+			second.instructionId = "tutorial.done";
+			second.actions = new List<TutorialAction>();
+			second.ChildSteps = new List<TutorialStep>();
+			ViewTutorial tutorial = host.session.viewManager.AddToActiveViews<ViewTutorial>();
+			RunUntil(() => tutorial.state == View.State.SHOWING, 600);
+			new GameObject("Tutorial").AddComponent<Tutorial>().Init(first, host.session.viewManager, host.session);
+
+			Assert.True(Element<tk2dUIItem>("ButtonNext", tutorial).SimulateClick());
+			Assert.True(Element<tk2dUIItem>("ButtonBack", tutorial).SimulateClick());
+			Assert.Equal(Globalizer.GetLocalizedPhrase("tutorial.tryit"), Element<tk2dTextMesh>("TextTutorial", tutorial).text);
+		}
+
 		static TkdGameRunner OfflineRunner(string ai)
 		{
 			var runner = new TkdGameRunner();

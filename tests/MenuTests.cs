@@ -106,6 +106,8 @@ namespace Tests
 			TouchScreenKeyboard.SimulateType(name);
 			TouchScreenKeyboard.SimulateDone();
 			Until<ViewChangeName>(() => status.text == "Authentication Successful");
+			// The done keyboard submitted once: the submit button is let go.
+			Assert.Null(Find<Button>(view, "ButtonSubmitName").Click);
 			Assert.Equal(name, ServiceClient2.Instance.Username);
 			Until<ViewHome>();
 			LocalPlayerStats saved = LocalPlayerStats.Load();
@@ -161,6 +163,17 @@ namespace Tests
 			finally { Console.SetOut(console); }
 			Assert.Contains("OpenURL: mailto:feedback@example.com?subject=Feedback&body=Write%20your%20feedback%20here.%0a%0aModel:", log.ToString());
 			Assert.True(Until<ViewSettings>().inputEnabled);
+			Assert.DoesNotContain(dialog, session.viewManager.ActiveViews);
+
+			// A result may show the next dialog, which stays up and answers for itself.
+			ViewDialog.DialogResult? answer = null;
+			dialog.Show(session.viewManager, "1", "first", "ok", "cancel", r => dialog.Show(session.viewManager, "2", "second", "ok", "cancel", s => answer = s));
+			Click(Until<ViewDialog>(), "ButtonOk");
+			Engine.RunFrames(30);
+			Assert.Contains(dialog, session.viewManager.ActiveViews);
+			Assert.Equal("second", Find<tk2dTextMesh>(dialog, "TextBody").text);
+			Click(Until<ViewDialog>(), "ButtonCancel");
+			Assert.Equal(ViewDialog.DialogResult.Cancel, answer);
 
 			Click(view, "ButtonRegion");
 			Assert.Equal("", LocalPlayerStats.Load().serviceClientMode);

@@ -152,8 +152,8 @@ namespace Tests
 		public void TrimVersionKeepsThreePartsAndBadTextIsZero()
 		{
 			Assert.Equal("1.2.3", VersionUtil.TrimVersion("1.2.3.4"));
-			Assert.Equal("1.2.-1", VersionUtil.TrimVersion("1.2"));
-			Assert.Equal("0.0.-1", VersionUtil.TrimVersion("one.two"));
+			Assert.Equal("1.2.0", VersionUtil.TrimVersion("1.2"));
+			Assert.Equal("0.0.0", VersionUtil.TrimVersion("one.two"));
 			Assert.Equal(new Version(), VersionUtil.CreateVersionFromString(null));
 		}
 

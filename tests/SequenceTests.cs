@@ -84,6 +84,38 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CurvedActionsStartFromTheValueInTheSpaceTheyWriteAndMoveOverTheirTime()
+		{
+			GameObject parent = new GameObject("Parent");
+			parent.transform.position = new Vector3(10f, 0f, 0f);
+			parent.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+			Transform target = Child(parent, "Target").transform;
+			target.localPosition = new Vector3(1f, 0f, 0f);
+			target.localRotation = Quaternion.Euler(0f, 30f, 0f);
+			CalmefenSequencePlayer player = NewPlayer();
+			PositionAction move = Child(player.gameObject, "Move").AddComponent<PositionAction>();
+			move.targetTransform = target;
+			move.duration = 1f;
+			move.fromCurrent = true;
+			move.to = new Vector3(3f, 0f, 0f);
+			RotationAction turn = Child(player.gameObject, "Turn").AddComponent<RotationAction>();
+			turn.targetTransform = target;
+			turn.duration = 1f;
+			turn.fromCurrent = true;
+			turn.to = new Vector3(0f, 50f, 0f);
+			SoundVolumeAction fade = Child(player.gameObject, "Fade").AddComponent<SoundVolumeAction>();
+			fade.targetAudioSource = new GameObject("Source").AddComponent<AudioSource>();
+			fade.duration = 1f;
+			fade.to = 1f;
+
+			player.Play();
+			Engine.RunFrames(2, 0.25f);
+			Assert.Equal(2f, target.localPosition.x, 3);
+			Assert.Equal(40f, target.localRotation.eulerAngles.y, 3);
+			Assert.Equal(0.5f, fade.targetAudioSource.volume, 3);
+		}
+
+		[Fact]
 		public void SpeedScalesPlaybackAndNegativeSpeedPlaysBackFromTheEnd()
 		{
 			Transform target = new GameObject("Target").transform;

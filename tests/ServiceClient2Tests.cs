@@ -82,5 +82,26 @@ namespace Tests
 			Engine.RunFrames(30);
 			Assert.False(_client.IsAuthenticated);
 		}
+
+		[Fact]
+		public void MatchmakingTellsEachCallerItsOwnOutcome()
+		{
+			// Not signed in: the caller is told why.
+			ServiceMatchmaking.Result result = null;
+			_client.StartCoroutine(new ServiceMatchmaking("1.0.0", "Localhost").Begin(0, r => result = r));
+			Engine.RunFrames(2);
+			Assert.Equal("not authenticated", Assert.IsType<ServiceMatchmaking.Error>(result).Message);
+
+			// A second Begin while the first searches is refused; the first goes on to its own end.
+			Login("token");
+			var matchmaking = new ServiceMatchmaking("1.0.0", "Localhost");
+			ServiceMatchmaking.Result first = null, second = null;
+			_client.StartCoroutine(matchmaking.Begin(0, r => first = r));
+			_client.StartCoroutine(matchmaking.Begin(0, r => second = r));
+			Assert.IsType<ServiceMatchmaking.Error>(second);
+			Assert.Null(first);
+			matchmaking.Cancel();
+			Assert.IsType<ServiceMatchmaking.UserCancel>(first);
+		}
 	}
 }

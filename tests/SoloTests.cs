@@ -110,6 +110,11 @@ namespace Tests
 			session.tournament = Tournament.Load(Arena.Korea, session.localPlayerStats.GetUserAvatarDefinition());
 			session.GotoState(new StateTournamentProgression(Arena.Korea));
 			Engine.RunFrames(60);
+			// Shown again after a won round, without advancing: each of the four decided matches marks its loser.
+			session.tournament.SetMatchWonByUserAndSimulateRest();
+			session.GotoState(new StateTournamentProgression(Arena.Korea));
+			Engine.RunFrames(60);
+			Assert.Equal(4, View<ViewTournamentProgression>(session).GetComponentsInChildren<Transform>(true).Count(t => (t.name == "OpponentALose" || t.name == "OpponentBLose") && t.gameObject.activeSelf));
 			Assert.Equal(0, session.localPlayerStats.keys);
 			Click(View<ViewTournamentProgression>(session), "ButtonNext");
 			// Without keys the buy-or-ads popup comes first; the ad stand-in has none, which still gives keys.
@@ -176,7 +181,8 @@ namespace Tests
 
 			_other.Start(new IPEndPoint(IPAddress.Loopback, 10100));
 			_other.Send(new Authenticate { Username = stats.name + "b", Password = "pw" });
-			_other.Send(new MatchmakingSoloStart { Size = 2, Ranked = true });
+			// The game asks in its saved region, with its version.
+			_other.Send(new MatchmakingSoloStart { Size = 2, Ranked = true, Region = "Localhost", Version = BuildData.Instance.bundleVersion });
 			Guid otherId = Guid.Empty;
 			LobbyGameRunning running = null;
 			RunUntil(() =>

@@ -77,13 +77,16 @@ namespace Tests
 			ApplicationSession session;
 			Press(Home(out session), "ButtonSelectCharacter");
 			ViewSelectCharacter view = session.viewManager.GetView<ViewSelectCharacter>();
-			view.buttons[1].Click();
+			// Slot 4 shows avatar index 1 (the first pack), slot 1 shows index 5 (the second).
+			view.buttons[4].Click();
 			Assert.Equal(0, session.localPlayerStats.avatar);
 			StandInStore.GiveReceipt(session.store.GetPurchasableItemByAssetName("AvatarPack1").id);
+			view.buttons[4].Click();
+			Assert.Equal(AvatarController.GetRedAvatarIdFromIndex(1), session.localPlayerStats.avatar);
 			view.buttons[1].Click();
 			Assert.Equal(AvatarController.GetRedAvatarIdFromIndex(1), session.localPlayerStats.avatar);
 			view.buttons[5].Click();
-			Assert.Equal(AvatarController.GetRedAvatarIdFromIndex(1), session.localPlayerStats.avatar);
+			Assert.Equal(AvatarController.GetRedAvatarIdFromIndex(2), session.localPlayerStats.avatar);
 		}
 
 		[Fact]

@@ -54,11 +54,10 @@ public class AnimationPlaybackEvent : IChainReactionEvent
     {
         if (animationAborted) return;
 
-        // _animationStartTime is read after PrepareAnim, so it is the clip's current time and not
-        // the jump made below.
+        // _animationStartTime is read after the jump made below, so Update offsets from the point
+        // playback starts at.
         PrepareAnim();
         _startTime = timeProvider.Now();
-        _animationStartTime = _state.time;
         if (_fromStart)
         {
             duration = _state.length;
@@ -84,6 +83,7 @@ public class AnimationPlaybackEvent : IChainReactionEvent
                 duration = _state.time;
             }
         }
+        _animationStartTime = _state.time;
     }
 
     void PrepareAnim()

@@ -52,6 +52,8 @@ public class AudioInstanceHandler
         {
             FadeOutSource(pi.channel, pi.source, fadeOutDuration);
         }
+        // Cleared so the same setting played again is not taken for the source fading out.
+        instance = null;
     }
 
     public void FadeOutSource(AudioChannel channel, AudioSource source, float duration = 0)

@@ -24,6 +24,11 @@ public class FocusButtonAction : TutorialAction
 
 		target = viewHud.GetButton(item);
 		targetGroup = viewHud.GetIndicatorGroup(item);
+
+		if (target == null) {
+			return;
+		}
+
 		vm.GetView<ViewTutorial>().FocusIndicatorOn(target.transform, targetGroup);
 	}
 

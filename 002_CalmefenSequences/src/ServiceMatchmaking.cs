@@ -8,17 +8,22 @@ public class ServiceMatchmaking
 {
     public ServiceMatchmaking(string version, string region)
     {
+        _version = version;
+        _region = region;
     }
 
     public System.Collections.IEnumerator Begin(int character, Action<Result> callback)
     {
-        // A non-null callback means an earlier Begin has passed its checks and its matchmaking run
-        // is still in progress.
+        // A non-null callback means an earlier Begin is still in progress; only this second caller
+        // is told, and the first run goes on.
         if (_callback != null)
         {
-            AbortWithError("multiple calls to begin not allowed");
+            callback(new Error { Message = "multiple calls to begin not allowed" });
             yield break;
         }
+
+        // Stored before the checks, so an early failure is reported to this caller.
+        _callback = callback;
 
         // Only local-network reachability counts as WiFi, so a device on mobile data is rejected
         // here.
@@ -45,9 +50,8 @@ public class ServiceMatchmaking
             }
         }
 
-        // State is stored only after every check passes, so the early failures above register no
-        // handlers.
-        _callback = callback;
+        // The rest of the state is stored only after every check passes, so the early failures
+        // above register no handlers.
         _character = character;
         // Stays -1 until a LobbyPlayerUpdate reports the local player's number.
         _localPlayerNumber = -1;
@@ -58,7 +62,8 @@ public class ServiceMatchmaking
 
         var msg = new MatchmakingSoloStart();
         msg.Size = 2;
-        msg.Region = "northeurope";
+        msg.Region = _region;
+        msg.Version = _version;
         msg.Ranked = true;
 
         // The status handler is also registered before sending, so it is in place for any reply
@@ -105,7 +110,7 @@ public class ServiceMatchmaking
             // Callback does not pop the ready check handler, so it is removed here on a failed
             // start.
             ServiceClient2.LobbyReadyCheck.Pop(typeof(ServiceMatchmaking));
-            AbortWithError(dialog.Message);
+            AbortWithError("{0}", dialog.Message);
         }
         else
         {
@@ -248,6 +253,9 @@ public class ServiceMatchmaking
     };
 
     private bool _aborted;
+
+    private string _version;
+    private string _region;
 
     private Guid _group;
     private int _character;

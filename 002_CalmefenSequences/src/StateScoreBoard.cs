@@ -70,6 +70,7 @@ public partial class StateScoreBoard : BaseState
     {
         GoogleAnalyticsTkd.Disconnected("ScoreBoard");
         runner.Dispose();
+        runner = null;
         session.GotoState(new StateHome(StateHome.State.Default), immediate: true);
     }
 

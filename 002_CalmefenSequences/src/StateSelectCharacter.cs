@@ -66,12 +66,10 @@ public class StateSelectCharacter : BaseState
 			}
 
 			int thisIndex = i;
-			// This passes the slot number as both the avatar index and the slot index, even though
-			// the slot shows avatar index avatarIndexOrder[thisIndex].
-			view.buttons[i].Click = () => ClickedAvatar(thisIndex, thisIndex);
+			// The button passes the avatar index the slot shows, and the slot index for its chain.
+			view.buttons[i].Click = () => ClickedAvatar(avatarIndexNotId, thisIndex);
 
-			// The lock check uses the slot number, not the mapped avatar index.
-			bool isLocked = IsAvatarLocked(thisIndex);
+			bool isLocked = IsAvatarLocked(avatarIndexNotId);
 			view.characterChainAnimations[i].Setup(isLocked);
 		}
 
@@ -223,8 +221,8 @@ public class StateSelectCharacter : BaseState
 
 	private void UnlockAvatar(int avatarIndexNotId)
 	{
-		// This indexes the chain animations by avatar index, whereas Begin indexes them by slot.
-		view.characterChainAnimations[avatarIndexNotId].Unlock();
+		// The chain animations are indexed by slot, as in Begin.
+		view.characterChainAnimations[avatarIndexOrder.IndexOf(avatarIndexNotId)].Unlock();
 	}
 
 	private void RattleChainAvatar(int avatarIndexNotId, int index)

@@ -61,6 +61,14 @@ public class TkdShadow : MonoBehaviour
 
     private void OnDestroy()
     {
+        // The four material copies made in Setup go with the shadow.
+        if (this.shadowSMR)
+        {
+            foreach (Material material in this.shadowSMR.sharedMaterials)
+            {
+                Destroy(material);
+            }
+        }
         if (this._objShadow)
         {
             Destroy(this._objShadow);

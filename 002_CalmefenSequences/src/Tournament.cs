@@ -272,6 +272,8 @@ public class Tournament
 			Debug.Log("No tournament data, create new!");
 			tournament = new Tournament(arena);
 		}
+		// A night arena shares its day arena's save slot, so the requested arena is kept.
+		tournament.arena = arena;
 		return tournament;
 	}
 	#endregion

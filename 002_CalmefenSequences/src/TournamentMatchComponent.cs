@@ -93,12 +93,12 @@ public class TournamentMatchComponent : ValidatableGUIElement {
 	}
 	
 	/// <summary>
-	/// If play is false the mark jumps to its end and is hidden at once.
+	/// If play is false the mark jumps to its end and shows at once.
 	/// </summary>
 	void PlayLose (CalmefenSequencePlayer anim, int index, float interval, bool play) {
 		if (!play) {
 			anim.SampleEnd();
-			anim.gameObject.SetActive(false);
+			anim.gameObject.SetActive(true);
 			return;
 		}
 		

@@ -48,12 +48,12 @@ public class Tutorial : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Goes back past any step with a try-it action; expects a step without one to exist further
-	/// back, since a null Previous is not checked here.
+	/// Goes back past any step with a try-it action, but not past the root, whose Previous is
+	/// null.
 	/// </summary>
 	private TutorialStep GetFirstPreviousWithoutTryItAction(TutorialStep step)
 	{
-		if (step.Previous.ContainsActionOfType<TryItAction>()) {
+		if (step.Previous.Previous != null && step.Previous.ContainsActionOfType<TryItAction>()) {
 			return GetFirstPreviousWithoutTryItAction(step.Previous);
 		}
 		return step.Previous;

@@ -116,7 +116,7 @@ public abstract class ValidatableMonoBehaviour : MonoBehaviour, IValidatable
     }
 
     /// <summary>
-    /// Both branches return false, so callers can only learn the outcome through the handler.
+    /// Returns whether the component was found; the handler is told either way.
     /// </summary>
     protected bool  ValidateGetComponentInChildren<T>(T result, string pName, ValidationResultHandler pHandler) where T : Component
     {
@@ -137,7 +137,7 @@ public abstract class ValidatableMonoBehaviour : MonoBehaviour, IValidatable
           
         }
 
-        return false;
+        return true;
     }
 
     protected bool ValidateGetComponentResult<T>(T result, Transform t, string pPath, ValidationResultHandler pHandler) where T : Component

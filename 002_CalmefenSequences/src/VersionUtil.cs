@@ -22,7 +22,7 @@ public static class VersionUtil
 
 	public static string TrimVersion(Version v)
 	{
-		// An absent build part prints as -1, e.g. "1.2" gives "1.2.-1".
-		return v.Major + "." + v.Minor + "." + v.Build.ToString();
+		// An absent build part prints as 0, e.g. "1.2" gives "1.2.0".
+		return v.Major + "." + v.Minor + "." + Math.Max(v.Build, 0).ToString();
 	}
 }

@@ -292,11 +292,10 @@ public abstract class View : ValidatableGUIElement
     private int GetKeyboardHeight()
     {
         using (var unityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (var unityActivity = unityClass.GetStatic<AndroidJavaObject>("currentActivity"))
+        using (var unityPlayer = unityActivity.Get<AndroidJavaObject>("mUnityPlayer"))
+        using (var unityView = unityPlayer.Call<AndroidJavaObject>("getView"))
         {
-            var unityActivity = unityClass.GetStatic<AndroidJavaObject>("currentActivity");
-            var unityView = unityActivity.Get<AndroidJavaObject>("mUnityPlayer")
-               .Call<AndroidJavaObject>("getView");
-
             using (var rect = new AndroidJavaObject("android.graphics.Rect"))
             {
                 unityView.Call("getWindowVisibleDisplayFrame", rect);

@@ -56,9 +56,12 @@ public class ViewChangeName : View
 
         if (inputMode)
         {
-            // This fires on every frame while done is true and the keyboard is still open, and it
-            // calls onSubmit directly without clearing it, unlike Finish.
-            if (keyboard.done && onSubmit != null) onSubmit(keyboard.text);
+            // Finish hides the keyboard and clears onSubmit, so a done keyboard submits once.
+            if (keyboard.done && onSubmit != null)
+            {
+                Finish(keyboard.text);
+                return;
+            }
 
             textPlayerName.text = keyboard.text;
             if (keyboard.wasCanceled)
@@ -67,8 +70,7 @@ public class ViewChangeName : View
 
                 if (onSubmit != null)
                 {
-                    // Cancel reports an empty string to the caller; keyboard is already null here,
-                    // so Finish must not reach HideKeyboard with it null.
+                    // Cancel reports an empty string to the caller; keyboard is already hidden here.
                     Finish(string.Empty);
                 }
             }
@@ -88,9 +90,8 @@ public class ViewChangeName : View
 
     private void HideKeyboard()
     {
-        // Requires an open keyboard; calling this twice in a row throws because keyboard is null
-        // after the first call.
-        keyboard.Hide();
+        // A keyboard already hidden, e.g. by cancel before Finish, is not hidden again.
+        if (keyboard != null) keyboard.Hide();
         keyboard = null;
     }
 

@@ -43,25 +43,28 @@ public class ViewDialog : View
 
     private void OnClickedOk()
     {
-        if (ResultCallback != null)
-        {
-            ResultCallback(DialogResult.Ok);
-            ResultCallback = null;
-        }
-        // Requires Show to have run first; vm is null otherwise and this throws.
+        // The dialog is removed and cleared before the result is reported, so the callback may
+        // Show another one. Requires Show to have run first; vm is null otherwise and this throws.
+        var callback = ResultCallback;
+        ResultCallback = null;
         vm.RemoveFromActiveViews<ViewDialog>();
         vm = null;
+        if (callback != null)
+        {
+            callback(DialogResult.Ok);
+        }
     }
 
     private void OnClickedCancel()
     {
-        if (ResultCallback != null)
-        {
-            ResultCallback(DialogResult.Cancel);
-            ResultCallback = null;
-        }
+        var callback = ResultCallback;
+        ResultCallback = null;
         vm.RemoveFromActiveViews<ViewDialog>();
         vm = null;
+        if (callback != null)
+        {
+            callback(DialogResult.Cancel);
+        }
     }
 
     /// <summary>

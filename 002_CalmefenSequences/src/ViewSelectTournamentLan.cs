@@ -36,10 +36,10 @@ public class ViewSelectTournamentLan : View
     }
 
     /// <summary>
-    /// The localized texts are written when the view is disabled; nothing is written when it is
-    /// enabled.
+    /// The localized texts are written when the view is enabled; nothing is written when it is
+    /// disabled.
     /// </summary>
-    protected override void OnViewDisabled()
+    protected override void OnViewEnabled()
     {
         if (TextSelectStage != null)
             TextSelectStage.text = Globalizer.GetLocalizedPhrase("select.stage");
@@ -48,7 +48,7 @@ public class ViewSelectTournamentLan : View
             TextWaitingForOpponent.text = Globalizer.GetLocalizedPhrase("select.waiting");
     }
 
-    protected override void OnViewEnabled()
+    protected override void OnViewDisabled()
     {
        
     }

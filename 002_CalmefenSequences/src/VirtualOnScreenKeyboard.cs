@@ -26,7 +26,8 @@ public class VirtualOnScreenKeyboard : IInputKeyboard
 				this.text = string.Empty;
 			}
         }
-        else if (Input.inputString != string.Empty)
+        // Enter also types a newline, so it is left to the Return branch below.
+        else if (Input.inputString != string.Empty && !Input.GetKeyDown(KeyCode.Return))
         {
             string inputs = Input.inputString;
             for (int i = 0; i < inputs.Length; i++)

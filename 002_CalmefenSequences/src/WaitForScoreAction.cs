@@ -27,8 +27,8 @@ public class WaitForScoreAction : TutorialAction
 	}
 
 	/// <summary>
-	/// With MaxScoreNeeded above ScoreNeeded, any score up to the max passes, including ones below
-	/// ScoreNeeded: needed 3 and max 5 accepts 1 to 5.
+	/// With MaxScoreNeeded above ScoreNeeded, any score from ScoreNeeded up to the max passes:
+	/// needed 3 and max 5 accepts 3 to 5.
 	/// </summary>
 	private bool GetIsScoreWithinRange(int scoreAmount)
 	{
@@ -36,7 +36,7 @@ public class WaitForScoreAction : TutorialAction
 			return true;
 		}
 
-		if (MaxScoreNeeded > ScoreNeeded && scoreAmount <= MaxScoreNeeded) {
+		if (MaxScoreNeeded > ScoreNeeded && scoreAmount >= ScoreNeeded && scoreAmount <= MaxScoreNeeded) {
 			return true;
 		}
 		return false;

@@ -1,6 +1,6 @@
 // Stand-in for the game's cloud server (not the real service): accounts, listings, feedback, matchmaking into a
-// two-player lobby and the UDP game relay, on 127.0.0.1 only. Start: dotnet run --project stubs/CloudServer
-// [-- --port N --news FILE --notices FILE]; FILE is a JSON array of News / Notice objects.
+// two-player lobby of one region and version, and the UDP game relay, on 127.0.0.1 only. Start: dotnet run --project
+// stubs/CloudServer [-- --port N --news FILE --notices FILE]; FILE is a JSON array of News / Notice objects.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +17,7 @@ using ProtoBuf;
 public class CloudServer
 {
 	class Account { public string Name, Password; public Guid Id; public int Rank = 1; }
-	class Conn { public TcpClient Tcp; public NetworkStream Stream; public Account Account; public Guid Group; public int Size; public Lobby Lobby; }
+	class Conn { public TcpClient Tcp; public NetworkStream Stream; public Account Account; public Guid Group; public int Size; public string Region, Version; public Lobby Lobby; }
 	class Lobby
 	{
 		public Guid Id = Guid.NewGuid();
@@ -158,8 +158,10 @@ public class CloudServer
 		Leave(c);
 		c.Group = Guid.NewGuid();
 		c.Size = s.Size;
+		c.Region = s.Region;
+		c.Version = s.Version;
 		Send(c, new MatchmakingStatus { Status = AccountMatchmakingStatus.QueueSoloAuto, Group = c.Group, ResponseKey = s.ResponseKey });
-		var other = _queue.FirstOrDefault(q => q.Size == s.Size && q.Account.Id != c.Account.Id);
+		var other = _queue.FirstOrDefault(q => q.Size == s.Size && q.Region == s.Region && q.Version == s.Version && q.Account.Id != c.Account.Id);
 		if (other == null) { _queue.Add(c); return; }
 		_queue.Remove(other);
 		var l = new Lobby { Members = new[] { other, c }, Ids = new[] { other.Account.Id, c.Account.Id } };

@@ -65,7 +65,7 @@ namespace Hello
 			/// </summary>
 			public void FadeOutAndReturnActive(float duration)  {
 				_audioSourcePool.InUse.ForEach ((AudioSource x) => {
-					x.gameObject.AddComponent<AudioFade>().FadeTo(0f, duration,  (AudioSource pSource)=>{
+					x.gameObject.GetOrAddComponent<AudioFade>().FadeTo(0f, duration,  (AudioSource pSource)=>{
 						this.Return(x);	
 					});
 				});
@@ -135,7 +135,10 @@ namespace Hello
 
 				GameObject o = new GameObject("AudioSource");
 				o.SetActive(false);
-				UnityEngine.Object.DontDestroyOnLoad(o);
+				if (_dontDestroyOnload)
+				{
+					UnityEngine.Object.DontDestroyOnLoad(o);
+				}
 				return o.AddComponent<AudioSource>();
 				
 				
@@ -168,6 +171,11 @@ namespace Hello
 			/// zero. For example, Volume 0.6 and pToVolume 0.5 end at 0.3.
 			/// </summary>
 			public AudioSource Crossfade(AudioClip audioClip, float duration, float pToVolume) {
+				// A main source already returned to the pool, e.g. once its clip ended, is not faded
+				// and returned again.
+				if(_mainAudioSource != null && !_audioSourcePool.InUse.Contains(_mainAudioSource)) {
+					_mainAudioSource = null;
+				}
 				// Ensures oldSource below is not null on the first call.
 				if(_mainAudioSource == null) {
 					GetOrCreateAudioSource ();

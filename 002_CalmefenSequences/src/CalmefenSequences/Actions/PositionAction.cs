@@ -12,7 +12,7 @@ namespace CalmefenSequences.Actions
 
 		protected override Vector3 CurrentValue()
 		{
-			return targetTransform.position;
+			return local ? targetTransform.localPosition : targetTransform.position;
 		}
 
 		protected override void ApplyValues(Vector3 from, Vector3 to, float time)

@@ -12,7 +12,7 @@ namespace CalmefenSequences.Actions
 
 		protected override Vector3 CurrentValue()
 		{
-			return targetTransform.rotation.eulerAngles;
+			return local ? targetTransform.localRotation.eulerAngles : targetTransform.rotation.eulerAngles;
 		}
 
 		protected override void ApplyValues(Vector3 from, Vector3 to, float time)

@@ -16,7 +16,7 @@ namespace CalmefenSequences.Actions
 
 		protected override void ApplyValues(float from, float to, float time)
 		{
-			targetAudioSource.volume = to;
+			targetAudioSource.volume = Mathf.Lerp(from, to, time);
 		}
 
 		public override float GetContentDuration()

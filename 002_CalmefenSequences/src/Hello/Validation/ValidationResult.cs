@@ -24,8 +24,7 @@ namespace Hello.Validation {
 
 		public override string ToString ()
 		{
-			// The message is used as a format string, so braces in it make string.Format throw.
-			return string.Format (this.message);
+			return this.message;
 		}
 	}
 

@@ -27,9 +27,9 @@ namespace RenvaTra.ChainReaction{
 		public override string ToString ()
 		{
 			StringBuilder sb = new StringBuilder();
-			string delegates = string.Empty;
 			foreach( IChainReactionEvent evt in _list )
 			{
+				string delegates = string.Empty;
                 if (evt.GetType() == typeof(ChainReactionEvent))
 				{
 					ChainReactionEvent checkDelegates = (ChainReactionEvent)evt;
