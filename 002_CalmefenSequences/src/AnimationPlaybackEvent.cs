@@ -54,8 +54,6 @@ public class AnimationPlaybackEvent : IChainReactionEvent
     {
         if (animationAborted) return;
 
-        // _animationStartTime is read after the jump made below, so Update offsets from the point
-        // playback starts at.
         PrepareAnim();
         _startTime = timeProvider.Now();
         if (_fromStart)
@@ -83,6 +81,7 @@ public class AnimationPlaybackEvent : IChainReactionEvent
                 duration = _state.time;
             }
         }
+        // Read after the jump above, so Update offsets from the point playback starts at.
         _animationStartTime = _state.time;
     }
 
