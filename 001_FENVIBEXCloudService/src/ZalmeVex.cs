@@ -33,51 +33,51 @@ public sealed partial class ZalmeVex : TypeModel
 	/// Writes only Authenticate's own four fields. A derived type is rejected rather than sent with
 	/// its extra members silently dropped.
 	/// </summary>
-	private static void Write(Authenticate a, ProtoWriter b)
+	private static void Write(Authenticate instance, ProtoWriter writer)
 	{
-		if (a.GetType() != typeof(Authenticate))
+		if (instance.GetType() != typeof(Authenticate))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(Authenticate), a.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(Authenticate), instance.GetType());
 		}
 		// Each field is written only when it differs from its default (null, false, Guid.Empty).
 		// The reader then leaves that member at its default, so an absent field and a default
 		// value read back the same. An empty string is not null and is still sent.
-		string username = a.Username;
+		string username = instance.Username;
 		if (username != null)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-			ProtoWriter.WriteString(username, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+			ProtoWriter.WriteString(username, writer);
 		}
-		string password = a.Password;
+		string password = instance.Password;
 		if (password != null)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-			ProtoWriter.WriteString(password, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+			ProtoWriter.WriteString(password, writer);
 		}
-		bool success = a.Success;
+		bool success = instance.Success;
 		if (success)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
-			ProtoWriter.WriteBoolean(success, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteBoolean(success, writer);
 		}
-		Guid accountId = a.AccountId;
+		Guid accountId = instance.AccountId;
 		if (accountId != Guid.Empty)
 		{
 			// The Guid goes out as a length-delimited sub-message built by BclHelpers, so it needs
 			// the String wire type rather than a fixed-width one.
-			ProtoWriter.WriteFieldHeader(4, WireType.String, b);
-			BclHelpers.WriteGuid(accountId, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.String, writer);
+			BclHelpers.WriteGuid(accountId, writer);
 		}
 	}
 
 	/// <summary>
-	/// If a is non-null, fields are merged into that instance and only the fields present overwrite
-	/// it. If a is null, a new object is made on the first field.
+	/// If instance is non-null, fields are merged into it and only the fields present overwrite
+	/// its members. If instance is null, a new object is made on the first field.
 	/// </summary>
-	private static Authenticate Read(Authenticate a, ProtoReader b)
+	private static Authenticate Read(Authenticate instance, ProtoReader reader)
 	{
 		int field;
-		while ((field = b.ReadFieldHeader()) > 0)
+		while ((field = reader.ReadFieldHeader()) > 0)
 		{
 			string text;
 			switch (field)
@@ -86,72 +86,65 @@ public sealed partial class ZalmeVex : TypeModel
 				// The object is created lazily and registered with NoteObject before any of its
 				// fields are read. This keeps protobuf-net's reference tracking in step with the
 				// stream.
-				if (a == null)
+				if (instance == null)
 				{
-					Authenticate authenticate5 = new Authenticate();
-					ProtoReader.NoteObject(authenticate5, b);
-					a = authenticate5;
+					instance = new Authenticate();
+					ProtoReader.NoteObject(instance, reader);
 				}
-				text = b.ReadString();
+				text = reader.ReadString();
 				// A null result leaves any existing Username in place instead of clearing it.
 				if (text != null)
 				{
-					a.Username = text;
+					instance.Username = text;
 				}
 				break;
 			case 2:
-				if (a == null)
+				if (instance == null)
 				{
-					Authenticate authenticate4 = new Authenticate();
-					ProtoReader.NoteObject(authenticate4, b);
-					a = authenticate4;
+					instance = new Authenticate();
+					ProtoReader.NoteObject(instance, reader);
 				}
-				text = b.ReadString();
+				text = reader.ReadString();
 				if (text != null)
 				{
-					a.Password = text;
+					instance.Password = text;
 				}
 				break;
 			case 3:
-				if (a == null)
+				if (instance == null)
 				{
-					Authenticate authenticate3 = new Authenticate();
-					ProtoReader.NoteObject(authenticate3, b);
-					a = authenticate3;
+					instance = new Authenticate();
+					ProtoReader.NoteObject(instance, reader);
 				}
-				a.Success = b.ReadBoolean();
+				instance.Success = reader.ReadBoolean();
 				break;
 			case 4:
-				if (a == null)
+				if (instance == null)
 				{
-					Authenticate authenticate2 = new Authenticate();
-					ProtoReader.NoteObject(authenticate2, b);
-					a = authenticate2;
+					instance = new Authenticate();
+					ProtoReader.NoteObject(instance, reader);
 				}
-				Guid account_id = BclHelpers.ReadGuid(b);
-				a.AccountId = account_id;
+				instance.AccountId = BclHelpers.ReadGuid(reader);
 				break;
 			default:
-				if (a == null)
+				if (instance == null)
 				{
-					Authenticate authenticate = new Authenticate();
-					ProtoReader.NoteObject(authenticate, b);
-					a = authenticate;
+					instance = new Authenticate();
+					ProtoReader.NoteObject(instance, reader);
 				}
 				// Unknown field numbers are skipped, so a sender with more fields than this reader
 				// does not cause a failure.
-				b.SkipField();
+				reader.SkipField();
 				break;
 			}
 		}
 		// An empty payload still yields a fresh, registered Authenticate and never returns null.
-		if (a == null)
+		if (instance == null)
 		{
-			Authenticate authenticate6 = new Authenticate();
-			ProtoReader.NoteObject(authenticate6, b);
-			a = authenticate6;
+			instance = new Authenticate();
+			ProtoReader.NoteObject(instance, reader);
 		}
-		return a;
+		return instance;
 	}
 
 	/// <summary>
@@ -160,222 +153,222 @@ public sealed partial class ZalmeVex : TypeModel
 	/// be reused or renumbered. The first matching `as` test wins. If one listed type derives from
 	/// another, the more derived type must be tested first, or it will be encoded as its base.
 	/// </summary>
-	private static void Write(Message a, ProtoWriter b)
+	private static void Write(Message instance, ProtoWriter writer)
 	{
 		object obj;
-		if ((obj = a as Dialog) != null)
+		if ((obj = instance as Dialog) != null)
 		{
-			ProtoWriter.WriteFieldHeader(100, WireType.String, b);
-			SubItemToken value = ProtoWriter.StartSubItem(null, b);
-			Write((Dialog)obj, b);
-			ProtoWriter.EndSubItem(value, b);
+			ProtoWriter.WriteFieldHeader(100, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((Dialog)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as KeepAlive) != null)
+		else if ((obj = instance as KeepAlive) != null)
 		{
-			ProtoWriter.WriteFieldHeader(200, WireType.String, b);
-			SubItemToken value2 = ProtoWriter.StartSubItem(null, b);
-			Write((KeepAlive)obj, b);
-			ProtoWriter.EndSubItem(value2, b);
+			ProtoWriter.WriteFieldHeader(200, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((KeepAlive)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as Authenticate) != null)
+		else if ((obj = instance as Authenticate) != null)
 		{
-			ProtoWriter.WriteFieldHeader(300, WireType.String, b);
-			SubItemToken value3 = ProtoWriter.StartSubItem(null, b);
-			Write((Authenticate)obj, b);
-			ProtoWriter.EndSubItem(value3, b);
+			ProtoWriter.WriteFieldHeader(300, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((Authenticate)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as NewsListing) != null)
+		else if ((obj = instance as NewsListing) != null)
 		{
-			ProtoWriter.WriteFieldHeader(400, WireType.String, b);
-			SubItemToken value4 = ProtoWriter.StartSubItem(null, b);
-			Write((NewsListing)obj, b);
-			ProtoWriter.EndSubItem(value4, b);
+			ProtoWriter.WriteFieldHeader(400, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((NewsListing)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as NoticeListing) != null)
+		else if ((obj = instance as NoticeListing) != null)
 		{
-			ProtoWriter.WriteFieldHeader(500, WireType.String, b);
-			SubItemToken value5 = ProtoWriter.StartSubItem(null, b);
-			Write((NoticeListing)obj, b);
-			ProtoWriter.EndSubItem(value5, b);
+			ProtoWriter.WriteFieldHeader(500, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((NoticeListing)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as FeedbackSubmit) != null)
+		else if ((obj = instance as FeedbackSubmit) != null)
 		{
-			ProtoWriter.WriteFieldHeader(600, WireType.String, b);
-			SubItemToken value6 = ProtoWriter.StartSubItem(null, b);
-			Write((FeedbackSubmit)obj, b);
-			ProtoWriter.EndSubItem(value6, b);
+			ProtoWriter.WriteFieldHeader(600, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((FeedbackSubmit)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as StatisticsListing) != null)
+		else if ((obj = instance as StatisticsListing) != null)
 		{
-			ProtoWriter.WriteFieldHeader(700, WireType.String, b);
-			SubItemToken value7 = ProtoWriter.StartSubItem(null, b);
-			Write((StatisticsListing)obj, b);
-			ProtoWriter.EndSubItem(value7, b);
+			ProtoWriter.WriteFieldHeader(700, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((StatisticsListing)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as FrameDump) != null)
+		else if ((obj = instance as FrameDump) != null)
 		{
-			ProtoWriter.WriteFieldHeader(800, WireType.String, b);
-			SubItemToken value8 = ProtoWriter.StartSubItem(null, b);
-			Write((FrameDump)obj, b);
-			ProtoWriter.EndSubItem(value8, b);
+			ProtoWriter.WriteFieldHeader(800, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((FrameDump)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as Logout) != null)
+		else if ((obj = instance as Logout) != null)
 		{
-			ProtoWriter.WriteFieldHeader(900, WireType.String, b);
-			SubItemToken value9 = ProtoWriter.StartSubItem(null, b);
-			Write((Logout)obj, b);
-			ProtoWriter.EndSubItem(value9, b);
+			ProtoWriter.WriteFieldHeader(900, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((Logout)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as FriendList) != null)
+		else if ((obj = instance as FriendList) != null)
 		{
-			ProtoWriter.WriteFieldHeader(2100, WireType.String, b);
-			SubItemToken value10 = ProtoWriter.StartSubItem(null, b);
-			Write((FriendList)obj, b);
-			ProtoWriter.EndSubItem(value10, b);
+			ProtoWriter.WriteFieldHeader(2100, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((FriendList)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as FriendListStatus) != null)
+		else if ((obj = instance as FriendListStatus) != null)
 		{
-			ProtoWriter.WriteFieldHeader(2200, WireType.String, b);
-			SubItemToken value11 = ProtoWriter.StartSubItem(null, b);
-			Write((FriendListStatus)obj, b);
-			ProtoWriter.EndSubItem(value11, b);
+			ProtoWriter.WriteFieldHeader(2200, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((FriendListStatus)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as FriendListInvites) != null)
+		else if ((obj = instance as FriendListInvites) != null)
 		{
-			ProtoWriter.WriteFieldHeader(2300, WireType.String, b);
-			SubItemToken value12 = ProtoWriter.StartSubItem(null, b);
-			Write((FriendListInvites)obj, b);
-			ProtoWriter.EndSubItem(value12, b);
+			ProtoWriter.WriteFieldHeader(2300, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((FriendListInvites)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as FriendListRequest) != null)
+		else if ((obj = instance as FriendListRequest) != null)
 		{
-			ProtoWriter.WriteFieldHeader(2400, WireType.String, b);
-			SubItemToken value13 = ProtoWriter.StartSubItem(null, b);
-			Write((FriendListRequest)obj, b);
-			ProtoWriter.EndSubItem(value13, b);
+			ProtoWriter.WriteFieldHeader(2400, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((FriendListRequest)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as FriendWhisper) != null)
+		else if ((obj = instance as FriendWhisper) != null)
 		{
-			ProtoWriter.WriteFieldHeader(2500, WireType.String, b);
-			SubItemToken value14 = ProtoWriter.StartSubItem(null, b);
-			Write((FriendWhisper)obj, b);
-			ProtoWriter.EndSubItem(value14, b);
+			ProtoWriter.WriteFieldHeader(2500, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((FriendWhisper)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as FriendInvite) != null)
+		else if ((obj = instance as FriendInvite) != null)
 		{
-			ProtoWriter.WriteFieldHeader(2600, WireType.String, b);
-			SubItemToken value15 = ProtoWriter.StartSubItem(null, b);
-			Write((FriendInvite)obj, b);
-			ProtoWriter.EndSubItem(value15, b);
+			ProtoWriter.WriteFieldHeader(2600, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((FriendInvite)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingSoloStart) != null)
+		else if ((obj = instance as MatchmakingSoloStart) != null)
 		{
-			ProtoWriter.WriteFieldHeader(3400, WireType.String, b);
-			SubItemToken value16 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingSoloStart)obj, b);
-			ProtoWriter.EndSubItem(value16, b);
+			ProtoWriter.WriteFieldHeader(3400, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingSoloStart)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingCancel) != null)
+		else if ((obj = instance as MatchmakingCancel) != null)
 		{
-			ProtoWriter.WriteFieldHeader(3500, WireType.String, b);
-			SubItemToken value17 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingCancel)obj, b);
-			ProtoWriter.EndSubItem(value17, b);
+			ProtoWriter.WriteFieldHeader(3500, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingCancel)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingStatus) != null)
+		else if ((obj = instance as MatchmakingStatus) != null)
 		{
-			ProtoWriter.WriteFieldHeader(3600, WireType.String, b);
-			SubItemToken value18 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingStatus)obj, b);
-			ProtoWriter.EndSubItem(value18, b);
+			ProtoWriter.WriteFieldHeader(3600, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingStatus)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingReconnectBegin) != null)
+		else if ((obj = instance as MatchmakingReconnectBegin) != null)
 		{
-			ProtoWriter.WriteFieldHeader(3700, WireType.String, b);
-			SubItemToken value19 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingReconnectBegin)obj, b);
-			ProtoWriter.EndSubItem(value19, b);
+			ProtoWriter.WriteFieldHeader(3700, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingReconnectBegin)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingReconnectEnd) != null)
+		else if ((obj = instance as MatchmakingReconnectEnd) != null)
 		{
-			ProtoWriter.WriteFieldHeader(3800, WireType.String, b);
-			SubItemToken value20 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingReconnectEnd)obj, b);
-			ProtoWriter.EndSubItem(value20, b);
+			ProtoWriter.WriteFieldHeader(3800, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingReconnectEnd)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingGroupCreate) != null)
+		else if ((obj = instance as MatchmakingGroupCreate) != null)
 		{
-			ProtoWriter.WriteFieldHeader(3900, WireType.String, b);
-			SubItemToken value21 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingGroupCreate)obj, b);
-			ProtoWriter.EndSubItem(value21, b);
+			ProtoWriter.WriteFieldHeader(3900, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingGroupCreate)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingGroupJoin) != null)
+		else if ((obj = instance as MatchmakingGroupJoin) != null)
 		{
-			ProtoWriter.WriteFieldHeader(4000, WireType.String, b);
-			SubItemToken value22 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingGroupJoin)obj, b);
-			ProtoWriter.EndSubItem(value22, b);
+			ProtoWriter.WriteFieldHeader(4000, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingGroupJoin)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingGroupLeave) != null)
+		else if ((obj = instance as MatchmakingGroupLeave) != null)
 		{
-			ProtoWriter.WriteFieldHeader(4100, WireType.String, b);
-			SubItemToken value23 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingGroupLeave)obj, b);
-			ProtoWriter.EndSubItem(value23, b);
+			ProtoWriter.WriteFieldHeader(4100, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingGroupLeave)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingGroupStart) != null)
+		else if ((obj = instance as MatchmakingGroupStart) != null)
 		{
-			ProtoWriter.WriteFieldHeader(4200, WireType.String, b);
-			SubItemToken value24 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingGroupStart)obj, b);
-			ProtoWriter.EndSubItem(value24, b);
+			ProtoWriter.WriteFieldHeader(4200, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingGroupStart)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingGroupInvite) != null)
+		else if ((obj = instance as MatchmakingGroupInvite) != null)
 		{
-			ProtoWriter.WriteFieldHeader(4300, WireType.String, b);
-			SubItemToken value25 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingGroupInvite)obj, b);
-			ProtoWriter.EndSubItem(value25, b);
+			ProtoWriter.WriteFieldHeader(4300, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingGroupInvite)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as MatchmakingGroupUpdate) != null)
+		else if ((obj = instance as MatchmakingGroupUpdate) != null)
 		{
-			ProtoWriter.WriteFieldHeader(4400, WireType.String, b);
-			SubItemToken value26 = ProtoWriter.StartSubItem(null, b);
-			Write((MatchmakingGroupUpdate)obj, b);
-			ProtoWriter.EndSubItem(value26, b);
+			ProtoWriter.WriteFieldHeader(4400, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((MatchmakingGroupUpdate)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as LobbyMessage) != null)
+		else if ((obj = instance as LobbyMessage) != null)
 		{
-			ProtoWriter.WriteFieldHeader(5000, WireType.String, b);
-			SubItemToken value27 = ProtoWriter.StartSubItem(null, b);
-			Write((LobbyMessage)obj, b);
-			ProtoWriter.EndSubItem(value27, b);
+			ProtoWriter.WriteFieldHeader(5000, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((LobbyMessage)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if ((obj = a as ChatMessage) != null)
+		else if ((obj = instance as ChatMessage) != null)
 		{
-			ProtoWriter.WriteFieldHeader(8000, WireType.String, b);
-			SubItemToken value28 = ProtoWriter.StartSubItem(null, b);
-			Write((ChatMessage)obj, b);
-			ProtoWriter.EndSubItem(value28, b);
+			ProtoWriter.WriteFieldHeader(8000, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(null, writer);
+			Write((ChatMessage)obj, writer);
+			ProtoWriter.EndSubItem(token, writer);
 		}
-		else if (a.GetType() != typeof(Message))
+		else if (instance.GetType() != typeof(Message))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(Message), a.GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(Message), instance.GetType());
 		}
 		// The envelope fields follow the subtype sub-item in the stream. A ResponseKey or Rank of
 		// 0 is omitted and reads back as 0.
-		int responseKey = a.ResponseKey;
+		int responseKey = instance.ResponseKey;
 		if (responseKey != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-			ProtoWriter.WriteInt32(responseKey, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(responseKey, writer);
 		}
-		int rank = a.Rank;
+		int rank = instance.Rank;
 		if (rank != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-			ProtoWriter.WriteInt32(rank, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteInt32(rank, writer);
 		}
 	}
 }
