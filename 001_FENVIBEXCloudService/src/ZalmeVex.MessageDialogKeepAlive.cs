@@ -15,12 +15,12 @@ public sealed partial class ZalmeVex : TypeModel
 	/// </summary>
 	private static FENVIBEXCloudService.Message Read(FENVIBEXCloudService.Message value, ProtoReader proReader)
 	{
-		int num;
-		while ((num = proReader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = proReader.ReadFieldHeader()) > 0)
 		{
-			if (num != 1)
+			if (field != 1)
 			{
-				if (num == 2)
+				if (field == 2)
 				{
 					if (value == null)
 					{
@@ -29,7 +29,7 @@ public sealed partial class ZalmeVex : TypeModel
 					}
 					value.Rank = proReader.ReadInt32();
 				}
-				else if (num == 100)
+				else if (field == 100)
 				{
 					// Fields can arrive in any order. If base fields were already read into an
 					// instance of another type, a new instance of this subtype is built and the
@@ -56,7 +56,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(dialogValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 200)
+				else if (field == 200)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.KeepAlive))
 					{
@@ -69,7 +69,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(keepAliveValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 300)
+				else if (field == 300)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.Authenticate))
 					{
@@ -82,7 +82,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(authenticateValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 400)
+				else if (field == 400)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.NewsListing))
 					{
@@ -95,7 +95,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(newsListingValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 500)
+				else if (field == 500)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.NoticeListing))
 					{
@@ -108,7 +108,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(noticeListingValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 600)
+				else if (field == 600)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.FeedbackSubmit))
 					{
@@ -121,7 +121,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(feedbackSubmitValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 700)
+				else if (field == 700)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.StatisticsListing))
 					{
@@ -134,7 +134,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(statisticsListingValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 800)
+				else if (field == 800)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.FrameDump))
 					{
@@ -147,7 +147,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(frameDumpValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 900)
+				else if (field == 900)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.Logout))
 					{
@@ -160,7 +160,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(logoutValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 2100)
+				else if (field == 2100)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.FriendList))
 					{
@@ -173,7 +173,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(friendListValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 2200)
+				else if (field == 2200)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.FriendListStatus))
 					{
@@ -186,7 +186,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(friendListStatusValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 2300)
+				else if (field == 2300)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.FriendListInvites))
 					{
@@ -199,7 +199,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(friendListInvitesValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 2400)
+				else if (field == 2400)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.FriendListRequest))
 					{
@@ -212,7 +212,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(friendListRequestValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 2500)
+				else if (field == 2500)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.FriendWhisper))
 					{
@@ -225,7 +225,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(friendWhisperValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 2600)
+				else if (field == 2600)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.FriendInvite))
 					{
@@ -238,7 +238,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(friendInviteValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 3400)
+				else if (field == 3400)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingSoloStart))
 					{
@@ -251,7 +251,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingSoloStartValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 3500)
+				else if (field == 3500)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingCancel))
 					{
@@ -264,7 +264,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingCancelValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 3600)
+				else if (field == 3600)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingStatus))
 					{
@@ -277,7 +277,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingStatusValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 3700)
+				else if (field == 3700)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingReconnectBegin))
 					{
@@ -290,7 +290,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingReconnectBeginValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 3800)
+				else if (field == 3800)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingReconnectEnd))
 					{
@@ -303,7 +303,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingReconnectEndValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 3900)
+				else if (field == 3900)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingGroupCreate))
 					{
@@ -316,7 +316,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingGroupCreateValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 4000)
+				else if (field == 4000)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingGroupJoin))
 					{
@@ -329,7 +329,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingGroupJoinValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 4100)
+				else if (field == 4100)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingGroupLeave))
 					{
@@ -342,7 +342,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingGroupLeaveValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 4200)
+				else if (field == 4200)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingGroupStart))
 					{
@@ -355,7 +355,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingGroupStartValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 4300)
+				else if (field == 4300)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingGroupInvite))
 					{
@@ -368,7 +368,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingGroupInviteValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 4400)
+				else if (field == 4400)
 				{
 					if (value != null && !(value is FENVIBEXCloudService.MatchmakingGroupUpdate))
 					{
@@ -381,7 +381,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(matchmakingGroupUpdateValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 5000)
+				else if (field == 5000)
 				{
 					// LobbyMessage cannot be instantiated by this serializer. An already-created
 					// instance of a different type therefore throws rather than being converted.
@@ -396,7 +396,7 @@ public sealed partial class ZalmeVex : TypeModel
 					value = Read(lobbyMessageValue, proReader);
 					ProtoReader.EndSubItem(token, proReader);
 				}
-				else if (num == 8000)
+				else if (field == 8000)
 				{
 					// Same rule as for LobbyMessage. Only a null value or an existing ChatMessage
 					// can receive this payload.
@@ -472,16 +472,15 @@ public sealed partial class ZalmeVex : TypeModel
 			// Wire values are fixed: Info 0, Warning 1, Error 2. They are written explicitly
 			// rather than cast, so reordering the enum members does not change the format.
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, proWriter);
-			DialogModes dialogModes;
-			if ((dialogModes = mode) == DialogModes.Info)
+			if (mode == DialogModes.Info)
 			{
 				ProtoWriter.WriteInt32(0, proWriter);
 			}
-			else if (dialogModes == DialogModes.Warning)
+			else if (mode == DialogModes.Warning)
 			{
 				ProtoWriter.WriteInt32(1, proWriter);
 			}
-			else if (dialogModes == DialogModes.Error)
+			else if (mode == DialogModes.Error)
 			{
 				ProtoWriter.WriteInt32(2, proWriter);
 			}
@@ -489,7 +488,7 @@ public sealed partial class ZalmeVex : TypeModel
 			{
 				// Any mode outside the three mapped values throws instead of writing an arbitrary
 				// number.
-				ProtoWriter.ThrowEnumException(proWriter, dialogModes);
+				ProtoWriter.ThrowEnumException(proWriter, mode);
 			}
 		}
 	}
@@ -500,38 +499,37 @@ public sealed partial class ZalmeVex : TypeModel
 	/// </summary>
 	private static FENVIBEXCloudService.Dialog Read(FENVIBEXCloudService.Dialog value, ProtoReader proReader)
 	{
-		int num;
-		while ((num = proReader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = proReader.ReadFieldHeader()) > 0)
 		{
-			if (num != 1)
+			if (field != 1)
 			{
-				if (num == 2)
+				if (field == 2)
 				{
 					if (value == null)
 					{
-						FENVIBEXCloudService.Dialog dialog = new FENVIBEXCloudService.Dialog();
-						ProtoReader.NoteObject(dialog, proReader);
-						value = dialog;
+						value = new FENVIBEXCloudService.Dialog();
+						ProtoReader.NoteObject(value, proReader);
 					}
 					// The reverse of the write mapping: 0 is Info, 1 is Warning, 2 is Error. Any
 					// other number throws, so both mappings must change together.
-					int num2 = proReader.ReadInt32();
+					int wireMode = proReader.ReadInt32();
 					FENVIBEXCloudService.DialogModes mode = default(FENVIBEXCloudService.DialogModes);
-					if (num2 == 0)
+					if (wireMode == 0)
 					{
 						mode = FENVIBEXCloudService.DialogModes.Info;
 					}
-					else if (num2 == 1)
+					else if (wireMode == 1)
 					{
 						mode = FENVIBEXCloudService.DialogModes.Warning;
 					}
-					else if (num2 == 2)
+					else if (wireMode == 2)
 					{
 						mode = FENVIBEXCloudService.DialogModes.Error;
 					}
 					else
 					{
-						proReader.ThrowEnumException(typeof(FENVIBEXCloudService.DialogModes), num2);
+						proReader.ThrowEnumException(typeof(FENVIBEXCloudService.DialogModes), wireMode);
 					}
 					value.Mode = mode;
 				}
@@ -539,9 +537,8 @@ public sealed partial class ZalmeVex : TypeModel
 				{
 					if (value == null)
 					{
-						FENVIBEXCloudService.Dialog dialog2 = new FENVIBEXCloudService.Dialog();
-						ProtoReader.NoteObject(dialog2, proReader);
-						value = dialog2;
+						value = new FENVIBEXCloudService.Dialog();
+						ProtoReader.NoteObject(value, proReader);
 					}
 					// Unknown fields are skipped, but an instance is still created, so the result
 					// is never null.
@@ -552,9 +549,8 @@ public sealed partial class ZalmeVex : TypeModel
 			{
 				if (value == null)
 				{
-					FENVIBEXCloudService.Dialog dialog3 = new FENVIBEXCloudService.Dialog();
-					ProtoReader.NoteObject(dialog3, proReader);
-					value = dialog3;
+					value = new FENVIBEXCloudService.Dialog();
+					ProtoReader.NoteObject(value, proReader);
 				}
 				string message = proReader.ReadString();
 				// A null result leaves the existing Message untouched instead of clearing it.
@@ -568,9 +564,8 @@ public sealed partial class ZalmeVex : TypeModel
 		// only Info and no text arrives this way.
 		if (value == null)
 		{
-			FENVIBEXCloudService.Dialog dialog4 = new FENVIBEXCloudService.Dialog();
-			ProtoReader.NoteObject(dialog4, proReader);
-			value = dialog4;
+			value = new FENVIBEXCloudService.Dialog();
+			ProtoReader.NoteObject(value, proReader);
 		}
 		return value;
 	}
@@ -593,22 +588,20 @@ public sealed partial class ZalmeVex : TypeModel
 	/// </summary>
 	private static FENVIBEXCloudService.KeepAlive Read(FENVIBEXCloudService.KeepAlive value, ProtoReader proReader)
 	{
-		int num;
-		while ((num = proReader.ReadFieldHeader()) > 0)
+		int field;
+		while ((field = proReader.ReadFieldHeader()) > 0)
 		{
 			if (value == null)
 			{
-				FENVIBEXCloudService.KeepAlive keepAlive = new FENVIBEXCloudService.KeepAlive();
-				ProtoReader.NoteObject(keepAlive, proReader);
-				value = keepAlive;
+				value = new FENVIBEXCloudService.KeepAlive();
+				ProtoReader.NoteObject(value, proReader);
 			}
 			proReader.SkipField();
 		}
 		if (value == null)
 		{
-			FENVIBEXCloudService.KeepAlive keepAlive2 = new FENVIBEXCloudService.KeepAlive();
-			ProtoReader.NoteObject(keepAlive2, proReader);
-			value = keepAlive2;
+			value = new FENVIBEXCloudService.KeepAlive();
+			ProtoReader.NoteObject(value, proReader);
 		}
 		return value;
 	}
@@ -629,16 +622,16 @@ public sealed partial class ZalmeVex : TypeModel
 		{
 			for (int i = 0; i < news.Length; i++)
 			{
-				FENVIBEXCloudService.News news2 = news[i];
+				FENVIBEXCloudService.News item = news[i];
 				// Null elements are dropped. An array of 3 entries with one null reads back as 2
 				// entries, and later indexes shift down by one.
-				if (news2 != null)
+				if (item != null)
 				{
 					ProtoWriter.WriteFieldHeader(1, WireType.String, proWriter);
 					// Each element is framed separately. The token must be closed before the next
 					// header so the length prefix covers exactly one News.
-					SubItemToken token = ProtoWriter.StartSubItem(news2, proWriter);
-					ZalmeVex.Write(news2, proWriter);
+					SubItemToken token = ProtoWriter.StartSubItem(item, proWriter);
+					ZalmeVex.Write(item, proWriter);
 					ProtoWriter.EndSubItem(token, proWriter);
 				}
 			}
