@@ -21,21 +21,21 @@ public sealed partial class ZalmeVex : TypeModel
                     // The instance is created lazily on the first field and registered with
                     // NoteObject, so the reader can track it as a reference. Every branch repeats
                     // this because any field may come first.
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.FriendInvite(); ProtoReader.NoteObject(instance, source); }
-                    var __typed_tmp1 = source.ReadString();
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.FriendInvite(); ProtoReader.NoteObject(instance, source); }
+                    var username = source.ReadString();
                     // The null check guards the property setter. When the string is null the
                     // instance keeps its constructor default for Username.
-                    if(__typed_tmp1 != null)
+                    if(username != null)
                     {
-                        instance.Username = (string)__typed_tmp1;
+                        instance.Username = username;
                     }
                     break;
                 case 2:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.FriendInvite(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.FriendInvite(); ProtoReader.NoteObject(instance, source); }
                     instance.Accept = source.ReadBoolean();
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.FriendInvite(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.FriendInvite(); ProtoReader.NoteObject(instance, source); }
                     // Unknown field numbers are skipped rather than rejected. Newer senders can
                     // add fields without breaking this reader, but the extra data is lost if the
                     // message is re-serialized.
@@ -44,7 +44,7 @@ public sealed partial class ZalmeVex : TypeModel
             }
         }
         // An empty payload still yields a fresh instance with default values, never null.
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.FriendInvite(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.FriendInvite(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -56,50 +56,50 @@ public sealed partial class ZalmeVex : TypeModel
     {
         // Only the exact type is accepted. A subclass instance throws rather than being written as
         // the base type and losing its extra data.
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingSoloStart)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingSoloStart), instance.GetType());
-        int val;
-        val = (int)(instance.Size);
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingSoloStart)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingSoloStart), instance.GetType());
+        int size;
+        size = instance.Size;
         // Proto3-style defaults: zero, false and null are left out entirely. A reader therefore
         // cannot tell an explicit 0 Size from an absent one.
-        if(val != (int)(0))
+        if(size != 0)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val, dest);
+            ProtoWriter.WriteInt32(size, dest);
         }
-        bool val2;
-        val2 = (bool)(instance.Ranked);
-        if(val2 != (bool)(false))
+        bool ranked;
+        ranked = instance.Ranked;
+        if(ranked != false)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-            ProtoWriter.WriteBoolean(val2, dest);
+            ProtoWriter.WriteBoolean(ranked, dest);
         }
-        string val3;
-        val3 = (string)(instance.Username);
-        if(val3 != null)
+        string username;
+        username = instance.Username;
+        if(username != null)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-            ProtoWriter.WriteString(val3, dest);
+            ProtoWriter.WriteString(username, dest);
         }
-        int val4;
-        val4 = (int)(instance.MatchmakingRating);
-        if(val4 != (int)(0))
+        int matchmakingRating;
+        matchmakingRating = instance.MatchmakingRating;
+        if(matchmakingRating != 0)
         {
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val4, dest);
+            ProtoWriter.WriteInt32(matchmakingRating, dest);
         }
-        string val5;
-        val5 = (string)(instance.Region);
-        if(val5 != null)
+        string region;
+        region = instance.Region;
+        if(region != null)
         {
             ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-            ProtoWriter.WriteString(val5, dest);
+            ProtoWriter.WriteString(region, dest);
         }
-        string val6;
-        val6 = (string)(instance.Version);
-        if(val6 != null)
+        string version;
+        version = instance.Version;
+        if(version != null)
         {
             ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-            ProtoWriter.WriteString(val6, dest);
+            ProtoWriter.WriteString(version, dest);
         }
     }
 
@@ -113,66 +113,66 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
                     // Negative values written by WriteInt32 are sign-extended to ten bytes on the
                     // wire, and ReadInt32 restores them.
                     instance.Size = source.ReadInt32();
                     break;
                 case 2:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
                     instance.Ranked = source.ReadBoolean();
                     break;
                 case 3:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
-                    var __typed_tmp3 = source.ReadString();
-                    if(__typed_tmp3 != null)
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
+                    var username = source.ReadString();
+                    if(username != null)
                     {
-                        instance.Username = (string)__typed_tmp3;
+                        instance.Username = username;
                     }
                     break;
                 case 4:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
                     instance.MatchmakingRating = source.ReadInt32();
                     break;
                 case 5:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
-                    var __typed_tmp5 = source.ReadString();
-                    if(__typed_tmp5 != null)
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
+                    var region = source.ReadString();
+                    if(region != null)
                     {
-                        instance.Region = (string)__typed_tmp5;
+                        instance.Region = region;
                     }
                     break;
                 case 6:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
-                    var __typed_tmp6 = source.ReadString();
-                    if(__typed_tmp6 != null)
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
+                    var version = source.ReadString();
+                    if(version != null)
                     {
-                        instance.Version = (string)__typed_tmp6;
+                        instance.Version = version;
                     }
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingSoloStart(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
     private static void Write(global::FENVIBEXCloudService.MatchmakingCancel instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingCancel)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingCancel), instance.GetType());
-        global::System.Guid val;
-        val = (global::System.Guid)(instance.Group);
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingCancel)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingCancel), instance.GetType());
+        global::System.Guid group;
+        group = instance.Group;
         // Guid.Empty is treated as unset and not written. A cancel for the empty group is
         // therefore indistinguishable from a message with no group.
-        if(val != global::System.Guid.Empty)
+        if(group != global::System.Guid.Empty)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
             // Guids go out as a length-delimited field with BclHelpers' own layout, so the reader
             // must use BclHelpers.ReadGuid for the same field.
-            BclHelpers.WriteGuid(val, dest);
+            BclHelpers.WriteGuid(group, dest);
         }
     }
 
@@ -183,16 +183,16 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingCancel(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingCancel(); ProtoReader.NoteObject(instance, source); }
                     instance.Group = BclHelpers.ReadGuid(source);
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingCancel(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingCancel(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingCancel(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingCancel(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -202,20 +202,20 @@ public sealed partial class ZalmeVex : TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingStatus instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingStatus)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingStatus), instance.GetType());
-        global::FENVIBEXCloudService.AccountMatchmakingStatus val;
-        val = (global::FENVIBEXCloudService.AccountMatchmakingStatus)(instance.Status);
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingStatus)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingStatus), instance.GetType());
+        global::FENVIBEXCloudService.AccountMatchmakingStatus status;
+        status = instance.Status;
         // NotInMatchmakingPool is the default and is never written. A reader that sees no field 1 leaves Status at
         // whatever the new instance starts with, so NotInMatchmakingPool should stay the zero-valued member for the
         // round trip to hold.
-        if(val != global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool)
+        if(status != global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             // Each enum member is mapped to an explicit wire number (NotInMatchmakingPool 0, Queue 1, QueueSoloAuto
             // 2, QueueGroupAuto 3, Reconnect 4). Reordering or renumbering the C# enum does not
             // change the wire format, but a new member must be added both here and in the reader,
             // or writing it throws.
-            switch (val)
+            switch (status)
             {
                 // This branch cannot be reached because NotInMatchmakingPool is filtered out above. It keeps the
                 // table complete if the default check changes.
@@ -235,16 +235,16 @@ public sealed partial class ZalmeVex : TypeModel
                     ProtoWriter.WriteInt32(4, dest);
                     break;
                 default:
-                    ProtoWriter.ThrowEnumException(dest, val);
+                    ProtoWriter.ThrowEnumException(dest, status);
                     break;
             }
         }
-        global::System.Guid val2;
-        val2 = (global::System.Guid)(instance.Group);
-        if(val2 != global::System.Guid.Empty)
+        global::System.Guid group;
+        group = instance.Group;
+        if(group != global::System.Guid.Empty)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            BclHelpers.WriteGuid(val2, dest);
+            BclHelpers.WriteGuid(group, dest);
         }
     }
 
@@ -253,51 +253,51 @@ public sealed partial class ZalmeVex : TypeModel
         // The decoded status is held in a local that starts at the enum default. It is assigned to
         // instance.Status only once a value has been matched, so an unknown number throws before
         // the instance is touched.
-        global::FENVIBEXCloudService.AccountMatchmakingStatus val = default(global::FENVIBEXCloudService.AccountMatchmakingStatus);
+        global::FENVIBEXCloudService.AccountMatchmakingStatus status = default(global::FENVIBEXCloudService.AccountMatchmakingStatus);
         while (source.ReadFieldHeader() > 0)
         {
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingStatus(); ProtoReader.NoteObject(instance, source); }
-                    int num2 = source.ReadInt32();
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingStatus(); ProtoReader.NoteObject(instance, source); }
+                    int wireStatus = source.ReadInt32();
                     // The wire number is mapped back to the enum explicitly, and must mirror the
                     // writer's table. A number outside 0 to 4 throws instead of producing an
                     // undefined enum value.
-                    switch (num2)
+                    switch (wireStatus)
                     {
                         case 0:
-                            val = global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool;
+                            status = global::FENVIBEXCloudService.AccountMatchmakingStatus.NotInMatchmakingPool;
                             break;
                         case 1:
-                            val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Queue;
+                            status = global::FENVIBEXCloudService.AccountMatchmakingStatus.Queue;
                             break;
                         case 2:
-                            val = global::FENVIBEXCloudService.AccountMatchmakingStatus.QueueSoloAuto;
+                            status = global::FENVIBEXCloudService.AccountMatchmakingStatus.QueueSoloAuto;
                             break;
                         case 3:
-                            val = global::FENVIBEXCloudService.AccountMatchmakingStatus.QueueGroupAuto;
+                            status = global::FENVIBEXCloudService.AccountMatchmakingStatus.QueueGroupAuto;
                             break;
                         case 4:
-                            val = global::FENVIBEXCloudService.AccountMatchmakingStatus.Reconnect;
+                            status = global::FENVIBEXCloudService.AccountMatchmakingStatus.Reconnect;
                             break;
                         default:
-                            source.ThrowEnumException(typeof(global::FENVIBEXCloudService.AccountMatchmakingStatus), num2);
+                            source.ThrowEnumException(typeof(global::FENVIBEXCloudService.AccountMatchmakingStatus), wireStatus);
                             break;
                     }
-                    instance.Status = val;
+                    instance.Status = status;
                     break;
                 case 2:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingStatus(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingStatus(); ProtoReader.NoteObject(instance, source); }
                     instance.Group = BclHelpers.ReadGuid(source);
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingStatus(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingStatus(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingStatus(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingStatus(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -306,13 +306,13 @@ public sealed partial class ZalmeVex : TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingReconnectBegin instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingReconnectBegin)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingReconnectBegin), instance.GetType());
-        int val3;
-        val3 = (int)(instance.Timer);
-        if(val3 != (int)(0))
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingReconnectBegin)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingReconnectBegin), instance.GetType());
+        int timer;
+        timer = instance.Timer;
+        if(timer != 0)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val3, dest);
+            ProtoWriter.WriteInt32(timer, dest);
         }
     }
 
@@ -323,16 +323,16 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectBegin(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectBegin(); ProtoReader.NoteObject(instance, source); }
                     instance.Timer = source.ReadInt32();
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectBegin(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectBegin(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectBegin(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectBegin(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -342,27 +342,27 @@ public sealed partial class ZalmeVex : TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingReconnectEnd instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingReconnectEnd)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingReconnectEnd), instance.GetType());
-        bool val4;
-        val4 = (bool)(instance.Allowed);
-        if(val4 != (bool)(false))
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingReconnectEnd)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingReconnectEnd), instance.GetType());
+        bool allowed;
+        allowed = instance.Allowed;
+        if(allowed != false)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteBoolean(val4, dest);
+            ProtoWriter.WriteBoolean(allowed, dest);
         }
-        string val5;
-        val5 = (string)(instance.GameServerEndPoint);
-        if(val5 != null)
+        string gameServerEndPoint;
+        gameServerEndPoint = instance.GameServerEndPoint;
+        if(gameServerEndPoint != null)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            ProtoWriter.WriteString(val5, dest);
+            ProtoWriter.WriteString(gameServerEndPoint, dest);
         }
-        global::System.Guid val6;
-        val6 = (global::System.Guid)(instance.LobbyId);
-        if(val6 != global::System.Guid.Empty)
+        global::System.Guid lobbyId;
+        lobbyId = instance.LobbyId;
+        if(lobbyId != global::System.Guid.Empty)
         {
             ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-            BclHelpers.WriteGuid(val6, dest);
+            BclHelpers.WriteGuid(lobbyId, dest);
         }
     }
 
@@ -373,28 +373,28 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
                     instance.Allowed = source.ReadBoolean();
                     break;
                 case 2:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
-                    var __typed_tmp5 = source.ReadString();
-                    if(__typed_tmp5 != null)
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
+                    var gameServerEndPoint = source.ReadString();
+                    if(gameServerEndPoint != null)
                     {
-                        instance.GameServerEndPoint = (string)__typed_tmp5;
+                        instance.GameServerEndPoint = gameServerEndPoint;
                     }
                     break;
                 case 3:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
                     instance.LobbyId = BclHelpers.ReadGuid(source);
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingReconnectEnd(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -403,20 +403,20 @@ public sealed partial class ZalmeVex : TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingGroupCreate instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingGroupCreate)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupCreate), instance.GetType());
-        string val7;
-        val7 = (string)(instance.Username);
-        if(val7 != null)
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingGroupCreate)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupCreate), instance.GetType());
+        string username;
+        username = instance.Username;
+        if(username != null)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(val7, dest);
+            ProtoWriter.WriteString(username, dest);
         }
-        bool val8;
-        val8 = (bool)(instance.Custom);
-        if(val8 != (bool)(false))
+        bool custom;
+        custom = instance.Custom;
+        if(custom != false)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-            ProtoWriter.WriteBoolean(val8, dest);
+            ProtoWriter.WriteBoolean(custom, dest);
         }
     }
 
@@ -427,24 +427,24 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupCreate(); ProtoReader.NoteObject(instance, source); }
-                    var __typed_tmp7 = source.ReadString();
-                    if(__typed_tmp7 != null)
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupCreate(); ProtoReader.NoteObject(instance, source); }
+                    var username = source.ReadString();
+                    if(username != null)
                     {
-                        instance.Username = (string)__typed_tmp7;
+                        instance.Username = username;
                     }
                     break;
                 case 2:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupCreate(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupCreate(); ProtoReader.NoteObject(instance, source); }
                     instance.Custom = source.ReadBoolean();
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupCreate(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupCreate(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupCreate(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupCreate(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -454,20 +454,20 @@ public sealed partial class ZalmeVex : TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingGroupJoin instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingGroupJoin)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupJoin), instance.GetType());
-        global::System.Guid val9;
-        val9 = (global::System.Guid)(instance.Group);
-        if(val9 != global::System.Guid.Empty)
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingGroupJoin)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupJoin), instance.GetType());
+        global::System.Guid group;
+        group = instance.Group;
+        if(group != global::System.Guid.Empty)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            BclHelpers.WriteGuid(val9, dest);
+            BclHelpers.WriteGuid(group, dest);
         }
-        string val10;
-        val10 = (string)(instance.Username);
-        if(val10 != null)
+        string username;
+        username = instance.Username;
+        if(username != null)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            ProtoWriter.WriteString(val10, dest);
+            ProtoWriter.WriteString(username, dest);
         }
     }
 
@@ -478,24 +478,24 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupJoin(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupJoin(); ProtoReader.NoteObject(instance, source); }
                     instance.Group = BclHelpers.ReadGuid(source);
                     break;
                 case 2:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupJoin(); ProtoReader.NoteObject(instance, source); }
-                    var __typed_tmp9 = source.ReadString();
-                    if(__typed_tmp9 != null)
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupJoin(); ProtoReader.NoteObject(instance, source); }
+                    var username = source.ReadString();
+                    if(username != null)
                     {
-                        instance.Username = (string)__typed_tmp9;
+                        instance.Username = username;
                     }
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupJoin(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupJoin(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupJoin(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupJoin(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -504,7 +504,7 @@ public sealed partial class ZalmeVex : TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingGroupLeave instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingGroupLeave)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupLeave), instance.GetType());
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingGroupLeave)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupLeave), instance.GetType());
     }
 
     /// <summary>
@@ -515,10 +515,10 @@ public sealed partial class ZalmeVex : TypeModel
     {
         while (source.ReadFieldHeader() > 0)
         {
-            if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupLeave(); ProtoReader.NoteObject(instance, source); }
+            if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupLeave(); ProtoReader.NoteObject(instance, source); }
             source.SkipField();
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupLeave(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupLeave(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -528,20 +528,20 @@ public sealed partial class ZalmeVex : TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingGroupStart instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingGroupStart)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupStart), instance.GetType());
-        bool val11;
-        val11 = (bool)(instance.Ranked);
-        if(val11 != (bool)(false))
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingGroupStart)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupStart), instance.GetType());
+        bool ranked;
+        ranked = instance.Ranked;
+        if(ranked != false)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteBoolean(val11, dest);
+            ProtoWriter.WriteBoolean(ranked, dest);
         }
-        int val12;
-        val12 = (int)(instance.Size);
-        if(val12 != (int)(0))
+        int size;
+        size = instance.Size;
+        if(size != 0)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-            ProtoWriter.WriteInt32(val12, dest);
+            ProtoWriter.WriteInt32(size, dest);
         }
     }
 
@@ -552,39 +552,39 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupStart(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupStart(); ProtoReader.NoteObject(instance, source); }
                     instance.Ranked = source.ReadBoolean();
                     break;
                 case 2:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupStart(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupStart(); ProtoReader.NoteObject(instance, source); }
                     instance.Size = source.ReadInt32();
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupStart(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupStart(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupStart(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupStart(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
     private static void Write(global::FENVIBEXCloudService.MatchmakingGroupInvite instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingGroupInvite)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupInvite), instance.GetType());
-        global::System.Guid val13;
-        val13 = (global::System.Guid)(instance.Group);
-        if(val13 != global::System.Guid.Empty)
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingGroupInvite)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupInvite), instance.GetType());
+        global::System.Guid group;
+        group = instance.Group;
+        if(group != global::System.Guid.Empty)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            BclHelpers.WriteGuid(val13, dest);
+            BclHelpers.WriteGuid(group, dest);
         }
-        string val14;
-        val14 = (string)(instance.Username);
-        if(val14 != null)
+        string username;
+        username = instance.Username;
+        if(username != null)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            ProtoWriter.WriteString(val14, dest);
+            ProtoWriter.WriteString(username, dest);
         }
     }
 
@@ -595,24 +595,24 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupInvite(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupInvite(); ProtoReader.NoteObject(instance, source); }
                     instance.Group = BclHelpers.ReadGuid(source);
                     break;
                 case 2:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupInvite(); ProtoReader.NoteObject(instance, source); }
-                    var __typed_tmp13 = source.ReadString();
-                    if(__typed_tmp13 != null)
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupInvite(); ProtoReader.NoteObject(instance, source); }
+                    var username = source.ReadString();
+                    if(username != null)
                     {
-                        instance.Username = (string)__typed_tmp13;
+                        instance.Username = username;
                     }
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupInvite(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupInvite(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupInvite(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupInvite(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 
@@ -621,24 +621,24 @@ public sealed partial class ZalmeVex : TypeModel
     /// </summary>
     private static void Write(global::FENVIBEXCloudService.MatchmakingGroupUpdate instance, ProtoWriter dest)
     {
-        if((object)instance.GetType() != (object)typeof(global::FENVIBEXCloudService.MatchmakingGroupUpdate)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupUpdate), instance.GetType());
-        string[] val15;
-        val15 = (string[])(instance.Members);
+        if(instance.GetType() != typeof(global::FENVIBEXCloudService.MatchmakingGroupUpdate)) TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.MatchmakingGroupUpdate), instance.GetType());
+        string[] members;
+        members = instance.Members;
         // A null Members array writes nothing at all, and an empty array also writes nothing. Both
         // read back as the default Members value of a fresh MatchmakingGroupUpdate, so null and
         // empty are not distinguished on the wire.
-        if(val15 != null)
+        if(members != null)
         {
-            for(int i = 0; i < val15.Length; i++)
+            for(int i = 0; i < members.Length; i++)
             {
-                string val16;
-                val16 = (string)(val15[i]);
+                string member;
+                member = members[i];
                 // Null elements are skipped silently rather than written as empty strings, so
                 // indexes in Members are not preserved across serialization.
-                if(val16 != null)
+                if(member != null)
                 {
                     ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                    ProtoWriter.WriteString(val16, dest);
+                    ProtoWriter.WriteString(member, dest);
                 }
             }
         }
@@ -655,39 +655,38 @@ public sealed partial class ZalmeVex : TypeModel
             switch (source.FieldNumber)
             {
                 case 1:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupUpdate(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupUpdate(); ProtoReader.NoteObject(instance, source); }
                     // The field number is captured so the loop below keeps consuming consecutive
                     // entries with the same number. A run broken by another field ends the loop,
                     // and a later run with field 1 comes back here and is appended again.
-                    int field19 = source.FieldNumber;
-                    var oldItems19 = instance.Members;
-                    List<string> list19;
-                    list19 = new List<string>();
+                    int field = source.FieldNumber;
+                    var oldItems = instance.Members;
+                    List<string> list;
+                    list = new List<string>();
                     // Each entry is read with ReadString and added as is. The writer never emits
                     // null members, so a round trip drops any null slots from the original array,
                     // and the element count can shrink.
-                    do{ list19.Add(source.ReadString());}
-                    while (source.TryReadFieldHeader(field19));
+                    do{ list.Add(source.ReadString());}
+                    while (source.TryReadFieldHeader(field));
                     // Repeated field 1 appends to any Members already on the instance rather than
                     // replacing them. Example: 2 existing members plus a run of 3 strings gives a
                     // new 5-element array, old entries first.
-                    int oldIdx19 = oldItems19 == null ? 0 : oldItems19.Length;
-                    var tmp19 = new string[oldIdx19 + list19.Count];
-                    if(oldIdx19 != 0) oldItems19.CopyTo(tmp19, 0);
-                    list19.CopyTo(tmp19, oldIdx19);
-                    var __typed_tmp19 = (string[])tmp19;
-                    if(__typed_tmp19 != null)
+                    int oldCount = oldItems == null ? 0 : oldItems.Length;
+                    var combined = new string[oldCount + list.Count];
+                    if(oldCount != 0) oldItems.CopyTo(combined, 0);
+                    list.CopyTo(combined, oldCount);
+                    if(combined != null)
                     {
-                        instance.Members = (string[])__typed_tmp19;
+                        instance.Members = combined;
                     }
                     break;
                 default:
-                    if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupUpdate(); ProtoReader.NoteObject(instance, source); }
+                    if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupUpdate(); ProtoReader.NoteObject(instance, source); }
                     source.SkipField();
                     break;
             }
         }
-        if ((object)instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupUpdate(); ProtoReader.NoteObject(instance, source); }
+        if (instance == null) { instance = new global::FENVIBEXCloudService.MatchmakingGroupUpdate(); ProtoReader.NoteObject(instance, source); }
         return instance;
     }
 }
