@@ -5,18 +5,18 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// Writes a LobbyGameRunning. The exact-type check makes a derived instance throw instead of
     /// being written with its extra data dropped.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.LobbyGameRunning a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.LobbyGameRunning instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.LobbyGameRunning))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyGameRunning), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.LobbyGameRunning))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyGameRunning), instance.GetType());
         {
             // A null PublicEndPoint is simply omitted. On read the property then keeps whatever
             // the instance already held.
-            string s = a.PublicEndPoint;
-            if ((s != null))
+            string publicEndPoint = instance.PublicEndPoint;
+            if ((publicEndPoint != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(s, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(publicEndPoint, writer);
             }
         }
     }
@@ -25,70 +25,67 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// sub-item. The instance is created lazily, so an empty message still returns a new, default
     /// LobbyGameRunning.
     /// </summary>
-    private static FENVIBEXCloudService.LobbyGameRunning Read(FENVIBEXCloudService.LobbyGameRunning a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.LobbyGameRunning Read(FENVIBEXCloudService.LobbyGameRunning instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 case 1:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.LobbyGameRunning _newobj = new FENVIBEXCloudService.LobbyGameRunning();
+                        instance = new FENVIBEXCloudService.LobbyGameRunning();
                         // NoteObject registers the new instance with the reader before any field
                         // is stored into it. It must come right after construction.
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        string _val = b.ReadString();
+                        string text = reader.ReadString();
                         // A null string is never assigned, so an existing value on a reused
                         // instance survives.
-                        if ((_val != null))
-                            a.PublicEndPoint = _val;
+                        if ((text != null))
+                            instance.PublicEndPoint = text;
                     }
                     break;
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.LobbyGameRunning _newobj = new FENVIBEXCloudService.LobbyGameRunning();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.LobbyGameRunning();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     // Unknown field numbers are skipped. Newer senders can add fields without
                     // breaking this reader.
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.LobbyGameRunning _newobj = new FENVIBEXCloudService.LobbyGameRunning();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.LobbyGameRunning();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
-    private static void Write(FENVIBEXCloudService.LobbyReadyCheck a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.LobbyReadyCheck instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.LobbyReadyCheck))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyReadyCheck), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.LobbyReadyCheck))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyReadyCheck), instance.GetType());
         {
-            bool key = a.Ready;
+            bool ready = instance.Ready;
             // Default values are omitted to keep the message compact: false for Ready here, 0 for
             // Timer below. The reader leaves such fields at their current value. A message with
             // Ready false and Timer 0 is therefore zero bytes long.
-            if ((key != false))
+            if ((ready != false))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-                ProtoBuf.ProtoWriter.WriteBoolean(key, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteBoolean(ready, writer);
             }
         }
         {
-            int timer = a.Timer;
+            int timer = instance.Timer;
             if ((timer != 0))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
-                ProtoBuf.ProtoWriter.WriteInt32(timer, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(timer, writer);
             }
         }
     }
@@ -96,76 +93,70 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// Reads a LobbyReadyCheck. Absent fields keep their prior or default values, matching the
     /// writer's habit of omitting false and 0.
     /// </summary>
-    private static FENVIBEXCloudService.LobbyReadyCheck Read(FENVIBEXCloudService.LobbyReadyCheck a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.LobbyReadyCheck Read(FENVIBEXCloudService.LobbyReadyCheck instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 case 1:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.LobbyReadyCheck _newobj = new FENVIBEXCloudService.LobbyReadyCheck();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.LobbyReadyCheck();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        bool key = b.ReadBoolean();
-                        a.Ready = key;
+                        instance.Ready = reader.ReadBoolean();
                         break;
                     }
                 case 2:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.LobbyReadyCheck _newobj = new FENVIBEXCloudService.LobbyReadyCheck();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.LobbyReadyCheck();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        int timer = b.ReadInt32();
-                        a.Timer = timer;
+                        instance.Timer = reader.ReadInt32();
                         break;
                     }
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.LobbyReadyCheck _newobj = new FENVIBEXCloudService.LobbyReadyCheck();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.LobbyReadyCheck();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.LobbyReadyCheck _newobj = new FENVIBEXCloudService.LobbyReadyCheck();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.LobbyReadyCheck();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// Writes final team scores. A score of 0 is not sent. Negative scores are legal Int32 values,
     /// but they are encoded as ten-byte varints.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.LobbyGameDone a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.LobbyGameDone instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.LobbyGameDone))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyGameDone), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.LobbyGameDone))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.LobbyGameDone), instance.GetType());
         {
-            int team0Score = a.Team0Score;
+            int team0Score = instance.Team0Score;
             if ((team0Score != 0))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-                ProtoBuf.ProtoWriter.WriteInt32(team0Score, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(team0Score, writer);
             }
         }
         {
-            int team1Score = a.Team1Score;
+            int team1Score = instance.Team1Score;
             if ((team1Score != 0))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
-                ProtoBuf.ProtoWriter.WriteInt32(team1Score, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(team1Score, writer);
             }
         }
     }
@@ -173,244 +164,230 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// Reads a LobbyGameDone. A score missing from the stream stays at its existing or default
     /// value, which is 0 for a fresh object.
     /// </summary>
-    private static FENVIBEXCloudService.LobbyGameDone Read(FENVIBEXCloudService.LobbyGameDone a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.LobbyGameDone Read(FENVIBEXCloudService.LobbyGameDone instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 case 1:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.LobbyGameDone _newobj = new FENVIBEXCloudService.LobbyGameDone();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.LobbyGameDone();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    a.Team0Score = b.ReadInt32();
+                    instance.Team0Score = reader.ReadInt32();
                     break;
                 case 2:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.LobbyGameDone _newobj = new FENVIBEXCloudService.LobbyGameDone();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.LobbyGameDone();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    a.Team1Score = b.ReadInt32();
+                    instance.Team1Score = reader.ReadInt32();
                     break;
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.LobbyGameDone _newobj = new FENVIBEXCloudService.LobbyGameDone();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.LobbyGameDone();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.LobbyGameDone _newobj = new FENVIBEXCloudService.LobbyGameDone();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.LobbyGameDone();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// Writes a ChatMessage together with its subtype. Exactly one of the three known subtypes, or
     /// the base type itself, is accepted.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.ChatMessage a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.ChatMessage instance, ProtoBuf.ProtoWriter writer)
     {
         // The subtype is written first, as a nested message under field 8100, 8200 or 8300, and
         // the base fields 1 and 2 follow it. This order is needed by Read(ChatMessage): that
         // reader cannot create a bare ChatMessage, so the subtype must be known before any base
         // field arrives. Emitting Channel or MemberCount ahead of the subtype header would make a
         // fresh read throw.
-        if (((object)(((object)(a)) as FENVIBEXCloudService.ChatMessageUser)) != null)
+        if ((instance as FENVIBEXCloudService.ChatMessageUser) != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(8100, ProtoBuf.WireType.String, b);
-            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, b);
-            Write((FENVIBEXCloudService.ChatMessageUser)((object)(a)), b);
-            ProtoBuf.ProtoWriter.EndSubItem(token, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(8100, ProtoBuf.WireType.String, writer);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, writer);
+            Write((FENVIBEXCloudService.ChatMessageUser)instance, writer);
+            ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
-        else if (((object)(((object)(a)) as FENVIBEXCloudService.ChatMessageJoin)) != null)
+        else if ((instance as FENVIBEXCloudService.ChatMessageJoin) != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(8200, ProtoBuf.WireType.String, b);
-            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, b);
-            Write((FENVIBEXCloudService.ChatMessageJoin)((object)(a)), b);
-            ProtoBuf.ProtoWriter.EndSubItem(token, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(8200, ProtoBuf.WireType.String, writer);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, writer);
+            Write((FENVIBEXCloudService.ChatMessageJoin)instance, writer);
+            ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
-        else if (((object)(((object)(a)) as FENVIBEXCloudService.ChatMessageLeave)) != null)
+        else if ((instance as FENVIBEXCloudService.ChatMessageLeave) != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(8300, ProtoBuf.WireType.String, b);
-            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, b);
-            Write((FENVIBEXCloudService.ChatMessageLeave)((object)(a)), b);
-            ProtoBuf.ProtoWriter.EndSubItem(token, b);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(8300, ProtoBuf.WireType.String, writer);
+            ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(null, writer);
+            Write((FENVIBEXCloudService.ChatMessageLeave)instance, writer);
+            ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
-        else if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.ChatMessage))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessage), a.GetType());
+        else if (instance.GetType() != typeof(FENVIBEXCloudService.ChatMessage))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessage), instance.GetType());
         {
-            string s = a.Channel;
-            if ((s != null))
+            string channel = instance.Channel;
+            if ((channel != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(s, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(channel, writer);
             }
         }
         {
-            int memberCount = a.MemberCount;
+            int memberCount = instance.MemberCount;
             if ((memberCount != 0))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
-                ProtoBuf.ProtoWriter.WriteInt32(memberCount, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(memberCount, writer);
             }
         }
     }
     /// <summary>
     /// Reads a ChatMessage whose concrete type is given by field 8100, 8200 or 8300. The base type
-    /// is never instantiated here. If field 1, 2 or an unknown field arrives while `a` is still
-    /// null, ThrowCannotCreateInstance is raised. A stream holding only base fields and no subtype
+    /// is never instantiated here. If field 1, 2 or an unknown field arrives while `instance` is
+    /// still null, ThrowCannotCreateInstance is raised. A stream holding only base fields and no subtype
     /// header therefore fails rather than yielding an object.
     /// </summary>
-    private static FENVIBEXCloudService.ChatMessage Read(FENVIBEXCloudService.ChatMessage a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.ChatMessage Read(FENVIBEXCloudService.ChatMessage instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 case 1:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
                         ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(FENVIBEXCloudService.ChatMessage));
-                        a = null;
+                        instance = null;
                     }
                     {
-                        string s = b.ReadString();
-                        if ((s != null))
-                            a.Channel = s;
+                        string channel = reader.ReadString();
+                        if ((channel != null))
+                            instance.Channel = channel;
                     }
                     break;
                 case 2:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
                         ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(FENVIBEXCloudService.ChatMessage));
-                        a = null;
+                        instance = null;
                     }
                     {
-                        int memberCount = b.ReadInt32();
-                        a.MemberCount = memberCount;
+                        instance.MemberCount = reader.ReadInt32();
                         break;
                     }
                 case 8100:
-                    // A non-null `a` of the wrong runtime type is replaced by a new
+                    // A non-null `instance` of the wrong runtime type is replaced by a new
                     // ChatMessageUser. ProtoReader.Merge carries the base values already read
                     // across to it, so Channel and MemberCount set earlier are kept.
-                    if (((object)(a)) != null && ((object)(((object)(a)) as FENVIBEXCloudService.ChatMessageUser)) == null)
+                    if (instance != null && (instance as FENVIBEXCloudService.ChatMessageUser) == null)
                     {
-                        ProtoBuf.ProtoReader _prev = b;
-                        FENVIBEXCloudService.ChatMessage _oldobj = a;
-                        FENVIBEXCloudService.ChatMessageUser _newobj = new FENVIBEXCloudService.ChatMessageUser();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = (FENVIBEXCloudService.ChatMessage)ProtoBuf.ProtoReader.Merge(_prev, _oldobj, _newobj);
+                        FENVIBEXCloudService.ChatMessageUser created = new FENVIBEXCloudService.ChatMessageUser();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        instance = (FENVIBEXCloudService.ChatMessage)ProtoBuf.ProtoReader.Merge(reader, instance, created);
                     }
                     {
-                        FENVIBEXCloudService.ChatMessageUser _oldobj = ((FENVIBEXCloudService.ChatMessageUser)(a));
-                        ProtoBuf.SubItemToken _token = ProtoBuf.ProtoReader.StartSubItem(b);
-                        // `_oldobj` may still be null here when no instance existed yet.
+                        FENVIBEXCloudService.ChatMessageUser existing = (FENVIBEXCloudService.ChatMessageUser)instance;
+                        ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        // `existing` may still be null here when no instance existed yet.
                         // Read(ChatMessageUser) then creates one, and the result becomes the new
-                        // `a`.
-                        FENVIBEXCloudService.ChatMessageUser _newobj = Read(_oldobj, b);
-                        ProtoBuf.ProtoReader.EndSubItem(_token, b);
-                        a = (FENVIBEXCloudService.ChatMessage)_newobj;
+                        // `instance`.
+                        instance = Read(existing, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         break;
                     }
                 case 8200:
                     // Same subtype switch as for 8100, but to ChatMessageJoin. If more than one
                     // subtype header appears, the last one decides the runtime type.
-                    if (((object)(a)) != null && ((object)(((object)(a)) as FENVIBEXCloudService.ChatMessageJoin)) == null)
+                    if (instance != null && (instance as FENVIBEXCloudService.ChatMessageJoin) == null)
                     {
-                        ProtoBuf.ProtoReader _prev = b;
-                        FENVIBEXCloudService.ChatMessage _oldobj = a;
-                        FENVIBEXCloudService.ChatMessageJoin _newobj = new FENVIBEXCloudService.ChatMessageJoin();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = (FENVIBEXCloudService.ChatMessage)ProtoBuf.ProtoReader.Merge(_prev, _oldobj, _newobj);
+                        FENVIBEXCloudService.ChatMessageJoin created = new FENVIBEXCloudService.ChatMessageJoin();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        instance = (FENVIBEXCloudService.ChatMessage)ProtoBuf.ProtoReader.Merge(reader, instance, created);
                     }
                     {
-                        FENVIBEXCloudService.ChatMessageJoin _oldobj = ((FENVIBEXCloudService.ChatMessageJoin)(a));
-                        ProtoBuf.SubItemToken _token = ProtoBuf.ProtoReader.StartSubItem(b);
-                        FENVIBEXCloudService.ChatMessageJoin _newobj = Read(_oldobj, b);
-                        ProtoBuf.ProtoReader.EndSubItem(_token, b);
-                        a = (FENVIBEXCloudService.ChatMessage)_newobj;
+                        FENVIBEXCloudService.ChatMessageJoin existing = (FENVIBEXCloudService.ChatMessageJoin)instance;
+                        ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        instance = Read(existing, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         break;
                     }
                 case 8300:
                     // Same subtype switch as for 8100, but to ChatMessageLeave.
-                    if (((object)(a)) != null && ((object)(((object)(a)) as FENVIBEXCloudService.ChatMessageLeave)) == null)
+                    if (instance != null && (instance as FENVIBEXCloudService.ChatMessageLeave) == null)
                     {
-                        ProtoBuf.ProtoReader _prev = b;
-                        FENVIBEXCloudService.ChatMessage _oldobj = a;
-                        FENVIBEXCloudService.ChatMessageLeave _newobj = new FENVIBEXCloudService.ChatMessageLeave();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = (FENVIBEXCloudService.ChatMessage)ProtoBuf.ProtoReader.Merge(_prev, _oldobj, _newobj);
+                        FENVIBEXCloudService.ChatMessageLeave created = new FENVIBEXCloudService.ChatMessageLeave();
+                        ProtoBuf.ProtoReader.NoteObject(created, reader);
+                        instance = (FENVIBEXCloudService.ChatMessage)ProtoBuf.ProtoReader.Merge(reader, instance, created);
                     }
                     {
-                        FENVIBEXCloudService.ChatMessageLeave _oldobj = ((FENVIBEXCloudService.ChatMessageLeave)(a));
-                        ProtoBuf.SubItemToken _token = ProtoBuf.ProtoReader.StartSubItem(b);
-                        FENVIBEXCloudService.ChatMessageLeave _newobj = Read(_oldobj, b);
-                        ProtoBuf.ProtoReader.EndSubItem(_token, b);
-                        a = (FENVIBEXCloudService.ChatMessage)_newobj;
+                        FENVIBEXCloudService.ChatMessageLeave existing = (FENVIBEXCloudService.ChatMessageLeave)instance;
+                        ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        instance = Read(existing, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         break;
                     }
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
                         ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(FENVIBEXCloudService.ChatMessage));
-                        a = null;
+                        instance = null;
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
         // An empty stream or one with no fields also ends here. For this type it throws instead of
         // returning a default instance.
-        if (((object)(a)) == null)
+        if (instance == null)
         {
             ProtoBuf.Meta.TypeModel.ThrowCannotCreateInstance(typeof(FENVIBEXCloudService.ChatMessage));
-            a = null;
+            instance = null;
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// Writes the ChatMessageUser-specific fields only. This runs inside the 8100 sub-item opened
     /// by Write(ChatMessage), and the base fields are written by the caller after this sub-item
     /// ends.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.ChatMessageUser a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.ChatMessageUser instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.ChatMessageUser))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageUser), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.ChatMessageUser))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageUser), instance.GetType());
         {
-            string username = a.Username;
+            string username = instance.Username;
             if ((username != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(username, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(username, writer);
             }
         }
         {
-            string message = a.Message;
+            string message = instance.Message;
             if ((message != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(message, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(message, writer);
             }
         }
         {
-            int rank = a.Rank;
+            int rank = instance.Rank;
             // Rank 0 is omitted. A reader cannot tell rank 0 apart from an absent rank.
             if ((rank != 0))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
-                ProtoBuf.ProtoWriter.WriteInt32(rank, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteInt32(rank, writer);
             }
         }
     }
@@ -418,167 +395,157 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// Reads the fields inside the 8100 sub-item. Creating ChatMessageUser here is allowed, unlike
     /// the abstract-like base.
     /// </summary>
-    private static FENVIBEXCloudService.ChatMessageUser Read(FENVIBEXCloudService.ChatMessageUser a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.ChatMessageUser Read(FENVIBEXCloudService.ChatMessageUser instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 case 1:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.ChatMessageUser _newobj = new FENVIBEXCloudService.ChatMessageUser();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.ChatMessageUser();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        string _val = b.ReadString();
-                        if ((_val != null))
-                            a.Username = _val;
+                        string text = reader.ReadString();
+                        if ((text != null))
+                            instance.Username = text;
                     }
                     break;
                 case 2:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.ChatMessageUser _newobj = new FENVIBEXCloudService.ChatMessageUser();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.ChatMessageUser();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        string _val = b.ReadString();
-                        if ((_val != null))
-                            a.Message = _val;
+                        string text = reader.ReadString();
+                        if ((text != null))
+                            instance.Message = text;
                     }
                     break;
                 case 3:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.ChatMessageUser _newobj = new FENVIBEXCloudService.ChatMessageUser();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.ChatMessageUser();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        int rank = b.ReadInt32();
-                        a.Rank = rank;
+                        instance.Rank = reader.ReadInt32();
                         break;
                     }
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.ChatMessageUser _newobj = new FENVIBEXCloudService.ChatMessageUser();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.ChatMessageUser();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.ChatMessageUser _newobj = new FENVIBEXCloudService.ChatMessageUser();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.ChatMessageUser();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// ChatMessageJoin has no fields of its own. Its sub-item is empty, and the 8200 header alone
     /// marks the subtype.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.ChatMessageJoin a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.ChatMessageJoin instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.ChatMessageJoin))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageJoin), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.ChatMessageJoin))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageJoin), instance.GetType());
     }
     /// <summary>
     /// Every field inside the 8200 sub-item is skipped. An empty sub-item still produces an
     /// instance.
     /// </summary>
-    private static FENVIBEXCloudService.ChatMessageJoin Read(FENVIBEXCloudService.ChatMessageJoin a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.ChatMessageJoin Read(FENVIBEXCloudService.ChatMessageJoin instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.ChatMessageJoin _newobj = new FENVIBEXCloudService.ChatMessageJoin();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.ChatMessageJoin();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.ChatMessageJoin _newobj = new FENVIBEXCloudService.ChatMessageJoin();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.ChatMessageJoin();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// ChatMessageLeave carries no fields of its own. The 8300 header alone carries the meaning.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.ChatMessageLeave a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.ChatMessageLeave instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.ChatMessageLeave))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageLeave), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.ChatMessageLeave))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.ChatMessageLeave), instance.GetType());
     }
     /// <summary>
     /// As with Join, all nested fields are skipped and an instance is always returned.
     /// </summary>
-    private static FENVIBEXCloudService.ChatMessageLeave Read(FENVIBEXCloudService.ChatMessageLeave a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.ChatMessageLeave Read(FENVIBEXCloudService.ChatMessageLeave instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.ChatMessageLeave _newobj = new FENVIBEXCloudService.ChatMessageLeave();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.ChatMessageLeave();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.ChatMessageLeave _newobj = new FENVIBEXCloudService.ChatMessageLeave();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.ChatMessageLeave();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// Writes a CharacterStats. Guid.Empty is treated as the unset default and omitted.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.CharacterStats a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.CharacterStats instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.CharacterStats))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.CharacterStats), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.CharacterStats))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.CharacterStats), instance.GetType());
         {
-            System.Guid guid = a.CharacterId;
-            if ((guid != ((System.Guid)(System.Guid.Empty))))
+            System.Guid guid = instance.CharacterId;
+            if ((guid != System.Guid.Empty))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 // BclHelpers encodes the Guid as a nested message rather than as raw bytes. That
                 // is why WireType.String is used for this field.
-                ProtoBuf.BclHelpers.WriteGuid(guid, b);
+                ProtoBuf.BclHelpers.WriteGuid(guid, writer);
             }
         }
         {
-            FENVIBEXCloudService.GameStats val = a.Stats;
-            if ((val != null))
+            FENVIBEXCloudService.GameStats stats = instance.Stats;
+            if ((stats != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
                 // The Stats value is passed to StartSubItem and serialized by Write(GameStats)
                 // inside that length-delimited scope. A null Stats is omitted entirely.
-                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(val, b);
-                Write(val, b);
-                ProtoBuf.ProtoWriter.EndSubItem(token, b);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(stats, writer);
+                Write(stats, writer);
+                ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
     }
@@ -586,348 +553,329 @@ public sealed partial class ZalmeVex : ProtoBuf.Meta.TypeModel
     /// Reads a CharacterStats. Repeated field 2 occurrences merge into the same GameStats instance
     /// rather than replacing it.
     /// </summary>
-    private static FENVIBEXCloudService.CharacterStats Read(FENVIBEXCloudService.CharacterStats a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.CharacterStats Read(FENVIBEXCloudService.CharacterStats instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 case 1:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.CharacterStats _newobj = new FENVIBEXCloudService.CharacterStats();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.CharacterStats();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        System.Guid guid = ProtoBuf.BclHelpers.ReadGuid(b);
-                        a.CharacterId = guid;
+                        instance.CharacterId = ProtoBuf.BclHelpers.ReadGuid(reader);
                         break;
                     }
                 case 2:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.CharacterStats _newobj = new FENVIBEXCloudService.CharacterStats();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.CharacterStats();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
                         // The existing Stats is handed to Read(GameStats), so it is updated in
                         // place when present.
-                        FENVIBEXCloudService.GameStats _oldobj = a.Stats;
-                        ProtoBuf.SubItemToken _token = ProtoBuf.ProtoReader.StartSubItem(b);
-                        FENVIBEXCloudService.GameStats _newobj = Read(_oldobj, b);
-                        ProtoBuf.ProtoReader.EndSubItem(_token, b);
-                        FENVIBEXCloudService.GameStats val = (FENVIBEXCloudService.GameStats)_newobj;
+                        FENVIBEXCloudService.GameStats existing = instance.Stats;
+                        ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
+                        FENVIBEXCloudService.GameStats stats = Read(existing, reader);
+                        ProtoBuf.ProtoReader.EndSubItem(token, reader);
                         // A null result never clears a Stats value that is already set.
-                        if ((val != null))
-                            a.Stats = val;
+                        if ((stats != null))
+                            instance.Stats = stats;
                     }
                     break;
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.CharacterStats _newobj = new FENVIBEXCloudService.CharacterStats();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.CharacterStats();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.CharacterStats _newobj = new FENVIBEXCloudService.CharacterStats();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.CharacterStats();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// Writes the DialogModes enum as its fixed wire number, 0 to 2. The mapping is explicit, so
     /// renumbering the C# enum does not change the wire format. Any value outside the three named
     /// members throws.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.DialogModes a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.DialogModes instance, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.Info)))
-            ProtoBuf.ProtoWriter.WriteInt32(0, b);
-        else if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.Warning)))
-            ProtoBuf.ProtoWriter.WriteInt32(1, b);
-        else if (((((FENVIBEXCloudService.DialogModes)(a)) == FENVIBEXCloudService.DialogModes.Error)))
-            ProtoBuf.ProtoWriter.WriteInt32(2, b);
-        else ProtoBuf.ProtoWriter.ThrowEnumException(b, ((FENVIBEXCloudService.DialogModes)(a)));
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+        if (instance == FENVIBEXCloudService.DialogModes.Info)
+            ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+        else if (instance == FENVIBEXCloudService.DialogModes.Warning)
+            ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+        else if (instance == FENVIBEXCloudService.DialogModes.Error)
+            ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+        else ProtoBuf.ProtoWriter.ThrowEnumException(writer, instance);
     }
     /// <summary>
     /// Maps wire numbers 0 to 2 back to DialogModes. Any other number throws rather than producing
-    /// an undefined enum value. The incoming `a` is ignored.
+    /// an undefined enum value. The incoming `instance` is ignored.
     /// </summary>
-    private static FENVIBEXCloudService.DialogModes Read(FENVIBEXCloudService.DialogModes a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.DialogModes Read(FENVIBEXCloudService.DialogModes instance, ProtoBuf.ProtoReader reader)
     {
-        FENVIBEXCloudService.DialogModes val = default(FENVIBEXCloudService.DialogModes);
-        int num = b.ReadInt32();
-        if (((num) == 0))
-            val = FENVIBEXCloudService.DialogModes.Info;
-        else if (((num) == 1))
-            val = FENVIBEXCloudService.DialogModes.Warning;
-        else if (((num) == 2))
-            val = FENVIBEXCloudService.DialogModes.Error;
-        else b.ThrowEnumException(typeof(FENVIBEXCloudService.DialogModes), num);
-        return val;
+        FENVIBEXCloudService.DialogModes mode = default(FENVIBEXCloudService.DialogModes);
+        int wireValue = reader.ReadInt32();
+        if (((wireValue) == 0))
+            mode = FENVIBEXCloudService.DialogModes.Info;
+        else if (((wireValue) == 1))
+            mode = FENVIBEXCloudService.DialogModes.Warning;
+        else if (((wireValue) == 2))
+            mode = FENVIBEXCloudService.DialogModes.Error;
+        else reader.ThrowEnumException(typeof(FENVIBEXCloudService.DialogModes), wireValue);
+        return mode;
     }
     /// <summary>
     /// Writes Feedback. The four strings are skipped when null, but Timestamp is always written,
     /// even for default(DateTime).
     /// </summary>
-    private static void Write(FENVIBEXCloudService.Feedback a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.Feedback instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.Feedback))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.Feedback), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.Feedback))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.Feedback), instance.GetType());
         {
-            string username = a.Username;
+            string username = instance.Username;
             if ((username != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(username, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(username, writer);
             }
         }
         {
-            string category = a.Category;
+            string category = instance.Category;
             if ((category != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(category, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(category, writer);
             }
         }
         {
-            string header = a.Header;
+            string header = instance.Header;
             if ((header != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(header, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(header, writer);
             }
         }
         {
-            string message = a.Message;
+            string message = instance.Message;
             if ((message != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(message, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(message, writer);
             }
         }
         {
-            System.DateTime timestamp = a.Timestamp;
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, b);
+            System.DateTime timestamp = instance.Timestamp;
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
             // BclHelpers stores the DateTime as a nested message, so the wire type is String.
-            ProtoBuf.BclHelpers.WriteDateTime(timestamp, b);
+            ProtoBuf.BclHelpers.WriteDateTime(timestamp, writer);
         }
     }
     /// <summary>
     /// Reads Feedback. A stream without field 5 leaves Timestamp unchanged.
     /// </summary>
-    private static FENVIBEXCloudService.Feedback Read(FENVIBEXCloudService.Feedback a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.Feedback Read(FENVIBEXCloudService.Feedback instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 case 1:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.Feedback _newobj = new FENVIBEXCloudService.Feedback();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.Feedback();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        string _val = b.ReadString();
-                        if ((_val != null))
-                            a.Username = _val;
+                        string text = reader.ReadString();
+                        if ((text != null))
+                            instance.Username = text;
                     }
                     break;
                 case 2:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.Feedback _newobj = new FENVIBEXCloudService.Feedback();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.Feedback();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        string _val = b.ReadString();
-                        if ((_val != null))
-                            a.Category = _val;
+                        string text = reader.ReadString();
+                        if ((text != null))
+                            instance.Category = text;
                     }
                     break;
                 case 3:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.Feedback _newobj = new FENVIBEXCloudService.Feedback();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.Feedback();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        string _val = b.ReadString();
-                        if ((_val != null))
-                            a.Header = _val;
+                        string text = reader.ReadString();
+                        if ((text != null))
+                            instance.Header = text;
                     }
                     break;
                 case 4:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.Feedback _newobj = new FENVIBEXCloudService.Feedback();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.Feedback();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        string _val = b.ReadString();
-                        if ((_val != null))
-                            a.Message = _val;
+                        string text = reader.ReadString();
+                        if ((text != null))
+                            instance.Message = text;
                     }
                     break;
                 case 5:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.Feedback _newobj = new FENVIBEXCloudService.Feedback();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.Feedback();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        System.DateTime timestamp = ProtoBuf.BclHelpers.ReadDateTime(b);
-                        a.Timestamp = timestamp;
+                        instance.Timestamp = ProtoBuf.BclHelpers.ReadDateTime(reader);
                         break;
                     }
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.Feedback _newobj = new FENVIBEXCloudService.Feedback();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.Feedback();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.Feedback _newobj = new FENVIBEXCloudService.Feedback();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.Feedback();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// Writes one friend-list invite. A null Username and a false Accepted are not emitted.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.FriendListInvites.Invite a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.FriendListInvites.Invite instance, ProtoBuf.ProtoWriter writer)
     {
-        if (((object)(a.GetType())) != typeof(FENVIBEXCloudService.FriendListInvites.Invite))
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.FriendListInvites.Invite), a.GetType());
+        if (instance.GetType() != typeof(FENVIBEXCloudService.FriendListInvites.Invite))
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(FENVIBEXCloudService.FriendListInvites.Invite), instance.GetType());
         {
-            string username = a.Username;
+            string username = instance.Username;
             if ((username != null))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, b);
-                ProtoBuf.ProtoWriter.WriteString(username, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
+                ProtoBuf.ProtoWriter.WriteString(username, writer);
             }
         }
         {
-            bool accepted = a.Accepted;
+            bool accepted = instance.Accepted;
             if ((accepted != false))
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
-                ProtoBuf.ProtoWriter.WriteBoolean(accepted, b);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+                ProtoBuf.ProtoWriter.WriteBoolean(accepted, writer);
             }
         }
     }
     /// <summary>
     /// Reads an invite. A missing Accepted field leaves the value at false on a fresh instance.
     /// </summary>
-    private static FENVIBEXCloudService.FriendListInvites.Invite Read(FENVIBEXCloudService.FriendListInvites.Invite a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.FriendListInvites.Invite Read(FENVIBEXCloudService.FriendListInvites.Invite instance, ProtoBuf.ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
-            switch (num)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
+            switch (field)
             {
                 case 1:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.FriendListInvites.Invite _newobj = new FENVIBEXCloudService.FriendListInvites.Invite();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.FriendListInvites.Invite();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        string _val = b.ReadString();
-                        if ((_val != null))
-                            a.Username = _val;
+                        string text = reader.ReadString();
+                        if ((text != null))
+                            instance.Username = text;
                     }
                     break;
                 case 2:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.FriendListInvites.Invite _newobj = new FENVIBEXCloudService.FriendListInvites.Invite();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.FriendListInvites.Invite();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
                     {
-                        bool accepted = b.ReadBoolean();
-                        a.Accepted = accepted;
+                        instance.Accepted = reader.ReadBoolean();
                         break;
                     }
                 default:
-                    if (((object)(a)) == null)
+                    if (instance == null)
                     {
-                        FENVIBEXCloudService.FriendListInvites.Invite _newobj = new FENVIBEXCloudService.FriendListInvites.Invite();
-                        ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-                        a = _newobj;
+                        instance = new FENVIBEXCloudService.FriendListInvites.Invite();
+                        ProtoBuf.ProtoReader.NoteObject(instance, reader);
                     }
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
-        if (((object)(a)) == null)
+        if (instance == null)
         {
-            FENVIBEXCloudService.FriendListInvites.Invite _newobj = new FENVIBEXCloudService.FriendListInvites.Invite();
-            ProtoBuf.ProtoReader.NoteObject(_newobj, b);
-            a = _newobj;
+            instance = new FENVIBEXCloudService.FriendListInvites.Invite();
+            ProtoBuf.ProtoReader.NoteObject(instance, reader);
         }
-        return a;
+        return instance;
     }
     /// <summary>
     /// Writes FriendStatus as fixed numbers 0 to 4, Unknown through Disconnected. Reordering the C# enum
     /// must not change these numbers, or existing peers will misread them. Unnamed values throw.
     /// </summary>
-    private static void Write(FENVIBEXCloudService.FriendStatus a, ProtoBuf.ProtoWriter b)
+    private static void Write(FENVIBEXCloudService.FriendStatus instance, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Unknown)))
-            ProtoBuf.ProtoWriter.WriteInt32(0, b);
-        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Unaccepted)))
-            ProtoBuf.ProtoWriter.WriteInt32(1, b);
-        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Accepted)))
-            ProtoBuf.ProtoWriter.WriteInt32(2, b);
-        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Busy)))
-            ProtoBuf.ProtoWriter.WriteInt32(3, b);
-        else if (((((FENVIBEXCloudService.FriendStatus)(a)) == FENVIBEXCloudService.FriendStatus.Disconnected)))
-            ProtoBuf.ProtoWriter.WriteInt32(4, b);
-        else ProtoBuf.ProtoWriter.ThrowEnumException(b, ((FENVIBEXCloudService.FriendStatus)(a)));
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+        if (instance == FENVIBEXCloudService.FriendStatus.Unknown)
+            ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+        else if (instance == FENVIBEXCloudService.FriendStatus.Unaccepted)
+            ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+        else if (instance == FENVIBEXCloudService.FriendStatus.Accepted)
+            ProtoBuf.ProtoWriter.WriteInt32(2, writer);
+        else if (instance == FENVIBEXCloudService.FriendStatus.Busy)
+            ProtoBuf.ProtoWriter.WriteInt32(3, writer);
+        else if (instance == FENVIBEXCloudService.FriendStatus.Disconnected)
+            ProtoBuf.ProtoWriter.WriteInt32(4, writer);
+        else ProtoBuf.ProtoWriter.ThrowEnumException(writer, instance);
     }
     /// <summary>
     /// Decodes wire numbers 0 to 4 into FriendStatus. Values outside that range throw. The
-    /// parameter `a` is unused.
+    /// parameter `instance` is unused.
     /// </summary>
-    private static FENVIBEXCloudService.FriendStatus Read(FENVIBEXCloudService.FriendStatus a, ProtoBuf.ProtoReader b)
+    private static FENVIBEXCloudService.FriendStatus Read(FENVIBEXCloudService.FriendStatus instance, ProtoBuf.ProtoReader reader)
     {
-        FENVIBEXCloudService.FriendStatus val = default(FENVIBEXCloudService.FriendStatus);
-        int num = b.ReadInt32();
-        if (((num) == 0))
-            val = FENVIBEXCloudService.FriendStatus.Unknown;
-        else if (((num) == 1))
-            val = FENVIBEXCloudService.FriendStatus.Unaccepted;
-        else if (((num) == 2))
-            val = FENVIBEXCloudService.FriendStatus.Accepted;
-        else if (((num) == 3))
-            val = FENVIBEXCloudService.FriendStatus.Busy;
-        else if (((num) == 4))
-            val = FENVIBEXCloudService.FriendStatus.Disconnected;
-        else b.ThrowEnumException(typeof(FENVIBEXCloudService.FriendStatus), num);
-        return val;
+        FENVIBEXCloudService.FriendStatus status = default(FENVIBEXCloudService.FriendStatus);
+        int wireValue = reader.ReadInt32();
+        if (((wireValue) == 0))
+            status = FENVIBEXCloudService.FriendStatus.Unknown;
+        else if (((wireValue) == 1))
+            status = FENVIBEXCloudService.FriendStatus.Unaccepted;
+        else if (((wireValue) == 2))
+            status = FENVIBEXCloudService.FriendStatus.Accepted;
+        else if (((wireValue) == 3))
+            status = FENVIBEXCloudService.FriendStatus.Busy;
+        else if (((wireValue) == 4))
+            status = FENVIBEXCloudService.FriendStatus.Disconnected;
+        else reader.ThrowEnumException(typeof(FENVIBEXCloudService.FriendStatus), wireValue);
+        return status;
     }
 }
 #pragma warning restore CS1591, CS0612
