@@ -45,7 +45,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         }
         
         global::FENVIBEXCloudService.PlayerStats playerStats = obj.PlayerStats;
-        if((object)playerStats != null)
+        if(playerStats != null)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
             // StartSubItem and EndSubItem frame the nested message with a length prefix of type
@@ -63,12 +63,12 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::FENVIBEXCloudService.GameStats Read(global::FENVIBEXCloudService.GameStats obj, global::ProtoBuf.ProtoReader source)
     {
-        int num;
+        int field;
         // ReadFieldHeader returns zero or less at the end of the message or sub-message, which
         // ends the loop.
-        while((num = source.ReadFieldHeader()) > 0)
+        while((field = source.ReadFieldHeader()) > 0)
         {
-            switch(num)
+            switch(field)
             {
             // field 1
             case 1: 
@@ -77,13 +77,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                     // with the reader before its members are filled in.
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.GameStats created = new global::FENVIBEXCloudService.GameStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.GameStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.GamesWon = value;
+                    obj.GamesWon = source.ReadInt32();
                     break;
                 }
             // field 2
@@ -91,13 +88,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.GameStats created = new global::FENVIBEXCloudService.GameStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.GameStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.GamesLost = value;
+                    obj.GamesLost = source.ReadInt32();
                     break;
                 }
             // field 3
@@ -105,13 +99,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.GameStats created = new global::FENVIBEXCloudService.GameStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.GameStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.RoundsWon = value;
+                    obj.RoundsWon = source.ReadInt32();
                     break;
                 }
             // field 4
@@ -119,13 +110,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.GameStats created = new global::FENVIBEXCloudService.GameStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.GameStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.RoundsLost = value;
+                    obj.RoundsLost = source.ReadInt32();
                     break;
                 }
             // field 5
@@ -133,9 +121,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.GameStats created = new global::FENVIBEXCloudService.GameStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.GameStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     // The nested message is merged into the current PlayerStats when one exists.
                     // Fields that are absent from the sub-message keep their old values instead of
@@ -148,11 +135,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                     global::FENVIBEXCloudService.PlayerStats value;
                     value = Read(current, source);
                     global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                    global::FENVIBEXCloudService.PlayerStats result = value;
                     // Read on PlayerStats never returns null, so an incoming field 5 always leaves
                     // PlayerStats set, even when the sub-message is empty.
-                    if((object)result != null)
-                    { obj.PlayerStats = result; }
+                    if(value != null)
+                    { obj.PlayerStats = value; }
                     break;
                 }
             // Unknown field numbers are skipped, not rejected. This lets messages with newer
@@ -161,9 +147,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
             {
                 if(obj == null)
                 {
-                    global::FENVIBEXCloudService.GameStats created = new global::FENVIBEXCloudService.GameStats();
-                     global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                     obj = created;
+                    obj = new global::FENVIBEXCloudService.GameStats();
+                    global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                 }
                 source.SkipField();
                 break;
@@ -174,9 +159,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         // method.
         if(obj == null) 
         { 
-            global::FENVIBEXCloudService.GameStats created = new global::FENVIBEXCloudService.GameStats();
-             global::ProtoBuf.ProtoReader.NoteObject(created, source);
-            obj = created; 
+            obj = new global::FENVIBEXCloudService.GameStats();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -197,18 +181,17 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::FENVIBEXCloudService.LobbyGameResult Read(global::FENVIBEXCloudService.LobbyGameResult obj, global::ProtoBuf.ProtoReader source)
     {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while((field = source.ReadFieldHeader()) > 0)
         {
-            switch(num)
+            switch(field)
             {
             default: 
             {
                 if(obj == null)
                 {
-                    global::FENVIBEXCloudService.LobbyGameResult created = new global::FENVIBEXCloudService.LobbyGameResult();
-                     global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                     obj = created;
+                    obj = new global::FENVIBEXCloudService.LobbyGameResult();
+                    global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                 }
                 source.SkipField();
                 break;
@@ -217,9 +200,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         }
         if(obj == null) 
         { 
-            global::FENVIBEXCloudService.LobbyGameResult created = new global::FENVIBEXCloudService.LobbyGameResult();
-             global::ProtoBuf.ProtoReader.NoteObject(created, source);
-            obj = created; 
+            obj = new global::FENVIBEXCloudService.LobbyGameResult();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -281,11 +263,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         if((qos != default(global::FENVIBEXCloudService.NetworkQoS)))
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
-            global::FENVIBEXCloudService.NetworkQoS qosValue = qos;
             // Each member is mapped explicitly to a fixed wire number: Good to 0, Poor to 1 and
             // Bad to 2. Reordering or renumbering the enum does not change the wire format, but
             // every new member needs a case here and in the readers.
-            switch (qosValue) {
+            switch (qos) {
                 case global::FENVIBEXCloudService.NetworkQoS.Good:
                     global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                     break;
@@ -299,7 +280,7 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 // Values outside the known members, for example from a cast integer, raise an
                 // error instead of being sent.
                 default:
-                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, qosValue);
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, qos);
                     break;
             }
         }
@@ -317,23 +298,20 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::FENVIBEXCloudService.LobbyPlayer Read(global::FENVIBEXCloudService.LobbyPlayer obj, global::ProtoBuf.ProtoReader source)
     {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while((field = source.ReadFieldHeader()) > 0)
         {
-            switch(num)
+            switch(field)
             {
             // field 1
             case 1: 
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.LobbyPlayer();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.Number = value;
+                    obj.Number = source.ReadInt32();
                     break;
                 }
             // field 2
@@ -341,13 +319,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.LobbyPlayer();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.Team = value;
+                    obj.Team = source.ReadInt32();
                     break;
                 }
             // field 3
@@ -355,13 +330,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.LobbyPlayer();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.Character = value;
+                    obj.Character = source.ReadInt32();
                     break;
                 }
             // field 4
@@ -369,13 +341,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.LobbyPlayer();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    bool value;
-                    value = source.ReadBoolean();
-                    obj.Locked = value;
+                    obj.Locked = source.ReadBoolean();
                     break;
                 }
             // field 5
@@ -383,9 +352,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.LobbyPlayer();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     string value;
                     value = source.ReadString();
@@ -400,9 +368,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.LobbyPlayer();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     // The wire number is mapped back explicitly: 0 to Good, 1 to Poor and 2 to
                     // Bad. Any other number is an error rather than an unnamed enum value.
@@ -433,22 +400,18 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.LobbyPlayer();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.Rank = value;
+                    obj.Rank = source.ReadInt32();
                     break;
                 }
             default: 
             {
                 if(obj == null)
                 {
-                    global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-                     global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                     obj = created;
+                    obj = new global::FENVIBEXCloudService.LobbyPlayer();
+                    global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                 }
                 source.SkipField();
                 break;
@@ -457,9 +420,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         }
         if(obj == null) 
         { 
-            global::FENVIBEXCloudService.LobbyPlayer created = new global::FENVIBEXCloudService.LobbyPlayer();
-             global::ProtoBuf.ProtoReader.NoteObject(created, source);
-            obj = created; 
+            obj = new global::FENVIBEXCloudService.LobbyPlayer();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -517,23 +479,20 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::FENVIBEXCloudService.MatchResult Read(global::FENVIBEXCloudService.MatchResult obj, global::ProtoBuf.ProtoReader source)
     {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while((field = source.ReadFieldHeader()) > 0)
         {
-            switch(num)
+            switch(field)
             {
             // field 1
             case 1: 
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.MatchResult created = new global::FENVIBEXCloudService.MatchResult();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.MatchResult();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.Team0Score = value;
+                    obj.Team0Score = source.ReadInt32();
                     break;
                 }
             // field 2
@@ -541,13 +500,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.MatchResult created = new global::FENVIBEXCloudService.MatchResult();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.MatchResult();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.Team1Score = value;
+                    obj.Team1Score = source.ReadInt32();
                     break;
                 }
             // field 3
@@ -555,9 +511,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.MatchResult created = new global::FENVIBEXCloudService.MatchResult();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.MatchResult();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     // A repeated field can show up more than once in a message, so each run is
                     // appended to whatever array the object already holds rather than replacing
@@ -571,22 +526,20 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                     do
                     {
                         global::ProtoBuf.SubItemToken token;
-                        global::System.Collections.Generic.List<global::FENVIBEXCloudService.PlayerStats> target = list;
                         token = global::ProtoBuf.ProtoReader.StartSubItem(source);
                         // Each element is read into a new object, passing default rather than an
                         // existing element. Read on PlayerStats always returns a non-null object,
                         // even for an empty sub-message, so the list never holds null entries.
                         global::FENVIBEXCloudService.PlayerStats item = Read(default(global::FENVIBEXCloudService.PlayerStats), source);
                         global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-                        target.Add(item);
+                        list.Add(item);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
-                    global::FENVIBEXCloudService.PlayerStats[] previous = existing;
                     int existingLength;
                     if (existing == null) {
                         existingLength = 0;
                     } else {
-                        existingLength = previous.Length;
+                        existingLength = existing.Length;
                     }
                     // From here on, fieldNumber holds the number of existing elements, which is
                     // the offset where new items start. The field number is no longer needed,
@@ -603,13 +556,11 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                     // 3 new items give a combined array of 5, with the new items at indexes 2 to
                     // 4.
                     list.CopyTo(combined, fieldNumber);
-                    global::FENVIBEXCloudService.PlayerStats[] value;
-                    value = combined;
                     // combined was just allocated, so this check always passes. The property is
                     // always reassigned with the merged array.
-                    if(value != null) 
+                    if(combined != null) 
                     {
-                        obj.PlayerStats = value;
+                        obj.PlayerStats = combined;
                     }
                     break;
                 }
@@ -617,9 +568,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.MatchResult created = new global::FENVIBEXCloudService.MatchResult();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.MatchResult();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     source.SkipField();
                     break;
@@ -628,9 +578,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         }
         if(obj == null) 
         { 
-            global::FENVIBEXCloudService.MatchResult created = new global::FENVIBEXCloudService.MatchResult();
-             global::ProtoBuf.ProtoReader.NoteObject(created, source);
-            obj = created; 
+            obj = new global::FENVIBEXCloudService.MatchResult();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -675,19 +624,18 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::FENVIBEXCloudService.News Read(global::FENVIBEXCloudService.News obj, global::ProtoBuf.ProtoReader source)
     {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while((field = source.ReadFieldHeader()) > 0)
         {
-            switch(num)
+            switch(field)
             {
             // field 1
             case 1: 
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.News created = new global::FENVIBEXCloudService.News();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.News();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     string value;
                     value = source.ReadString();
@@ -700,9 +648,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.News created = new global::FENVIBEXCloudService.News();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.News();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     string value;
                     value = source.ReadString();
@@ -715,9 +662,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.News created = new global::FENVIBEXCloudService.News();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.News();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     string value;
                     value = source.ReadString();
@@ -730,22 +676,18 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.News created = new global::FENVIBEXCloudService.News();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.News();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    System.DateTime value;
-                    value = global::ProtoBuf.BclHelpers.ReadDateTime(source);
-                    obj.Timestamp = value;
+                    obj.Timestamp = global::ProtoBuf.BclHelpers.ReadDateTime(source);
                     break;
                 }
             default: 
             {
                 if(obj == null)
                 {
-                    global::FENVIBEXCloudService.News created = new global::FENVIBEXCloudService.News();
-                     global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                     obj = created;
+                    obj = new global::FENVIBEXCloudService.News();
+                    global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                 }
                 source.SkipField();
                 break;
@@ -754,9 +696,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         }
         if(obj == null) 
         { 
-            global::FENVIBEXCloudService.News created = new global::FENVIBEXCloudService.News();
-             global::ProtoBuf.ProtoReader.NoteObject(created, source);
-            obj = created; 
+            obj = new global::FENVIBEXCloudService.News();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -780,12 +721,12 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         System.DateTime timestamp = obj.Timestamp;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
         global::ProtoBuf.BclHelpers.WriteDateTime(timestamp, dest);
-        bool val;
-        val = obj.Hidden;
-        if (val)
+        bool hidden;
+        hidden = obj.Hidden;
+        if (hidden)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteBoolean(val, dest);
+            global::ProtoBuf.ProtoWriter.WriteBoolean(hidden, dest);
         }
         
     }
@@ -794,19 +735,18 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::FENVIBEXCloudService.Notice Read(global::FENVIBEXCloudService.Notice obj, global::ProtoBuf.ProtoReader source)
     {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while((field = source.ReadFieldHeader()) > 0)
         {
-            switch(num)
+            switch(field)
             {
             // field 1
             case 1: 
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.Notice created = new global::FENVIBEXCloudService.Notice();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.Notice();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
                     string value;
                     value = source.ReadString();
@@ -819,13 +759,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.Notice created = new global::FENVIBEXCloudService.Notice();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.Notice();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    System.DateTime value;
-                    value = global::ProtoBuf.BclHelpers.ReadDateTime(source);
-                    obj.Timestamp = value;
+                    obj.Timestamp = global::ProtoBuf.BclHelpers.ReadDateTime(source);
                     break;
                 }
             // field 3
@@ -833,22 +770,18 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.Notice created = new global::FENVIBEXCloudService.Notice();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.Notice();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    bool value;
-                    value = source.ReadBoolean();
-                    obj.Hidden = value;
+                    obj.Hidden = source.ReadBoolean();
                     break;
                 }
             default: 
             {
                 if(obj == null)
                 {
-                    global::FENVIBEXCloudService.Notice created = new global::FENVIBEXCloudService.Notice();
-                     global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                     obj = created;
+                    obj = new global::FENVIBEXCloudService.Notice();
+                    global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                 }
                 source.SkipField();
                 break;
@@ -857,9 +790,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         }
         if(obj == null) 
         { 
-            global::FENVIBEXCloudService.Notice created = new global::FENVIBEXCloudService.Notice();
-             global::ProtoBuf.ProtoReader.NoteObject(created, source);
-            obj = created; 
+            obj = new global::FENVIBEXCloudService.Notice();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
@@ -873,12 +805,12 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         {
             global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::FENVIBEXCloudService.PlayerStats), obj.GetType());
         }
-        int val;
-        val = obj.Kills;
-        if (val != default(int))
+        int kills;
+        kills = obj.Kills;
+        if (kills != default(int))
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-            global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
+            global::ProtoBuf.ProtoWriter.WriteInt32(kills, dest);
         }
         
         int deaths;
@@ -928,23 +860,20 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
     /// </summary>
     private static global::FENVIBEXCloudService.PlayerStats Read(global::FENVIBEXCloudService.PlayerStats obj, global::ProtoBuf.ProtoReader source)
     {
-        int num;
-        while((num = source.ReadFieldHeader()) > 0)
+        int field;
+        while((field = source.ReadFieldHeader()) > 0)
         {
-            switch(num)
+            switch(field)
             {
             // field 1
             case 1: 
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.PlayerStats created = new global::FENVIBEXCloudService.PlayerStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.PlayerStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.Kills = value;
+                    obj.Kills = source.ReadInt32();
                     break;
                 }
             // field 2
@@ -952,13 +881,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.PlayerStats created = new global::FENVIBEXCloudService.PlayerStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.PlayerStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    int value;
-                    value = source.ReadInt32();
-                    obj.Deaths = value;
+                    obj.Deaths = source.ReadInt32();
                     break;
                 }
             // field 3
@@ -966,13 +892,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.PlayerStats created = new global::FENVIBEXCloudService.PlayerStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.PlayerStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    long value;
-                    value = source.ReadInt64();
-                    obj.DamageDone = value;
+                    obj.DamageDone = source.ReadInt64();
                     break;
                 }
             // field 4
@@ -980,13 +903,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.PlayerStats created = new global::FENVIBEXCloudService.PlayerStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.PlayerStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    long value;
-                    value = source.ReadInt64();
-                    obj.DamageReceived = value;
+                    obj.DamageReceived = source.ReadInt64();
                     break;
                 }
             // field 5
@@ -994,13 +914,10 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.PlayerStats created = new global::FENVIBEXCloudService.PlayerStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.PlayerStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    long value;
-                    value = source.ReadInt64();
-                    obj.HealingDone = value;
+                    obj.HealingDone = source.ReadInt64();
                     break;
                 }
             // field 6
@@ -1008,22 +925,18 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
                 {
                     if(obj == null)
                     {
-                        global::FENVIBEXCloudService.PlayerStats created = new global::FENVIBEXCloudService.PlayerStats();
-                         global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                         obj = created;
+                        obj = new global::FENVIBEXCloudService.PlayerStats();
+                        global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                     }
-                    long value;
-                    value = source.ReadInt64();
-                    obj.HealingReceived = value;
+                    obj.HealingReceived = source.ReadInt64();
                     break;
                 }
             default: 
             {
                 if(obj == null)
                 {
-                    global::FENVIBEXCloudService.PlayerStats created = new global::FENVIBEXCloudService.PlayerStats();
-                     global::ProtoBuf.ProtoReader.NoteObject(created, source);
-                     obj = created;
+                    obj = new global::FENVIBEXCloudService.PlayerStats();
+                    global::ProtoBuf.ProtoReader.NoteObject(obj, source);
                 }
                 source.SkipField();
                 break;
@@ -1032,9 +945,8 @@ public sealed partial class ZalmeVex : global::ProtoBuf.Meta.TypeModel
         }
         if(obj == null) 
         { 
-            global::FENVIBEXCloudService.PlayerStats created = new global::FENVIBEXCloudService.PlayerStats();
-             global::ProtoBuf.ProtoReader.NoteObject(created, source);
-            obj = created; 
+            obj = new global::FENVIBEXCloudService.PlayerStats();
+            global::ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         return obj;
     }
