@@ -358,10 +358,7 @@ public sealed partial class ZalmeVex : TypeModel
         {
             return Read((FENVIBEXCloudService.FriendStatus)value, source);
         }
-        // The local is the type's default, equivalent to the inline default used by the other
-        // three helpers.
-        FENVIBEXCloudService.FriendStatus status = default(FENVIBEXCloudService.FriendStatus);
-        return Read(status, source);
+        return Read(default(FENVIBEXCloudService.FriendStatus), source);
     }
 
     /// <summary>
