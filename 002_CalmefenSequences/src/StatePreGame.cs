@@ -55,7 +55,7 @@ public class StatePreGame : BaseState
             
         // Null hides the back button until matchmaking installs its own cancel handler.
         viewPreGame.SetButtonBack(null);
-        viewPreGame.SetTitle(GetTile(session.gameDefinition.gameMode));
+        viewPreGame.SetTitle(GetTitle(session.gameDefinition.gameMode));
         viewPreGame.SetPlayerTexts(session.gameDefinition.player.firstName, session.gameDefinition.player.rank);
         viewPreGameBackground.ShowPlayerAvatar(session.gameDefinition.player.avatar);
 
@@ -300,7 +300,7 @@ public class StatePreGame : BaseState
         return dependencies;
     }
 
-    private string GetTile(GameMode mode)
+    private string GetTitle(GameMode mode)
     {
         if (mode == GameMode.Multi)
             return Globalizer.GetLocalizedPhrase("multiplayer.matchmake.title");
