@@ -96,13 +96,13 @@ public class StatePreGame : BaseState
                 avatarSetup.PlayerLocal = x.LocalPlayerNumber;
                 // The lobby's public endpoint is the remote address; the local socket binds to the
                 // any-address of the same family with port 0, so the OS picks the port.
-                var localIpEndpoint = ServiceClient2.Instance.ParseServerEndPoint(x.LobbyGameRunning.PublicEndPoint);
+                var remoteIpEndpoint = ServiceClient2.Instance.ParseServerEndPoint(x.LobbyGameRunning.PublicEndPoint);
                 networkSetup = new TkdGameRunnerNetworkSetup
                 {
                     LocalPeer = x.LocalPeerId,
                     RemotePeer = x.RemotePeerId,
-                    LocalAddress = localIpEndpoint.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6 ? new System.Net.IPEndPoint(System.Net.IPAddress.IPv6Any, 0) : new System.Net.IPEndPoint(System.Net.IPAddress.Any, 0),
-                    RemoteAddress = localIpEndpoint,
+                    LocalAddress = remoteIpEndpoint.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6 ? new System.Net.IPEndPoint(System.Net.IPAddress.IPv6Any, 0) : new System.Net.IPEndPoint(System.Net.IPAddress.Any, 0),
+                    RemoteAddress = remoteIpEndpoint,
                     LocalPlayer = x.LocalPlayerNumber,
                 };
                 
