@@ -72,14 +72,14 @@ public class StatePreGame : BaseState
             // If either step fails, it has already switched to StateHome, but this coroutine
             // continues; networkSetup then stays null and the error path runs again.
             yield return AuthenticateOrReturn();
-            yield return MatchmakeOrReturn(x => {
+            yield return MatchmakeOrReturn(gameFound => {
                 if (_multiplayerOpponentCache == null) {
                     _multiplayerOpponentCache = ScriptableObject.CreateInstance<OpponentDefinition>();
                     _multiplayerOpponentCache.isUser = false;
                 }
                 // With two players numbered 0 and 1, 1 - LocalPlayerNumber picks the other player,
                 // e.g. local 0 gives index 1.
-                var opponentLobbyPlayer = x.Players[1 - x.LocalPlayerNumber];
+                var opponentLobbyPlayer = gameFound.Players[1 - gameFound.LocalPlayerNumber];
                 _multiplayerOpponentCache.avatar = opponentLobbyPlayer.Character;
                 _multiplayerOpponentCache.firstName = opponentLobbyPlayer.Name;
                 _multiplayerOpponentCache.rank = opponentLobbyPlayer.Rank;
@@ -87,23 +87,23 @@ public class StatePreGame : BaseState
                 session.gameDefinition.opponent = _multiplayerOpponentCache;
                 // The arena is chosen by the lobby, so both peers load the same one and overwrite
                 // any local choice.
-                session.gameDefinition.arena = (Arena)x.ArenaIndex;
+                session.gameDefinition.arena = (Arena)gameFound.ArenaIndex;
 
                 // Avatars are stored by lobby player number, not local-first, so both peers build
                 // the same avatar array.
-                avatarSetup.Avatars[0] = x.Players[0].Character;
-                avatarSetup.Avatars[1] = x.Players[1].Character;
-                avatarSetup.PlayerLocal = x.LocalPlayerNumber;
+                avatarSetup.Avatars[0] = gameFound.Players[0].Character;
+                avatarSetup.Avatars[1] = gameFound.Players[1].Character;
+                avatarSetup.PlayerLocal = gameFound.LocalPlayerNumber;
                 // The lobby's public endpoint is the remote address; the local socket binds to the
                 // any-address of the same family with port 0, so the OS picks the port.
-                var remoteIpEndpoint = ServiceClient2.Instance.ParseServerEndPoint(x.LobbyGameRunning.PublicEndPoint);
+                var remoteIpEndpoint = ServiceClient2.Instance.ParseServerEndPoint(gameFound.LobbyGameRunning.PublicEndPoint);
                 networkSetup = new TkdGameRunnerNetworkSetup
                 {
-                    LocalPeer = x.LocalPeerId,
-                    RemotePeer = x.RemotePeerId,
+                    LocalPeer = gameFound.LocalPeerId,
+                    RemotePeer = gameFound.RemotePeerId,
                     LocalAddress = remoteIpEndpoint.AddressFamily == System.Net.Sockets.AddressFamily.InterNetworkV6 ? new System.Net.IPEndPoint(System.Net.IPAddress.IPv6Any, 0) : new System.Net.IPEndPoint(System.Net.IPAddress.Any, 0),
                     RemoteAddress = remoteIpEndpoint,
-                    LocalPlayer = x.LocalPlayerNumber,
+                    LocalPlayer = gameFound.LocalPlayerNumber,
                 };
                 
             });
@@ -246,9 +246,9 @@ public class StatePreGame : BaseState
     /// <summary>
     /// When the arena is already loaded, no loading text is shown and nothing waits a frame.
     /// </summary>
-    private IEnumerator LoadArena(Arena a)
+    private IEnumerator LoadArena(Arena arena)
     {
-        DependencyArena dependency = new DependencyArena(a);
+        DependencyArena dependency = new DependencyArena(arena);
 
         if (dependency.isLoaded)
         {
@@ -256,7 +256,7 @@ public class StatePreGame : BaseState
         }
         else
         {
-            viewPreGame.ShowStatus(Globalizer.GetLocalizedPhrase("loading.loading") +" "+ a, true);
+            viewPreGame.ShowStatus(Globalizer.GetLocalizedPhrase("loading.loading") +" "+ arena, true);
 
             dependency.Load();
             // Update is called by hand each frame; the dependency does not advance by itself.
@@ -272,12 +272,12 @@ public class StatePreGame : BaseState
         ArenaRoot.loadedArenaRoot.DisableCameras();
     }
 
-    private IEnumerator LoadArenaNetworkSynchronized(Arena a, TkdGameRunner runner)
+    private IEnumerator LoadArenaNetworkSynchronized(Arena arena, TkdGameRunner runner)
     {
-        DependencyArena dependency = new DependencyArena(a);
+        DependencyArena dependency = new DependencyArena(arena);
 
         // Status is always shown here, even when already loaded, unlike LoadArena.
-        viewPreGame.ShowStatus(Globalizer.GetLocalizedPhrase("loading.loading") + " " + a, true);
+        viewPreGame.ShowStatus(Globalizer.GetLocalizedPhrase("loading.loading") + " " + arena, true);
         if (!dependency.isLoaded)
         {
             dependency.Load();
