@@ -112,7 +112,7 @@ public class StateSelectCharacter : BaseState
 		UpdateArrowButtons();
 		// If the saved avatar is on page 1, the page flip is deferred to Update until the animator
 		// is active.
-		if (!GetisAvatarInCurrentPage(session.localPlayerStats.avatar))
+		if (!IsAvatarInCurrentPage(session.localPlayerStats.avatar))
 		{
 			goRightAtUpdate = true;
 		}
@@ -240,7 +240,7 @@ public class StateSelectCharacter : BaseState
 	/// Ids of 4 or more are folded down by 4 to get the avatar index, which is then looked up in
 	/// avatarIndexOrder. If the index is not found, listPos is -1, which counts as page 0.
 	/// </summary>
-	private bool GetisAvatarInCurrentPage(int avatarId)
+	private bool IsAvatarInCurrentPage(int avatarId)
 	{
 		int index = avatarId;
 		if (index >= 4)
