@@ -34,9 +34,9 @@ public class StateSelectCharacter : BaseState
 		viewManager.RemoveAllActiveViews();
 		view3d = viewManager.AddToActiveViews<ViewSelectCharacter3d>();
 		view = viewManager.AddToActiveViews<ViewSelectCharacter>();
-		view.buttonBack.Click = new System.Action(GoBack);
-		view.buttonLeftArrow.Click = new System.Action(ClickedLeftArrow);
-		view.buttonRightArrow.Click = new System.Action(ClickedRightArrow);
+		view.buttonBack.Click = GoBack;
+		view.buttonLeftArrow.Click = ClickedLeftArrow;
+		view.buttonRightArrow.Click = ClickedRightArrow;
 		SetName(session.localPlayerStats.name);
 
 		for (int i = 0; i < view3d.avatars.Length; i++)

@@ -23,9 +23,9 @@ public class StateSelectDojanOpponent : BaseState
 		}
 		viewManager.RemoveAllActiveViews();
 		view = viewManager.AddToActiveViews<ViewSelectDojanOpponent>();
-		view.buttonBack.Click = new System.Action(GoBack);
+		view.buttonBack.Click = GoBack;
 
-		view.ClickedOpponent = new System.Action<OpponentDefinition>(OnClickedOpponent);
+		view.ClickedOpponent = OnClickedOpponent;
 		
 		if (session.localPlayerStats.hasCompletedTutorial)
 		{

@@ -58,15 +58,15 @@ public class StateSelectTournament : BaseState
 		}
 		viewManager.RemoveAllActiveViews();
 		view = viewManager.AddToActiveViews<ViewSelectTournament>();
-		view.buttonBack.Click = new System.Action(GoBack);
+		view.buttonBack.Click = GoBack;
 		view.transformStoryAssets.gameObject.SetActive(! session.localPlayerStats.hasPlayedTutorial);
 		view.Setup(session);
 		Button[] buttonsSelect = view.buttonsSelect; 
 		for (int i = 0; i < buttonsSelect.Length; i++)
 		{
 			Button button = buttonsSelect[i];
-			button.ClickElement = new System.Action<Button>(OnClickedButton);
-			button.PressedElement = new System.Action<Button>(OnPressedButton);
+			button.ClickElement = OnClickedButton;
+			button.PressedElement = OnPressedButton;
 		}
 		PlayAnimations();
 	}
