@@ -30,7 +30,7 @@ public class StateSelectCharacter : BaseState
 
 	public override void Begin()
 	{
-		AudioInterface.GenericAction(new object[]{ "SetAudioEffects", "None" });
+		AudioInterface.GenericAction("SetAudioEffects", "None");
 		viewManager.RemoveAllActiveViews();
 		view3d = viewManager.AddToActiveViews<ViewSelectCharacter3d>();
 		view = viewManager.AddToActiveViews<ViewSelectCharacter>();
@@ -312,9 +312,9 @@ public class StateSelectCharacter : BaseState
 		if (!forceSelection)
 		{
 			// The voice is set to match the avatar before the kick voice line plays.
-			AudioInterface.GenericAction(new object[]{ "SetVoice", 0, OpponentDefinition.GetPlayerVoiceFromAvatarID(avatarId) });
+			AudioInterface.GenericAction("SetVoice", 0, OpponentDefinition.GetPlayerVoiceFromAvatarID(avatarId));
 			AudioInterface.PlaySound("FX", "fx_Swing");
-			AudioInterface.PlayDefinedSound("VO", new object[]{ "PlayVoice", 0, "vo_{0}Kick" });
+			AudioInterface.PlayDefinedSound("VO", "PlayVoice", 0, "vo_{0}Kick");
 		}
 	}
 
@@ -401,9 +401,7 @@ public class StateSelectCharacter : BaseState
 		// The Space key sets a random name picked from the fixed list.
 		if (Input.GetKeyUp(KeyCode.Space))
 		{
-			string[] names = "Anna,Catrin,Sara,Mike,John,Lee,Kim,Bob,Steve,Chris".Split(new char[]{
-				','
-			});
+			string[] names = "Anna,Catrin,Sara,Mike,John,Lee,Kim,Bob,Steve,Chris".Split(',');
 			string name = names.Random<string>();
 			session.localPlayerStats.name = name;
 			SetName(session.localPlayerStats.name);

@@ -92,7 +92,7 @@ public class StateSelectDojanOpponent : BaseState
 		}
 
 		Debug.Log("ChooseOpponentAndGotoPreGame");
-		AudioInterface.GenericAction(new object[]{ "StopMusic" });
+		AudioInterface.GenericAction("StopMusic");
 		// A difficulty of exactly 1 selects the tutorial.
 		GameMode gameMode = opponent.difficulty == 1f ? GameMode.Tutorial : GameMode.Solo;
 		session.gameDefinition = new GameDefinition

@@ -50,7 +50,7 @@ public class StateSelectTournament : BaseState
 	
 	public override void Begin()
 	{
-		AudioInterface.PlayDefinedSound("MenuMusic", new object[]{"PlayMenuMusic"});
+		AudioInterface.PlayDefinedSound("MenuMusic", "PlayMenuMusic");
 		base.Begin();
 		if (ArenaRoot.loadedArenaRoot != null)
 		{
@@ -221,11 +221,7 @@ public class StateSelectTournament : BaseState
 				break;
 			}
 		}
-		AudioInterface.GenericAction(new object[]
-		{
-			"SetAudioEffects", 
-			arena
-		});
+		AudioInterface.GenericAction("SetAudioEffects", arena);
 		if (arena == Arena.Dojang)
 		{
 			BaseState state = new StateSelectDojanOpponent();
