@@ -73,48 +73,48 @@ public class StateSelectTournament : BaseState
 
 	private void PlayAnimations()
 	{
-		for (int k = 0; k < view.buttonsSelect.Length; k++)
+		for (int i = 0; i < view.buttonsSelect.Length; i++)
 		{
-			Button button2 = view.buttonsSelect[k];
-			LockButton lockButton2 = button2 as LockButton;
-			if (lockButton2 == null)
+			Button button = view.buttonsSelect[i];
+			LockButton lockButton = button as LockButton;
+			if (lockButton == null)
 			{
 				continue;
 			}
 			bool isPlayable = false;
-			if (button2 is ArenaButton)
+			if (button is ArenaButton)
 			{
 				// Tournament buttons count as playable once Korea is unlocked.
-				isPlayable = this.isArenaPlayable((button2 as ArenaButton).arena);
+				isPlayable = this.isArenaPlayable((button as ArenaButton).arena);
 			}
-			if (button2 is TournamentButton)
+			if (button is TournamentButton)
 			{
 				isPlayable = session.localPlayerStats.GetIsArenaUnlocked(Arena.Korea);
 			}
-			if (lockButton2.HasLock)
+			if (lockButton.HasLock)
 			{  // play unlocking animation
 				// The lock state held on the button is compared with the saved unlock state. Any
 				// mismatch plays the animation forwards to unlock or backwards to relock. If they
 				// match, the animation snaps to its start or end frame.
-				if (lockButton2.isLocked && isPlayable)
+				if (lockButton.isLocked && isPlayable)
 				{  // play forward
-					lockButton2.unlockAnimation.speed = 1f;
-					lockButton2.unlockAnimation.PlayFromStart();
-					lockButton2.isLocked = false;
+					lockButton.unlockAnimation.speed = 1f;
+					lockButton.unlockAnimation.PlayFromStart();
+					lockButton.isLocked = false;
 				}
-				else if (!lockButton2.isLocked && !isPlayable)
+				else if (!lockButton.isLocked && !isPlayable)
 				{  // play backwards
-					lockButton2.isLocked = true;
-					lockButton2.unlockAnimation.speed = -1f;
-					lockButton2.unlockAnimation.Play();
+					lockButton.isLocked = true;
+					lockButton.unlockAnimation.speed = -1f;
+					lockButton.unlockAnimation.Play();
 				}
-				else if (lockButton2.isLocked)
+				else if (lockButton.isLocked)
 				{
-					lockButton2.unlockAnimation.SampleStart();
+					lockButton.unlockAnimation.SampleStart();
 				}
 				else
 				{
-					lockButton2.unlockAnimation.SampleEnd();
+					lockButton.unlockAnimation.SampleEnd();
 				}
 			}
 		}
@@ -155,10 +155,10 @@ public class StateSelectTournament : BaseState
 		}
 		if (button is LockButton)
 		{
-			LockButton rateLockButton = button as LockButton;
-			if (rateLockButton.HasLock && rateLockButton.isLocked)
+			LockButton lockButton = button as LockButton;
+			if (lockButton.HasLock && lockButton.isLocked)
 			{
-				rateLockButton.rattleLockAnimation.Play();
+				lockButton.rattleLockAnimation.Play();
 			}
 		}
 	}
@@ -243,10 +243,10 @@ public class StateSelectTournament : BaseState
 	{
 		get
 		{
-			Button[] tempButtonsSelect = view.buttonsSelect;
-			for (int i = 0; i < tempButtonsSelect.Length; i++)
+			Button[] buttonsSelect = view.buttonsSelect;
+			for (int i = 0; i < buttonsSelect.Length; i++)
 			{
-				Button button = tempButtonsSelect[i];
+				Button button = buttonsSelect[i];
 				LockButton lockButton = button as LockButton;
 				if (lockButton != null && lockButton.unlockAnimation != null && lockButton.unlockAnimation.isPlaying)
 				{
