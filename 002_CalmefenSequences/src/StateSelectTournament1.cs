@@ -65,14 +65,14 @@ public class StateSelectTournament1<T> : BaseState where T : ViewSelectTournamen
             if (lockButton == null) continue;
 
             bool playable = false;
-            bool isArena2 = false;
+            bool isKorea = false;
 
             // Buttons that are neither ArenaButton nor TournamentButton stay unplayable, so any
             // lock they have will play its lock animation.
             if (view.buttonsSelect[i] is ArenaButton)
             {
                 playable = isArenaPlayable(((ArenaButton)view.buttonsSelect[i]).arena);
-                isArena2 = ((ArenaButton) view.buttonsSelect[i]).arena == Arena.Korea;
+                isKorea = ((ArenaButton) view.buttonsSelect[i]).arena == Arena.Korea;
             }
             if (view.buttonsSelect[i] is TournamentButton)
             {
@@ -87,7 +87,7 @@ public class StateSelectTournament1<T> : BaseState where T : ViewSelectTournamen
                 {
                     lockButton.unlockAnimation.speed = 1;
                     // Play unlock animation then enable
-                    if (isArena2)
+                    if (isKorea)
                     {
                         // Korea is the arena whose unlock also announces tournament 2, so its
                         // popup waits for the animation to end.
@@ -187,10 +187,10 @@ public class StateSelectTournament1<T> : BaseState where T : ViewSelectTournamen
 
         if (button is ArenaButton)
         {
-            ArenaButton ab = button as ArenaButton;
-            if (ab.HasLock && isArenaPlayable(ab.arena) == false)
+            ArenaButton arenaButton = button as ArenaButton;
+            if (arenaButton.HasLock && isArenaPlayable(arenaButton.arena) == false)
             {
-                ab.rattleLockAnimation.Play();
+                arenaButton.rattleLockAnimation.Play();
             }
         }
 	}
