@@ -112,9 +112,9 @@ public class StateTournamentProgression : BaseState
 	
 	public override void End ()
 	{
-		ViewTournamentProgression progression = viewManager.GetView<ViewTournamentProgression>();
-		progression.buttonBack.Click = null;
-		progression.buttonNext.Click = null;
+		ViewTournamentProgression view = viewManager.GetView<ViewTournamentProgression>();
+		view.buttonBack.Click = null;
+		view.buttonNext.Click = null;
 	}
 
 	public override void GoBack ()
