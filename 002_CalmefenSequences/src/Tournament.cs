@@ -259,12 +259,12 @@ public class Tournament
 		PlayerPrefs.SetString("tournament-"+GetArenaSaveKey(arena), jsonData);
 	}
 
-	public static Tournament Load(Arena arena, OpponentDefinition usedDefintion)
+	public static Tournament Load(Arena arena, OpponentDefinition userDefinition)
 	{
 		string jsonData = PlayerPrefs.GetString("tournament-" + GetArenaSaveKey(arena));
 		// The user's own definition is added so a winner id of the user can be resolved when the
 		// bracket is rebuilt.
-		Tournament tournament = Deserialize(jsonData, OpponentDatabase.Instance.GetAllOpponents().Append(usedDefintion));
+		Tournament tournament = Deserialize(jsonData, OpponentDatabase.Instance.GetAllOpponents().Append(userDefinition));
 
 		// Missing or unparsable data gives a tournament with no tree; CreateNewTournament must run
 		// before it can be played.
