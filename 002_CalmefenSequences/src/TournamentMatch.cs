@@ -211,9 +211,9 @@ public class TournamentMatch
 
 				string opponentIds = string.Empty;
 
-				foreach (OpponentDefinition o in opponents)
+				foreach (OpponentDefinition opponent in opponents)
 				{
-					opponentIds += o.id + " ";
+					opponentIds += opponent.id + " ";
 				}
 
 				Debug.Log(opponentIds);
