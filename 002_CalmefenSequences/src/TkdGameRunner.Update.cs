@@ -17,7 +17,7 @@ public partial class TkdGameRunner
     /// </summary>
     private unsafe void AfterUpdate()
     {
-        World w = g.IsNetworkedGame ? g.PredictedState : g.ConfirmedState;
+        World w = game.IsNetworkedGame ? game.PredictedState : game.ConfirmedState;
         bool frozen = Time.realtimeSinceStartup < freezeTime;
 
         for (int p = 0; p < 2; p++)

@@ -43,66 +43,66 @@ public partial class TkdGameRunner
     private static Dictionary<string, GameObject> resourcesCache =
         new Dictionary<string, GameObject>();
 
-    private Game g;
+    private Game game;
 
     public tkd.GameConfig gameConfig
     {
-        get { return g.GameConfig; }
+        get { return game.GameConfig; }
     }
 
     public World predictedState
     {
-        get { return g.PredictedState; }
+        get { return game.PredictedState; }
     }
 
     public World confirmedState
     {
-        get { return g.ConfirmedState; }
+        get { return game.ConfirmedState; }
     }
 
     public tkd_game.GameConfig.Mode mode
     {
-        get { return g.mode; }
+        get { return game.mode; }
     }
 
     public bool isNetworked
     {
-        get { return g.IsNetworkedGame; }
+        get { return game.IsNetworkedGame; }
     }
 
     public float ping
     {
-        get { return g.Ping; }
+        get { return game.Ping; }
     }
 
     public float aliasedPing
     {
-        get { return g.AliasedPing; }
+        get { return game.AliasedPing; }
     }
 
     public bool isHost
     {
-        get { return g.IsHost; }
+        get { return game.IsHost; }
     }
 
     public int localPlayerIndex
     {
-        get { return g.LocalPlayerIndex; }
+        get { return game.LocalPlayerIndex; }
     }
 
     public int localPredictedFrames
     {
-        get { return g.LocalPredictedFrames; }
+        get { return game.LocalPredictedFrames; }
     }
 
     public int remotePredictedFrames
     {
-        get { return g.RemotePredictedFrames; }
+        get { return game.RemotePredictedFrames; }
     }
 
     public int bytesPerSecondOut
     {
-        get { return g.BytesPerSecondSent; }
+        get { return game.BytesPerSecondSent; }
     }
 
     public string PlayerName(int p)
@@ -118,7 +118,7 @@ public partial class TkdGameRunner
 
     public bool stalling
     {
-        get { return g.IsStalling; }
+        get { return game.IsStalling; }
     }
 
     /// <summary>
@@ -182,13 +182,13 @@ public partial class TkdGameRunner
         cfg.repository = new TkdUnityRepository();
         // Without a network setup the peers are empty Guids and the endpoints null, so the game
         // runs locally with local player 0.
-        g = networkSetup == null
+        game = networkSetup == null
             ? new Game(cfg, new Guid(), new Guid(), null, null, 0)
             : new Game(cfg, networkSetup.LocalPeer, networkSetup.RemotePeer,
                 networkSetup.LocalAddress, networkSetup.RemoteAddress, networkSetup.LocalPlayer);
         // Effects and sounds are driven only by confirmed state, so rolled-back predictions do not
         // play them twice.
-        g.StateConfirmedCallback = HandleEvents;
+        game.StateConfirmedCallback = HandleEvents;
 
         isPaused = false;
 
@@ -220,12 +220,12 @@ public partial class TkdGameRunner
     /// </summary>
     public void Dispose()
     {
-        if (g != null)
+        if (game != null)
         {
-            DestroyAvatarGameObjects(g.ConfirmedState.Avatars[0]);
-            DestroyAvatarGameObjects(g.ConfirmedState.Avatars[1]);
+            DestroyAvatarGameObjects(game.ConfirmedState.Avatars[0]);
+            DestroyAvatarGameObjects(game.ConfirmedState.Avatars[1]);
 
-            g.Dispose();
+            game.Dispose();
         }
     }
 
@@ -241,7 +241,7 @@ public partial class TkdGameRunner
     public void UpdateLoadingLevel()
     {
         // Runs the simulation with empty input so nothing moves while the level loads.
-        g.Update(Time.deltaTime, new Input2());
+        game.Update(Time.deltaTime, new Input2());
         AfterUpdate();
     }
 
@@ -258,13 +258,13 @@ public partial class TkdGameRunner
             input.Action = 102;
         }
 
-        if (g.IsNetworkedGame || !isPaused)
+        if (game.IsNetworkedGame || !isPaused)
         {
-            g.Update(Time.deltaTime, input);
+            game.Update(Time.deltaTime, input);
         }
         else
         {
-            g.Update(0, input);
+            game.Update(0, input);
         }
 
         AfterUpdate();
@@ -280,7 +280,7 @@ public partial class TkdGameRunner
         Debug.LogFormat("loading player {0} avatar {1}", p, index);
         // The userToken is set by the repository when the avatar is created; the cast throws if it
         // holds anything else.
-        var avatar = (TkdAvatarNew) g.ConfirmedState.Avatars[p].userToken;
+        var avatar = (TkdAvatarNew) game.ConfirmedState.Avatars[p].userToken;
 
         avatar.LoadAvatar(index);
     }
