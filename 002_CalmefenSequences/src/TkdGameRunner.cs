@@ -140,8 +140,7 @@ public partial class TkdGameRunner
     public tkd_ai_brain.BrainConfig Deserialize(string s)
     {
         TkdAIAsset asset = Resources.Load<TkdAIAsset>("ai_player/" + s);
-        tkd_ai_brain.BrainConfig Config = asset.Config;
-        return Config;
+        return asset.Config;
     }
 
     /// <summary>
