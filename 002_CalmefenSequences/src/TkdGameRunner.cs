@@ -129,8 +129,8 @@ public partial class TkdGameRunner
     {
         resourcesCache.Add(name, Resources.Load(name) as GameObject);
         UnityEngine.Object.Destroy(
-            ((GameObject) UnityEngine.Object.Instantiate(
-                resourcesCache[name], new Vector3(65536f, 65536f, 65536f), Quaternion.identity)));
+            UnityEngine.Object.Instantiate(
+                resourcesCache[name], new Vector3(65536f, 65536f, 65536f), Quaternion.identity));
     }
 
     /// <summary>
