@@ -137,9 +137,9 @@ public partial class TkdGameRunner
     /// Installed as the brain config loader; throws if no TkdAIAsset exists under ai_player for the
     /// given name.
     /// </summary>
-    public tkd_ai_brain.BrainConfig Deserialize(string s)
+    public tkd_ai_brain.BrainConfig Deserialize(string name)
     {
-        TkdAIAsset asset = Resources.Load<TkdAIAsset>("ai_player/" + s);
+        TkdAIAsset asset = Resources.Load<TkdAIAsset>("ai_player/" + name);
         return asset.Config;
     }
 
@@ -457,10 +457,10 @@ public partial class TkdGameRunner
         }
     }
 
-    private void Animate(World w, int p, MoveType t, int anim, int frame)
+    private void Animate(World w, int p, MoveType moveType, int anim, int frame)
     {
-        Move m = w.Avatars[p].FindMove(t);
-        Animate(w, p, m.anims[anim], frame);
+        Move move = w.Avatars[p].FindMove(moveType);
+        Animate(w, p, move.anims[anim], frame);
     }
 
     private void Animate(World w, int p, Anim anim, int frame)
@@ -481,28 +481,28 @@ internal static class TkdInput
     public static Input2 Get(int player, KeyCode fwd, KeyCode bwd, KeyCode block, KeyCode low, KeyCode high,
         KeyCode power)
     {
-        var i = new Input2();
-        i.Action = 0;
+        var input = new Input2();
+        input.Action = 0;
         // With exactly one gamepad connected, player 0 reads it instead of the keys passed in.
         if (player == 0 && Input.GetJoystickNames().Length == 1)
         {
-            i.ButtonForward |= Input.GetAxis("DPad") > 0.1f;
-            i.ButtonBackward |= Input.GetAxis("DPad") < -0.1f;
-            i.ButtonLow |= Input.GetKey(KeyCode.JoystickButton0);
-            i.ButtonHigh |= Input.GetKey(KeyCode.JoystickButton1);
-            i.ButtonBlock |= Input.GetKey(KeyCode.JoystickButton4);
-            i.ButtonPower |= Input.GetKey(KeyCode.JoystickButton5);
+            input.ButtonForward |= Input.GetAxis("DPad") > 0.1f;
+            input.ButtonBackward |= Input.GetAxis("DPad") < -0.1f;
+            input.ButtonLow |= Input.GetKey(KeyCode.JoystickButton0);
+            input.ButtonHigh |= Input.GetKey(KeyCode.JoystickButton1);
+            input.ButtonBlock |= Input.GetKey(KeyCode.JoystickButton4);
+            input.ButtonPower |= Input.GetKey(KeyCode.JoystickButton5);
         }
         else
         {
-            i.ButtonForward = Input.GetKey(fwd);
-            i.ButtonBackward = Input.GetKey(bwd);
-            i.ButtonBlock = Input.GetKey(block);
-            i.ButtonLow = Input.GetKey(low);
-            i.ButtonHigh = Input.GetKey(high);
-            i.ButtonPower = Input.GetKey(power);
+            input.ButtonForward = Input.GetKey(fwd);
+            input.ButtonBackward = Input.GetKey(bwd);
+            input.ButtonBlock = Input.GetKey(block);
+            input.ButtonLow = Input.GetKey(low);
+            input.ButtonHigh = Input.GetKey(high);
+            input.ButtonPower = Input.GetKey(power);
         }
 
-        return i;
+        return input;
     }
 }
