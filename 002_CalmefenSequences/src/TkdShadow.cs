@@ -19,7 +19,7 @@ public class TkdShadow : MonoBehaviour
     /// Builds a second skinned mesh sharing the fighter's bones, drawn on the Shadows layer;
     /// returns null on low-end devices.
     /// </summary>
-    public GameObject Setup(Transform[] bones, Transform root, Mesh m)
+    public GameObject Setup(Transform[] bones, Transform root, Mesh mesh)
     {
         if (TkdPerformanceSettings.GetIsLowEndDevice())
         {
@@ -38,7 +38,7 @@ public class TkdShadow : MonoBehaviour
             var skinnedMeshFilter = (SkinnedMeshRenderer) this.objToProjectRenderer;
 
             this.shadowSMR = this._objShadow.AddComponent<SkinnedMeshRenderer>();
-            this.shadowSMR.sharedMesh = m;
+            this.shadowSMR.sharedMesh = mesh;
             this.shadowSMR.bones = bones;
             this.shadowSMR.rootBone = root;
             // Four separate material copies, so changing the colour of one shadow leaves the
@@ -93,10 +93,10 @@ public class TkdShadow : MonoBehaviour
 
         if (!cam)
         {
-            var c = TkdCamera.Instance();
-            if (c)
+            var tkdCamera = TkdCamera.Instance();
+            if (tkdCamera)
             {
-                cam = c.GetComponent<Camera>();
+                cam = tkdCamera.GetComponent<Camera>();
             }
         }
 
