@@ -20,10 +20,10 @@ public partial class StateScoreBoard : BaseState
     private bool replayPressed = false;
     private bool danceSelected = false;
 
-    public StateScoreBoard(TkdGameRunner r)
+    public StateScoreBoard(TkdGameRunner gameRunner)
         : base()
     {
-        runner = r;
+        runner = gameRunner;
     }
 
     /// <summary>
@@ -58,11 +58,11 @@ public partial class StateScoreBoard : BaseState
         for (int i = 0; i < 2; ++i)
         {
             var avatar = runner.gameConfig.arenaConfig.GetAvatarNew(i).userToken as TkdAvatarNew;
-            var ac = avatar.gameObject.GetComponent<AvatarController>();
+            var avatarController = avatar.gameObject.GetComponent<AvatarController>();
 
-            ac.enabled = true;
-            ac.Play("AvatarMale01@CharacterLoadingScreen01", i * 24);
-            ac.FramesPerSecond = 59f + UnityEngine.Random.value * 2f;
+            avatarController.enabled = true;
+            avatarController.Play("AvatarMale01@CharacterLoadingScreen01", i * 24);
+            avatarController.FramesPerSecond = 59f + UnityEngine.Random.value * 2f;
         }
     }
 
