@@ -136,7 +136,7 @@ public partial class StateGame : BaseState
 		
 		StateScoreBoard nextState = new StateScoreBoard(runner);
 		if(Input.GetKey(KeyCode.LeftShift))
-			nextState.ForceLocalPlayerToLoose();
+			nextState.ForceLocalPlayerToLose();
 		else
 			nextState.ForceLocalPlayerToWin();
 		    

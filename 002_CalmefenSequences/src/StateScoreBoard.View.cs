@@ -21,7 +21,7 @@ public partial class StateScoreBoard
         forcedResult = 1;
     }
 
-    public void ForceLocalPlayerToLoose()
+    public void ForceLocalPlayerToLose()
     {
         forcedResult = -1;
     }
