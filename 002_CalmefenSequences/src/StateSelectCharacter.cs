@@ -248,11 +248,11 @@ public class StateSelectCharacter : BaseState
 			index -= 4;
 		}
 		int listPos = avatarIndexOrder.IndexOf(index);
-		if (view.page == 0 && listPos < 4)
+		if (view.page == 0 && listPos < AVATARS_PER_PAGE)
 		{
 			return true;
 		}
-		else if (view.page == 1 && listPos >= 4)
+		else if (view.page == 1 && listPos >= AVATARS_PER_PAGE)
 		{
 			return true;
 		}
