@@ -187,13 +187,13 @@ public class Tournament
 
 		switch (arena) {
 			case Arena.Iran_Night:
-				arenaKey = 0;
+				arenaKey = (int)Arena.Iran;
 				break;
 			case Arena.Mexico_Night:
-				arenaKey = 1;
+				arenaKey = (int)Arena.Mexico;
 				break;
 			case Arena.Korea_Night:
-				arenaKey = 2;
+				arenaKey = (int)Arena.Korea;
 				break;
 		}
 		return arenaKey;
