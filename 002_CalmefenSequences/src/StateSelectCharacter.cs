@@ -402,7 +402,7 @@ public class StateSelectCharacter : BaseState
 		if (Input.GetKeyUp(KeyCode.Space))
 		{
 			string[] names = "Anna,Catrin,Sara,Mike,John,Lee,Kim,Bob,Steve,Chris".Split(',');
-			string name = names.Random<string>();
+			string name = names.Random();
 			session.localPlayerStats.name = name;
 			SetName(session.localPlayerStats.name);
 		}
