@@ -51,7 +51,7 @@ public static class TkdAnimUtils
     /// </summary>
     public static void Apply(TkdAvatarNew avatar, Anim anim, int frame)
     {
-        AnimFrame f = anim.frames[frame];
-        avatar.body.localPosition = new Vector3(0f, f.y, f.x);
+        AnimFrame animFrame = anim.frames[frame];
+        avatar.body.localPosition = new Vector3(0f, animFrame.y, animFrame.x);
     }
 }
