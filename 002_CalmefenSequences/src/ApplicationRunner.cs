@@ -4,7 +4,7 @@ using UnityEngine;
 public class ApplicationRunner : MonoBehaviour
 {
 	ApplicationStateHandler<BaseState> _stateHandler;
-	ApplicationSession _gameSession;
+	ApplicationSession _session;
 
 	public static StateBoot autostartState = new StateBoot();
 
@@ -14,7 +14,7 @@ public class ApplicationRunner : MonoBehaviour
 	{
 		GameObject.DontDestroyOnLoad(gameObject);
 		_stateHandler = new ApplicationStateHandler<BaseState>();
-		_gameSession = new ApplicationSession(_stateHandler,
+		_session = new ApplicationSession(_stateHandler,
 		   x => StartCoroutine(x),
 		   StopAllCoroutines);
 	}
@@ -22,7 +22,7 @@ public class ApplicationRunner : MonoBehaviour
 	void GotoAutoStartState()
 	{
 		if(gotoStateWhenZero == 0)
-			_gameSession.GotoState(autostartState, false);
+			_session.GotoState(autostartState, false);
 		gotoStateWhenZero--;
 	}
 
