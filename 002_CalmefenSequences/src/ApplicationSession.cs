@@ -29,9 +29,9 @@ public class ApplicationSession
 
     public string versionString {
         get {
-            string v = versionStringTrimmed;
-            if(hasPremium) v += " " + Globalizer.GetLocalizedPhrase("home.premium");
-            return v;
+            string version = versionStringTrimmed;
+            if(hasPremium) version += " " + Globalizer.GetLocalizedPhrase("home.premium");
+            return version;
         }
     }
 
