@@ -115,10 +115,10 @@ public class AudioInstanceHandler
 
         if (runningInstances.ContainsKey(source))
         {
-            AudioChannel id = runningInstances[source].channel;
-            if (id != null)
+            AudioChannel channel = runningInstances[source].channel;
+            if (channel != null)
             {
-                id.ResetSource(source);
+                channel.ResetSource(source);
             }
 
             runningInstances.Remove(source);
