@@ -53,12 +53,12 @@ public class GenericLoader : ValidatableMonoBehaviour
 
 		foreach( string id in resourcesToLoad ) {
 			if( !LoadedResources.ContainsKey(id) ) {
-				GameAttribute t = (GameAttribute)Resources.Load(id);
-				if( t == null ) {
+				GameAttribute attribute = (GameAttribute)Resources.Load(id);
+				if( attribute == null ) {
 					Debug.LogError( "Could not load T " + id );
 				}
 				else {
-					LoadedResources.Add( id, t );
+					LoadedResources.Add( id, attribute );
 				}	
 			}
 		}
