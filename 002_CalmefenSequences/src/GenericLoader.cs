@@ -119,12 +119,12 @@ public class GenericLoader : ValidatableMonoBehaviour
 	}
 
 	public void Dump() {
-		string logger = string.Empty;
+		string text = string.Empty;
 
 		foreach( KeyValuePair<string,GameAttribute> pair in LoadedResources ) {
-			logger += pair.Key + " = " + pair.Value + "\n";
+			text += pair.Key + " = " + pair.Value + "\n";
 		}
 
-		Debug.Log(logger);
+		Debug.Log(text);
 	}
 }
