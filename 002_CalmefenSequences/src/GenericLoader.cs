@@ -97,25 +97,25 @@ public class GenericLoader : ValidatableMonoBehaviour
 	/// Loads on first use. Returns null for an unknown id, a null entry or an attribute of another
 	/// type.
 	/// </summary>
-	public T2 Get<T2>( string resourceId ) where T2:GameAttribute {
+	public T Get<T>( string resourceId ) where T:GameAttribute {
 		if( LoadedResources == null ) {
 			Load();
 		}
 		
 		if( !LoadedResources.ContainsKey(resourceId) ) {
-			return default(T2);
+			return default(T);
 		}
 		
 		GameAttribute attribute = LoadedResources[resourceId];
 		if( attribute == null ) {
-			return default(T2);
+			return default(T);
 		}
 		
-		if( !(attribute is T2) ) {
-			return default(T2);			
+		if( !(attribute is T) ) {
+			return default(T);			
 		}
 		
-		return attribute as T2;
+		return attribute as T;
 	}
 
 	public void Dump() {
