@@ -54,10 +54,10 @@ public abstract class GameAttribute : ValidatableScriptableObject
 
 		if( node == null ) return null;
 
-		string p = string.Join(".", pPath);
+		string dottedPath = string.Join(".", pPath);
 		for( int i = 0; i < pPath.Length; ++i ) {
 			if( !node.PropertyExists( pPath[i] ) ) {
-				_resultHandler( new ValidationResult{ success = false, message =  string.Format("{0} could not be found", p ),  source = this });
+				_resultHandler( new ValidationResult{ success = false, message =  string.Format("{0} could not be found", dottedPath ),  source = this });
 				return null;
 			}
 			else {
