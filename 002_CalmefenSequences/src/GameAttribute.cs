@@ -29,8 +29,7 @@ public abstract class GameAttribute : ValidatableScriptableObject
                     // parse error.
                     throw new UnityException( "no json asset: " + pAssetName );
                 }
-				string jsonText = asset.text;
-                pResult = JSONNode.CreateFromString( jsonText );
+                pResult = JSONNode.CreateFromString( asset.text );
 
                 _resultHandler( new ValidationResult{  success = true, message = string.Format("Valid JSON {0}", asset.name), source = this } );
                 return true;
