@@ -25,8 +25,8 @@ public class AttributeDatabase : ValidatableScriptableObject
     /// <summary>
     /// Returns the first attribute that matches both the name and the type T, or null.
     /// </summary>
-    public T GetAttribute<T>( string pString ) where T : GameAttribute
+    public T GetAttribute<T>( string pName ) where T : GameAttribute
     {
-    	return attributes.Find(p => p.name == pString && p is T ) as T;	
+    	return attributes.Find(p => p.name == pName && p is T ) as T;	
     }
 }
