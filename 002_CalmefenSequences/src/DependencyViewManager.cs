@@ -3,8 +3,8 @@ using UnityEngine;
 public class DependencyViewManager : SceneResourceDependency<ViewManager> {
 	ApplicationSession _session;
 	
-	public DependencyViewManager (ApplicationSession pInOutSession) {
-		_session = pInOutSession;
+	public DependencyViewManager (ApplicationSession pSession) {
+		_session = pSession;
 	}
 	
 	public override void Load ()
