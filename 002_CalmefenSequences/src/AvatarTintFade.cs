@@ -25,11 +25,11 @@ public class AvatarTintFade : MonoBehaviour
   {
     // Cached so that a later FadeTo starts from the tint actually on screen.
     currentColor = color;
-    foreach (var s in GetComponentsInChildren<SkinnedMeshRenderer>(true))
+    foreach (var meshRenderer in GetComponentsInChildren<SkinnedMeshRenderer>(true))
     {
       // Renderer.materials creates per-renderer material instances, so the tint affects only this
       // avatar.
-      foreach (var m in s.materials)
+      foreach (var m in meshRenderer.materials)
       {
         m.SetColor("_Tint", currentColor);
       }
