@@ -29,9 +29,9 @@ public class AvatarTintFade : MonoBehaviour
     {
       // Renderer.materials creates per-renderer material instances, so the tint affects only this
       // avatar.
-      foreach (var m in meshRenderer.materials)
+      foreach (var material in meshRenderer.materials)
       {
-        m.SetColor("_Tint", currentColor);
+        material.SetColor("_Tint", currentColor);
       }
     }
   }
