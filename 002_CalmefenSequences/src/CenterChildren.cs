@@ -30,15 +30,15 @@ public class CenterChildren : ValidatableMonoBehaviour
 		
 		for (int i = 0; i < container.childCount; i++) {
 			Transform child = container.GetChild (i);
-			Renderer r = child.GetComponent<Renderer>();
+			Renderer childRenderer = child.GetComponent<Renderer>();
 			
-			if (r != null) {
+			if (childRenderer != null) {
 				count ++;
 				if (first) {
 					first = false;
-					center = container.position - r.bounds.center;
+					center = container.position - childRenderer.bounds.center;
 				} else {
-					center += (container.position - r.bounds.center);
+					center += (container.position - childRenderer.bounds.center);
 				}
 			}
 
