@@ -10,8 +10,7 @@ public class CameraTransparencySortingMode : MonoBehaviour
 
     private void Awake()
     {
-        Camera cameraObject = base.gameObject.GetComponent<Camera>();
-        cameraObject.transparencySortMode = Mode;
+        GetComponent<Camera>().transparencySortMode = Mode;
     }
 
     public void SetMode(TransparencySortMode mode)
@@ -19,7 +18,6 @@ public class CameraTransparencySortingMode : MonoBehaviour
         Mode = mode;
 
         // SetMode needs a Camera on the same GameObject, or it throws.
-        Camera cameraObject = base.gameObject.GetComponent<Camera>();
-        cameraObject.transparencySortMode = Mode;
+        GetComponent<Camera>().transparencySortMode = Mode;
     }
 }
