@@ -12,7 +12,7 @@ namespace CalmefenSequences.Actions
 
 		protected override float CurrentValue()
 		{
-			return Mathf.Clamp01((float)targetLabel.length / (float)targetText.Length);
+			return Mathf.Clamp01((float)targetLabel.length / targetText.Length);
 		}
 
 		protected override void ApplyValues(float from, float to, float time)

@@ -45,7 +45,7 @@ namespace CalmefenSequences.Actions
 					return 1f;
 				}
 
-				return (float)targetAnimatedSprite.DefaultClip.frames.Length / targetAnimatedSprite.DefaultClip.fps;
+				return targetAnimatedSprite.DefaultClip.frames.Length / targetAnimatedSprite.DefaultClip.fps;
 			}
 		}
 
