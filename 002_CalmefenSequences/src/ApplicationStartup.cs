@@ -21,7 +21,7 @@ public class ApplicationStartup : MonoBehaviour
 		// removed either way.
 		if(runner == null)
 		{
-			SceneManager.LoadScene("Boot");
+			SceneManager.LoadScene(ApplicationSession.BOOT_SCENE);
 		}
 
 		Dispose();

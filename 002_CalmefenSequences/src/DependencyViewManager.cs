@@ -10,7 +10,7 @@ public class DependencyViewManager : SceneResourceDependency<ViewManager> {
 	public override void Load ()
 	{
 		// Single mode swaps out every open scene for the Gui scene.
-		BeginSceneLoad ("Gui", false);
+		BeginSceneLoad (ApplicationSession.GUI_SCENE, false);
 	}
 	
 	protected override void SetResult (ViewManager pResult)
