@@ -11,7 +11,7 @@ public class GameDefinition  {
 	/// </summary>
 	public void SetVoices () {
 		
-		AudioInterface.GenericAction("SetVoice", 0, player.voice);
-		AudioInterface.GenericAction("SetVoice", 1, opponent.voice);		
+		AudioInterface.GenericAction(AudioHandler.DEFINITION_SET_VOICE, 0, player.voice);
+		AudioInterface.GenericAction(AudioHandler.DEFINITION_SET_VOICE, 1, opponent.voice);		
 	}
 }
