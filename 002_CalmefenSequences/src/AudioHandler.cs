@@ -661,7 +661,7 @@ public class AudioHandler : MonoBehaviour
                 return AMBIENCE_KOREA_NIGHT;
 
             case Arena.Dojang:
-                return string.Empty;
+                return AMBIENCE_DOJANG;
 
             default:
                 return string.Empty;
