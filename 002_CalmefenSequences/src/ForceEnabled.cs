@@ -10,9 +10,9 @@ public class ForceEnabled : MonoBehaviour
 
 	void Update()
 	{
-		foreach (GameObject gameObject in this.Objects)
+		foreach (GameObject target in this.Objects)
 		{
-			gameObject.SetActive(true);
+			target.SetActive(true);
 		}
 	}
 }
