@@ -68,11 +68,11 @@ public class AudioInstanceHandler
     {
         AudioSource source = channel.Play(setting.GetRandomClip(), 0f, loop);
         // Starts silent and fades up to the volume the channel gave the source.
-        float tempVol = source.volume;
+        float targetVolume = source.volume;
         source.volume = 0;
 
         AudioFade audioFade = source.gameObject.GetOrAddComponent<AudioFade>();
-        audioFade.FadeTo(tempVol, duration, null);
+        audioFade.FadeTo(targetVolume, duration, null);
 
         this.Instance = new PlayingInstance
         (
