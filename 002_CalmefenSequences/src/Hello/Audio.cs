@@ -144,8 +144,8 @@ namespace Hello
 				
 			}
 
-			private void Return(AudioSource pAudioClip){
-				_audioSourcePool.Return(pAudioClip);
+			private void Return(AudioSource pSource){
+				_audioSourcePool.Return(pSource);
 			}
 
 			public AudioSource Play(AudioClip pClip, float pDelay = 0){
