@@ -93,28 +93,28 @@ namespace Hello
 			/// Runs when a source is handed out. The stop watcher returns it to the pool once
 			/// playback ends, so callers need not return it.
 			/// </summary>
-			private void SetupAudio(AudioSource obj, PoolCollection<AudioSource> pool)
+			private void SetupAudio(AudioSource source, PoolCollection<AudioSource> pool)
 			{
-				obj.volume = Volume;
-				obj.mute = _mute;
-				obj.name = "AudioSource[" + Name + "]";
-				obj.gameObject.SetActive(true);
+				source.volume = Volume;
+				source.mute = _mute;
+				source.name = "AudioSource[" + Name + "]";
+				source.gameObject.SetActive(true);
 
-				var action = obj.gameObject.GetOrAddComponent<AudioActionOnStoppedPlaying>();
+				var action = source.gameObject.GetOrAddComponent<AudioActionOnStoppedPlaying>();
 				action.CallbackOnStoppedPlaying = () => {
-					pool.Return(obj);
+					pool.Return(source);
 				};
 			}
 
-			private void ResetAudio(AudioSource obj)
+			private void ResetAudio(AudioSource source)
 			{
 
-				obj.clip = null;
-				obj.mute = _mute;
-				obj.pitch = 1;
-				obj.volume = Volume;
-				obj.loop = false;
-				obj.name = "AudioSource[" + Name + "] Free";
+				source.clip = null;
+				source.mute = _mute;
+				source.pitch = 1;
+				source.volume = Volume;
+				source.loop = false;
+				source.name = "AudioSource[" + Name + "] Free";
 			}
 
 			private AudioSource CreateAudio(AudioSource pPrefab)
@@ -133,13 +133,13 @@ namespace Hello
 			/// </summary>
 			private AudioSource CreateAudioSourceGameObject() {
 
-				GameObject o = new GameObject("AudioSource");
-				o.SetActive(false);
+				GameObject audioObject = new GameObject("AudioSource");
+				audioObject.SetActive(false);
 				if (_dontDestroyOnload)
 				{
-					UnityEngine.Object.DontDestroyOnLoad(o);
+					UnityEngine.Object.DontDestroyOnLoad(audioObject);
 				}
-				return o.AddComponent<AudioSource>();
+				return audioObject.AddComponent<AudioSource>();
 				
 				
 			}
