@@ -465,9 +465,9 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 	/// The returned coroutine can be yielded on. It ends on the first Authenticate reply or after
 	/// 10 s.
 	/// </summary>
-	public Coroutine Authenticate(string userename, string password)
+	public Coroutine Authenticate(string username, string password)
 	{
-		return base.StartCoroutine(this.AuthenticateRoutine(userename, password));
+		return base.StartCoroutine(this.AuthenticateRoutine(username, password));
 	}
 
 	public void FindLobby(bool ranked, int gameSize)
