@@ -587,9 +587,9 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 		FENVIBEXCloudService.Message message2 = message;
 		// Keys start at 1 because Update treats 0 as an unsolicited message. They restart after
 		// any state reset.
-		int num = this._state.ResponseKey + 1;
-		this._state.ResponseKey = num;
-		message2.ResponseKey = num;
+		int responseKey = this._state.ResponseKey + 1;
+		this._state.ResponseKey = responseKey;
+		message2.ResponseKey = responseKey;
 		FENVIBEXCloudService.LobbyMessage lobbyMessage = message as FENVIBEXCloudService.LobbyMessage;
 		if (lobbyMessage != null && lobbyMessage.LobbyId == Guid.Empty)
 		{
@@ -771,25 +771,25 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 
 	private static IPEndPoint ParseEndPoint(string endpoint)
 	{
-		string[] array = endpoint.Split(new char[]
+		string[] parts = endpoint.Split(new char[]
 		{
 			':'
 		});
-		if (array.Length != 2)
+		if (parts.Length != 2)
 		{
 			throw new FormatException("Invalid endpoint format");
 		}
 		IPAddress address;
-		if (!IPAddress.TryParse(array[0], out address))
+		if (!IPAddress.TryParse(parts[0], out address))
 		{
 			throw new FormatException("Invalid ip-adress");
 		}
-		int result;
-		if (!int.TryParse(array[1], NumberStyles.None, NumberFormatInfo.CurrentInfo, out result))
+		int port;
+		if (!int.TryParse(parts[1], NumberStyles.None, NumberFormatInfo.CurrentInfo, out port))
 		{
 			throw new FormatException("Invalid port");
 		}
-		return new IPEndPoint(address, result);
+		return new IPEndPoint(address, port);
 	}
 
 	/// <summary>
