@@ -584,12 +584,11 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 		{
 			return;
 		}
-		FENVIBEXCloudService.Message message2 = message;
 		// Keys start at 1 because Update treats 0 as an unsolicited message. They restart after
 		// any state reset.
 		int responseKey = this._state.ResponseKey + 1;
 		this._state.ResponseKey = responseKey;
-		message2.ResponseKey = responseKey;
+		message.ResponseKey = responseKey;
 		FENVIBEXCloudService.LobbyMessage lobbyMessage = message as FENVIBEXCloudService.LobbyMessage;
 		if (lobbyMessage != null && lobbyMessage.LobbyId == Guid.Empty)
 		{
@@ -671,8 +670,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 
 	public IPEndPoint ParseServerEndPoint(string endpoint)
 	{
-		IPEndPoint result = ServiceClient2.ParseEndPoint(endpoint);
-		return result;
+		return ServiceClient2.ParseEndPoint(endpoint);
 	}
 
 	private IPEndPoint DNSLookup(string hostname)
