@@ -281,7 +281,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 	{
 		// Stored before notifying, so handlers already see InLobby and their lobby messages get
 		// this id from Send.
-		this._state.LobbyId = ((FENVIBEXCloudService.LobbyMessage)message).LobbyId;
+		this._state.LobbyId = message.LobbyId;
 		ServiceClient2.LobbyOpen.Invoke(message);
 	}
 
@@ -597,7 +597,7 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 		this._state.RequestQueue.Enqueue(new ServiceClient2.ServiceRequest
 		{
 			Request = message,
-			Timeout = Time.realtimeSinceStartup + (float)timeout,
+			Timeout = Time.realtimeSinceStartup + timeout,
 			Callback = this.SendWithResponse_CallbackWrapper(callback)
 		});
 	}
