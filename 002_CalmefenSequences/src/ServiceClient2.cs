@@ -711,7 +711,6 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 			yield break;
 		}
 		yield return base.StartCoroutine(this.AuthenticateRoutine(this._state.Username, this._state.Password));
-		yield break;
 	}
 
 	/// <summary>
@@ -764,7 +763,6 @@ public class ServiceClient2 : SingletonObject<ServiceClient2>
 			}
 			yield return null;
 		}
-		yield break;
 	}
 
 	private static IPEndPoint ParseEndPoint(string endpoint)
