@@ -14,7 +14,7 @@ public class ServiceClientMessageProcessor
 	{
 		this._callbacks.Add(typeof(T), delegate(object x)
 		{
-			callback((T)((object)x));
+			callback((T)x);
 		});
 	}
 
