@@ -12,9 +12,9 @@ public class ServiceClientMessageProcessor
 
 	public void Add<T>(Action<T> callback)
 	{
-		this._callbacks.Add(typeof(T), delegate(object x)
+		this._callbacks.Add(typeof(T), delegate(object message)
 		{
-			callback((T)x);
+			callback((T)message);
 		});
 	}
 
