@@ -281,7 +281,7 @@ public class LocalPlayerStats
 		stats.opponentMatches = new Dictionary<int, int>();
 		foreach (var pair in node["opponents"].dictionaryValues)
 		{
-			stats.opponentMatches.Add(int.Parse(pair.Key), (int) pair.Value.asInt);
+			stats.opponentMatches.Add(int.Parse(pair.Key), pair.Value.asInt);
 		}
 
 		if(string.IsNullOrEmpty(stats.name))

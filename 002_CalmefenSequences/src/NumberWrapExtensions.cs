@@ -33,7 +33,7 @@ public static class NumberWrapExtensions
         offset -= range * (offset / range);
         if (offset < 0f)
         {
-            offset = (int)(range + offset);
+            offset = range + offset;
         }
         return (offset + min);
     }
