@@ -119,15 +119,15 @@ public class ServiceMatchmaking
         }
     }
 
-    void OnMatchmakingStatus(MatchmakingStatus obj)
+    void OnMatchmakingStatus(MatchmakingStatus status)
     {
         Debug.Log("ServiceMatchmaking.OnMatchmakingStatus");
 
         // Until the start response arrives, _group is empty, and the empty check stops a status
         // carrying an empty group from matching it.
-        if (obj.Status == AccountMatchmakingStatus.NotInMatchmakingPool &&
-            obj.Group != Guid.Empty &&
-            obj.Group == _group)
+        if (status.Status == AccountMatchmakingStatus.NotInMatchmakingPool &&
+            status.Group != Guid.Empty &&
+            status.Group == _group)
         {
             // service cancelled it as we didn't abort the ready check
             AbortWithError("service cancelled matchmaking request (missed ready check?)");
@@ -152,7 +152,7 @@ public class ServiceMatchmaking
         }
     }
 
-    void OnLobbyOpen(LobbyOpen obj)
+    void OnLobbyOpen(LobbyOpen lobbyOpen)
     {            
         Debug.Log("ServiceMatchmaking.OnLobbyOpen");
 
@@ -168,35 +168,35 @@ public class ServiceMatchmaking
         ServiceClient2.LobbyCharacterSelect.Push(typeof(ServiceMatchmaking), OnLobbyCharacterSelect);
     }
 
-    void OnLobbyPlayerUpdate(LobbyPlayerUpdate obj)
+    void OnLobbyPlayerUpdate(LobbyPlayerUpdate playerUpdate)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyPlayerUpdate");
 
-        _players = obj.Players;
-        _localPlayerNumber = obj.LocalPlayerNumber;
+        _players = playerUpdate.Players;
+        _localPlayerNumber = playerUpdate.LocalPlayerNumber;
     }
 
-    void OnLobbyCharacterSelect(LobbyCharacterSelect obj)
+    void OnLobbyCharacterSelect(LobbyCharacterSelect characterSelect)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyCharacterSelect");
 
         ServiceClient2.Instance.LobbySelectCharacter(_character, true);
     }
 
-    void OnLobbyGameStarting(LobbyGameStarting obj)
+    void OnLobbyGameStarting(LobbyGameStarting gameStarting)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyGameStarting");
     }
 
-    void OnLobbyGameRunning(LobbyGameRunning obj)
+    void OnLobbyGameRunning(LobbyGameRunning gameRunning)
     {
         Debug.Log("ServiceMatchmaking.OnLobbyGameRunning");
 
         var msg = new GameFound();
         msg.LocalPeerId = ServiceClient2.Instance.AccountId;
-        msg.RemotePeerId = obj.LobbyId;
+        msg.RemotePeerId = gameRunning.LobbyId;
         msg.Players = _players;
-        msg.LobbyGameRunning = obj;
+        msg.LobbyGameRunning = gameRunning;
         msg.ServiceMatchmaking = this;
         msg.ArenaIndex = 0;
         msg.LocalPlayerNumber = _localPlayerNumber;
