@@ -31,10 +31,10 @@ public partial class StateGame
 		
 		if(updateRunner) runner.UpdateMultiplayer(GetUserInput());
 		
-		World w = runner.confirmedState;
+		World world = runner.confirmedState;
 		SimulationPhase phase = runner.confirmedPhase;
 		
-		UpdateHud(w);
+		UpdateHud(world);
 		
 		if(phase == SimulationPhase.Intro || phase == SimulationPhase.Play)
 		{
@@ -70,13 +70,13 @@ public partial class StateGame
 		CheckForTimeout();
 	}
 	
-	unsafe void UpdateHud(World w)
+	unsafe void UpdateHud(World world)
 	{
-		UpdatePlayerHud(*w.Player(0), 0);
-		UpdatePlayerHud(*w.Player(1), 1);
+		UpdatePlayerHud(*world.Player(0), 0);
+		UpdatePlayerHud(*world.Player(1), 1);
 		
 		// The clock shows the frames left of the round; the last five seconds get their cue once.
-		int framesLeft = Mathf.Max(0, ArenaSim.ARENA_FRAMES - w.RoundFrame);
+		int framesLeft = Mathf.Max(0, ArenaSim.ARENA_FRAMES - world.RoundFrame);
 		viewHud.textTime.text = FormatIntToTime(framesLeft);
 		
 		int secondsLeft = framesLeft / 60;
