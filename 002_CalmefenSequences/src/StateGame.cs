@@ -377,12 +377,12 @@ public partial class StateGame : BaseState
 		}
 	}
 	
-	string FormatIntToTime(int timerSecondsLeft)
+	string FormatIntToTime(int timerFramesLeft)
 	{
 		// The value counts frames at 60 per second, so 150 frames gives "02:30": whole seconds,
 		// then the leftover frames, not minutes and seconds.
-		int secondsLeft =  timerSecondsLeft / 60;
-		int framesLeft =  timerSecondsLeft % 60;
+		int secondsLeft =  timerFramesLeft / 60;
+		int framesLeft =  timerFramesLeft % 60;
 		return secondsLeft.ToString("D2") + ":" + framesLeft.ToString("D2");
 	}
 	
