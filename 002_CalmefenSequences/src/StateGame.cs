@@ -155,8 +155,7 @@ public partial class StateGame : BaseState
 	{
 	    // The timer only grows while the runner stalls without a break; a single good frame sets
 	    // it back to zero.
-	    bool stalling = runner.stalling;
-	    if(stalling)
+	    if(runner.stalling)
 	    {
 			connectionProblemTimer += Time.deltaTime;
 	    }else 
