@@ -71,7 +71,7 @@ public class StateBoot : BaseState
         }
         else
         {
-            float ftStartNextFrame = Time.realtimeSinceStartup;
+            float frameWorkStartTime = Time.realtimeSinceStartup;
             bool stillWorkAtFrame = true;
             while(stillWorkAtFrame)
             {
@@ -99,12 +99,12 @@ public class StateBoot : BaseState
                 }
                 else
                 {
-                    int currentValue = ((animIndex*100) / animations.Length);
-                    SetStatus(GetLoadingText() + " " + currentValue + "%");
+                    int percent = ((animIndex*100) / animations.Length);
+                    SetStatus(GetLoadingText() + " " + percent + "%");
                     var anim = (TextAsset)animations[animIndex];
                     repo.LoadAnim(anim.name);
                     animIndex++;
-                    if(Time.realtimeSinceStartup - ftStartNextFrame > SEC_PER_FRAME)
+                    if(Time.realtimeSinceStartup - frameWorkStartTime > SEC_PER_FRAME)
                     {
                         stillWorkAtFrame = false;
                     }
