@@ -57,13 +57,13 @@ public class NameIdSerializer
     public bool Decode(string encodedData)
     {
 		// The name is everything after the first "::", so it may itself contain "::".
-		int seperatorIndex = encodedData.IndexOf("::");
+		int separatorIndex = encodedData.IndexOf("::");
         // A separator at index 0 (empty hash part) falls through to the no-separator branch.
-        if (seperatorIndex > 0)
+        if (separatorIndex > 0)
         {
             int integerResult = 0;
-            playerName = encodedData.Substring(seperatorIndex + 2);
-            if (Int32.TryParse(encodedData.Substring(0, seperatorIndex), out integerResult))
+            playerName = encodedData.Substring(separatorIndex + 2);
+            if (Int32.TryParse(encodedData.Substring(0, separatorIndex), out integerResult))
             {
                 deviceIdHash = integerResult;
                 return true;
@@ -71,7 +71,7 @@ public class NameIdSerializer
             else
             {
                 // A non-numeric hash part still succeeds and is hashed to an int.
-                deviceIdHash = encodedData.Substring(0, seperatorIndex).GetHashCode();
+                deviceIdHash = encodedData.Substring(0, separatorIndex).GetHashCode();
                 return true;
             }
         }
