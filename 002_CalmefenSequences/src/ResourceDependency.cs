@@ -14,12 +14,12 @@ public class ResourceDependency : MonoBehaviour
 	public void Set(params string[] resourcesToAdd)
 	{
 		paths = new string[0];
-		var temp = new HashSet<string>();
-		foreach (string s in resourcesToAdd)
-			if (!temp.Contains(s))
-				temp.Add(s);
+		var uniquePaths = new HashSet<string>();
+		foreach (string path in resourcesToAdd)
+			if (!uniquePaths.Contains(path))
+				uniquePaths.Add(path);
 
-		paths = new string[temp.Count];
-		temp.CopyTo(paths);
+		paths = new string[uniquePaths.Count];
+		uniquePaths.CopyTo(paths);
 	}
 }
