@@ -12,7 +12,7 @@ public class PlayerHud : ValidatableGUIElement {
 	public CalmefenSequencePlayer hitAnimation{ get; private set; }
 	public CalmefenSequencePlayer staminaLowAnimation{ get; private set; }
 	CalmefenSequencePlayer[] scorePoints;
-	tk2dSpriteAnimator flag;
+	tk2dSpriteAnimator scoreFlag;
 	int lastScore;
 	
 	/// <summary>
@@ -26,7 +26,7 @@ public class PlayerHud : ValidatableGUIElement {
 	
 	void Start () {
 		if (TkdPerformanceSettings.GetIsLowEndDevice()) {
-			flag.Stop();
+			scoreFlag.Stop();
 		}
 	}
 	
@@ -53,11 +53,11 @@ public class PlayerHud : ValidatableGUIElement {
 	/// </summary>
 	public int SetScore(int score) {
 		// D2 pads to two digits, e.g. 7 becomes "07".
-		string s = score.ToString ("D2");
+		string scoreText = score.ToString ("D2");
 		int result = 0;
 		
-		if (s != textScore.text) {
-			textScore.text = s;
+		if (scoreText != textScore.text) {
+			textScore.text = scoreText;
 			
 			// A score of zero updates the text without the effect animation.
 			if (score != 0) {
@@ -106,7 +106,7 @@ public class PlayerHud : ValidatableGUIElement {
 		textScore = GetElement<tk2dTextMesh>("*/Score");
 		spriteStaminaCurrentMaxBar = GetElement<TiledProgressBar>("*/StaminaBarCurrentMax");
 		spriteStaminaBarCurrentAmount = GetElement<TiledProgressBar>("*/StaminaBarCurrentAmount");
-		flag = GetElement<tk2dSpriteAnimator>("*/ScoreFlag");
+		scoreFlag = GetElement<tk2dSpriteAnimator>("*/ScoreFlag");
 		staminaLowAnimation = ValidateCalmefenSequencePlayer("StaminaLow", false);
 		hitAnimation = ValidateCalmefenSequencePlayer("HitAnimation", false);
 		scoreEffectAnimation = ValidateCalmefenSequencePlayer("ScoreEffect", false);
