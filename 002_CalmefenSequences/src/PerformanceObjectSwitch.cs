@@ -28,8 +28,8 @@ public class PerformanceObjectSwitch : MonoBehaviour {
 		
 		// On low-end devices sprite animators are also stopped to save work.
 		if (isLow) {
-			foreach (tk2dSpriteAnimator an in SpriteAnimators) {
-				an.Stop();	
+			foreach (tk2dSpriteAnimator animator in SpriteAnimators) {
+				animator.Stop();	
 			}	
 		}
 		
