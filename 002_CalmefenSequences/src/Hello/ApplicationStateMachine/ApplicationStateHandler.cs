@@ -36,9 +36,7 @@ namespace Hello.ApplicationStateMachine
 						
 			currentState = pState;
 			if(this.StateInitHandler != null) {
-				if(this.StateInitHandler != null) {
-					StateInitHandler(currentState);
-				}
+				StateInitHandler(currentState);
 			}			
 			currentState.Begin();
 		}
