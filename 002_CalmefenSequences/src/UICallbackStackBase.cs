@@ -45,7 +45,7 @@ public abstract class UICallbackStackBase<T> where T : class
 			{
 				return this.stack.Peek().Delegate;
 			}
-			return (T)((object)null);
+			return null;
 		}
 	}
 

@@ -135,7 +135,7 @@ public class ViewLobby : View
 		if (buttons == null)
 			buttons = new List<OpponentButton>();
 		
-		var newOpponent = (OpponentButton)Instantiate(buttonOpponentTemplate);
+		var newOpponent = Instantiate(buttonOpponentTemplate);
 		newOpponent.transform.parent = buttonOpponentTemplate.transform.parent;
 		newOpponent.gameObject.SetActive(true);
 		

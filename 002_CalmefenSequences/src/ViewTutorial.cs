@@ -52,7 +52,7 @@ public class ViewTutorial : View
 
             for(int i = 1; i < buttonIndicators.Length; i++)
             {
-                buttonIndicators[i] = GameObject.Instantiate(_buttonIndicator) as tk2dSlicedSprite;
+                buttonIndicators[i] = GameObject.Instantiate(_buttonIndicator);
                 buttonIndicators[i].transform.parent = _buttonIndicator.transform.parent;
                 buttonIndicators[i].transform.localPosition = _buttonIndicator.transform.localPosition;
             }
