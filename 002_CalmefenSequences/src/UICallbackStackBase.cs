@@ -15,7 +15,7 @@ public abstract class UICallbackStackBase<T> where T : class
 
 	private string name;
 
-	private Stack<UICallbackStackBase<T>.Callback> stack = new Stack<UICallbackStackBase<T>.Callback>();
+	private Stack<Callback> stack = new Stack<Callback>();
 
 	public string Name
 	{
@@ -74,7 +74,7 @@ public abstract class UICallbackStackBase<T> where T : class
 
 	public void Push(string name, T callback)
 	{
-		this.stack.Push(new UICallbackStackBase<T>.Callback
+		this.stack.Push(new Callback
 		{
 			Name = name,
 			Delegate = callback
