@@ -149,12 +149,12 @@ public class ViewHud : View
 	/// </summary>
 	public PlayerHud GetHudLocalPlayer()
 	{
-		return players[((int)localPlayerSide == 0) ? 0 : 1];
+		return players[(localPlayerSide == PlayerSide.LEFT) ? 0 : 1];
 	}
 	
 	public PlayerHud GetHudOpponent()
 	{
-		return players[((int)localPlayerSide == 0) ? 1 : 0];
+		return players[(localPlayerSide == PlayerSide.LEFT) ? 1 : 0];
 	}
 	
 	/// <summary>

@@ -47,7 +47,7 @@ public class ViewTutorial : View
         // There are five, one per focus group.
         if (Application.isPlaying && buttonIndicators == null)
         {
-            buttonIndicators = new tk2dSlicedSprite[5];
+            buttonIndicators = new tk2dSlicedSprite[ViewHud.IndicatorCount];
             buttonIndicators[0] = _buttonIndicator;
 
             for(int i = 1; i < buttonIndicators.Length; i++)
@@ -57,7 +57,7 @@ public class ViewTutorial : View
                 buttonIndicators[i].transform.localPosition = _buttonIndicator.transform.localPosition;
             }
 
-            focusElementGroups = new HashSet<Transform>[5];
+            focusElementGroups = new HashSet<Transform>[ViewHud.IndicatorCount];
             for (int i = 0; i < focusElementGroups.Length; i++)
                 focusElementGroups[i] = new HashSet<Transform>();
         }
