@@ -275,7 +275,7 @@ public abstract class View : ValidatableGUIElement
 
         if( state != State.HIDING )
         {
-            SetAvatars();
+            UpdateInput();
         }
 
         // The Root child is moved every frame by the keyboard offset; a view with no Root child
@@ -304,7 +304,7 @@ public abstract class View : ValidatableGUIElement
         }
     }
 
-    protected virtual void SetAvatars()
+    protected virtual void UpdateInput()
     {
 
     }

@@ -160,7 +160,7 @@ public class ViewHud : View
 	/// <summary>
 	/// Polls touches each frame and turns them into press and release changes on the hover buttons.
 	/// </summary>
-	protected override void SetAvatars()
+	protected override void UpdateInput()
 	{
 		if (inputEnabled == false)
 			return;
