@@ -75,11 +75,11 @@ public class ViewTutorial : View
     public void StartStep(TutorialStep currentStep, ViewManager vm)
     {
         // True when the next step contains a TryItAction; in that case OK replaces Next.
-        bool containsTryDeck = this.DoesNextStepContainActionOfType<TryItAction>(currentStep);
+        bool nextStepContainsTryAction = this.DoesNextStepContainActionOfType<TryItAction>(currentStep);
         bool containsTryAction = currentStep.ContainsActionOfType<TryItAction>();
 
-        buttonOk.gameObject.SetActive(containsTryDeck);
-        buttonNext.gameObject.SetActive(!containsTryDeck);
+        buttonOk.gameObject.SetActive(nextStepContainsTryAction);
+        buttonNext.gameObject.SetActive(!nextStepContainsTryAction);
 
         // The back button is hidden on the first step and during try-it steps.
         ShowPrevButton(currentStep.Previous != null && !containsTryAction);
