@@ -326,8 +326,8 @@ public class ViewTutorial : View
     public void RemoveFocusIndicatorFrom(Transform target)
     {
         // The target is removed from every group, not only the one it was added to.
-        foreach(var indicator in this.focusElementGroups)
-            indicator.Remove(target);
+        foreach(var group in this.focusElementGroups)
+            group.Remove(target);
     
         UpdateFocus();
     }
