@@ -14,10 +14,10 @@ public class ViewTransitionChainEvent : ChainReactionGroupEvent
         foreach (Animation animComponent in pComponents)
         {
             // Components with no clip whose name contains the filter are skipped.
-            string clipFilter = FindClipnameMatching(pClipFilter, animComponent);
-            if (clipFilter != null)
+            string clipName = FindClipnameMatching(pClipFilter, animComponent);
+            if (clipName != null)
             {
-                eventList.Add(new AnimationPlaybackEvent(animComponent, clipFilter, pDir, false));
+                eventList.Add(new AnimationPlaybackEvent(animComponent, clipName, pDir, false));
             }
         }
     }
