@@ -28,7 +28,7 @@ public class ViewPreGameBackground : View
 		}
 	}
 
-	void SetOpponentAndIdle(int index, int avatarId)
+	void SetAvatarAndIdle(int index, int avatarId)
 	{
 		avatars[index].Setup(avatarId);
 		// A random rate between 55 and 65 fps and a random start time between 0 and 24 keep the
@@ -38,7 +38,7 @@ public class ViewPreGameBackground : View
 	}
 
 	public void ShowPlayerAvatar(int avatarId) {
-		SetOpponentAndIdle(0, avatarId);
+		SetAvatarAndIdle(0, avatarId);
 		bringInPlayer.PlayFromStart(null);
 	}
 	/// <summary>
@@ -47,9 +47,9 @@ public class ViewPreGameBackground : View
 	/// </summary>
 	public void ShowOpponentAvatar(int avatarId, bool isAI) {
 		if (isAI)
-			SetOpponentAndIdle(2, avatarId);
+			SetAvatarAndIdle(2, avatarId);
 		else
-			SetOpponentAndIdle(1, AvatarController.GetBlueAvatarIdFromRedAvatarId(avatarId));
+			SetAvatarAndIdle(1, AvatarController.GetBlueAvatarIdFromRedAvatarId(avatarId));
 		bringInOpponent.PlayFromStart(null);
 	}
 
