@@ -9,16 +9,16 @@ using System;
 public class TournamentMatchComponent : ValidatableGUIElement {
 	tk2dTextMesh textOpponentA;
 	tk2dTextMesh textOpponentB;
-	CalmefenSequencePlayer textOpponentALose;
-	CalmefenSequencePlayer textOpponentBLose;
+	CalmefenSequencePlayer animOpponentALose;
+	CalmefenSequencePlayer animOpponentBLose;
 	CalmefenSequencePlayer animActive;
 	CalmefenSequencePlayer animAdvance;
 
 	protected override void OnValidateComponent (ValidationResultHandler pResultHandler) {
 		textOpponentA = GetElement<tk2dTextMesh>("*/OpponentA");
 		textOpponentB = GetElement<tk2dTextMesh>("*/OpponentB");
-		textOpponentALose = ValidateCalmefenSequencePlayer("OpponentALose", false);
-		textOpponentBLose = ValidateCalmefenSequencePlayer("OpponentBLose", false);
+		animOpponentALose = ValidateCalmefenSequencePlayer("OpponentALose", false);
+		animOpponentBLose = ValidateCalmefenSequencePlayer("OpponentBLose", false);
 		animActive = ValidateCalmefenSequencePlayer ("Active", true);
 		animAdvance = ValidateCalmefenSequencePlayer ("Advance", true);
 	}
@@ -53,9 +53,9 @@ public class TournamentMatchComponent : ValidatableGUIElement {
 		// The loser's mark plays, so the winner's name stays clear.
 		if (match.Winner != null) {
 			if (match.isWinnerA) {
-				PlayLose (textOpponentBLose, index, interval, advance);
+				PlayLose (animOpponentBLose, index, interval, advance);
 			} else {
-				PlayLose (textOpponentALose, index, interval, advance);
+				PlayLose (animOpponentALose, index, interval, advance);
 			}
 		}
 		
@@ -86,10 +86,10 @@ public class TournamentMatchComponent : ValidatableGUIElement {
 	}
 	
 	void DisableLoseAnimations () {
-		textOpponentALose.SampleStart();
-		textOpponentBLose.SampleStart();
-		textOpponentALose.gameObject.SetActive(false);
-		textOpponentBLose.gameObject.SetActive(false);
+		animOpponentALose.SampleStart();
+		animOpponentBLose.SampleStart();
+		animOpponentALose.gameObject.SetActive(false);
+		animOpponentBLose.gameObject.SetActive(false);
 	}
 	
 	/// <summary>
