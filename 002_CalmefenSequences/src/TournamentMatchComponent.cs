@@ -128,9 +128,9 @@ public class TournamentMatchComponent : ValidatableGUIElement {
 	/// Adds one runner per call, which removes itself once its chain is empty.
 	/// </summary>
 	void DelayedCall (float delay, Action callback) {
-		ChainReactionRunner run = gameObject.AddComponent<ChainReactionRunner>();
-		run.chain.AddDelay (delay);
-		run.chain.AddAction (callback);
-		run.RemoveWhenEmpty = true;
+		ChainReactionRunner runner = gameObject.AddComponent<ChainReactionRunner>();
+		runner.chain.AddDelay (delay);
+		runner.chain.AddAction (callback);
+		runner.RemoveWhenEmpty = true;
 	}
 }
