@@ -178,16 +178,16 @@ public class ViewLobby : View
 	/// </summary>
 	static int SortOpponents(OpponentButton a, OpponentButton b)
 	{
-		int res1 = a.ManualSortValue - b.ManualSortValue;
-		if (res1 != 0)
-			return res1;
+		int manualOrder = a.ManualSortValue - b.ManualSortValue;
+		if (manualOrder != 0)
+			return manualOrder;
 		
-		int res3 = a.addedAtTime - b.addedAtTime;
+		int order = a.addedAtTime - b.addedAtTime;
 		
-		if (res3 == 0)
-			res3 = a.CurrentName.CompareTo(b.CurrentName);
+		if (order == 0)
+			order = a.CurrentName.CompareTo(b.CurrentName);
 		
-		return res3;
+		return order;
 	}
 	
 	protected override void OnViewEnabled ()
