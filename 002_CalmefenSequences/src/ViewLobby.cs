@@ -110,14 +110,14 @@ public class ViewLobby : View
 		};
 	}
 	
-	Opponent CreateOpponentButton(string u)
+	Opponent CreateOpponentButton(string testUser)
 	{
 		var button = CreateOpponentButton();
-		button.SetOpponent(u);
+		button.SetOpponent(testUser);
 		
 		
 		return new Opponent{
-			testUser = u,
+			testUser = testUser,
 			button = button
 		};
 	}
