@@ -51,9 +51,9 @@ public class ViewLobby : View
 		buttonOpponentTemplate.gameObject.SetActive(false);
 	}
 	
-	public void SetStatus(string waitingForPlayers)
+	public void SetStatus(string status)
 	{
-		textStatus.text = waitingForPlayers;
+		textStatus.text = status;
 	}
 	
 	/// <summary>
