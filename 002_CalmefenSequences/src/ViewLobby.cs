@@ -122,7 +122,7 @@ public class ViewLobby : View
 		};
 	}
 	
-	void OnClickedOpponent(Button obj)
+	void OnClickedOpponent(Button button)
 	{
 	}
 
