@@ -34,12 +34,12 @@ public class ViewSelectDojanOpponent : View
         localPositions = new Vector3[this.dojanOpponents.Length];
         for (int i = 0; i < this.dojanOpponents.Length; i++)
         {
-            var x = this.GetElement<Button>("*/ButtonOpponent" + (i + 1));
+            var button = this.GetElement<Button>("*/ButtonOpponent" + (i + 1));
 
             // Copied per iteration so each click handler reports its own opponent rather than the
             // loop's last one.
             OpponentDefinition tmp = this.dojanOpponents[i];
-            this.buttonOpponents[i] = x;
+            this.buttonOpponents[i] = button;
             this.buttonOpponents[i].Click = () =>
             {
                 if (ClickedOpponent != null)
@@ -51,7 +51,7 @@ public class ViewSelectDojanOpponent : View
 
             // The starting positions are kept so EnableDojanSelectOpponentButtons can put moved
             // buttons back.
-            localPositions[i] = x.transform.localPosition;
+            localPositions[i] = button.transform.localPosition;
         }
 
         // Training labels sit on ButtonOpponent2 to ButtonOpponent4; ButtonOpponent1 carries the
