@@ -38,13 +38,13 @@ public class ViewSelectDojanOpponent : View
 
             // Copied per iteration so each click handler reports its own opponent rather than the
             // loop's last one.
-            OpponentDefinition tmp = this.dojanOpponents[i];
+            OpponentDefinition opponent = this.dojanOpponents[i];
             this.buttonOpponents[i] = button;
             this.buttonOpponents[i].Click = () =>
             {
                 if (ClickedOpponent != null)
                 {
-                    ClickedOpponent(tmp);
+                    ClickedOpponent(opponent);
                 }
 
             };
