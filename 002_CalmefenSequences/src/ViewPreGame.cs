@@ -69,9 +69,9 @@ public class ViewPreGame : View
 		SetTextfield(playerUsernameText, pUsername);
 	}
 
-	void ShowLoadingSprite(bool pBool)
+	void ShowLoadingSprite(bool show)
 	{
-		animatedLoadingSprite.gameObject.SetActive(pBool);
+		animatedLoadingSprite.gameObject.SetActive(show);
 	}
 
 	public void ShowStatus(string pStatus, bool loading)
