@@ -88,10 +88,10 @@ public class ViewPreGame : View
 	/// <summary>
 	/// Null or empty text hides the field, so an empty string removes it from the layout.
 	/// </summary>
-	void SetTextfield(tk2dTextMesh m, string t)
+	void SetTextfield(tk2dTextMesh textMesh, string text)
 	{
-		m.gameObject.SetActive(!string.IsNullOrEmpty(t));
-		m.text = t;
+		textMesh.gameObject.SetActive(!string.IsNullOrEmpty(text));
+		textMesh.text = text;
 	}
 
 	protected override void OnViewEnabled ()
