@@ -178,11 +178,11 @@ public class ViewHome : View
             textVersion.maxChars = textVersion.text.Length;
         }
     }
-    public void SetRank(int i)
+    public void SetRank(int rank)
     {
-        textRankNumber.text = "" + i;
+        textRankNumber.text = "" + rank;
         // -1 means no rank; the label is hidden, though its text is still set to "-1".
-        textRankNumber.gameObject.SetActive(i != -1);
+        textRankNumber.gameObject.SetActive(rank != -1);
     }
 
     public void PlayEarnedKeys(int keysEarned)
