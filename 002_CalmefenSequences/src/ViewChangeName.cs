@@ -141,17 +141,17 @@ public class ViewChangeName : View
 		textStatus.text = statusText;
 	}
 	
-    private void SetButtonState(Button b, Action onClick)
+    private void SetButtonState(Button button, Action onClick)
     {
         if (onClick == null)
         {
-            b.Click = null;
-            b.gameObject.SetActive(false);
+            button.Click = null;
+            button.gameObject.SetActive(false);
         }
         else
         {
-            b.gameObject.SetActive(true);
-            b.Click = onClick;
+            button.gameObject.SetActive(true);
+            button.Click = onClick;
         }
     }
 }
