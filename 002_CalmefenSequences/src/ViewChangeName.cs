@@ -109,7 +109,7 @@ public class ViewChangeName : View
         ShowKeyboard();
     }
 
-    private void Finish(string x)
+    private void Finish(string playerName)
     {
         ButtonSubmitName.Click = null;
         HideKeyboard();
@@ -118,7 +118,7 @@ public class ViewChangeName : View
         // without that being wiped out afterwards.
         var callback = onSubmit;
         onSubmit = null;
-        callback(x);
+        callback(playerName);
     }
 	
 	public void SetPlayerName(string playerName)
