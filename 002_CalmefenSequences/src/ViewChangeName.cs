@@ -132,9 +132,9 @@ public class ViewChangeName : View
 		// status instead.
 		bool showInput = string.IsNullOrEmpty(statusText);
 		
-		foreach (var o in hiddenWhileStatusMessage)
+		foreach (var element in hiddenWhileStatusMessage)
 		{
-			o.gameObject.SetActive(showInput);
+			element.gameObject.SetActive(showInput);
 		}
 
 		textStatus.gameObject.SetActive(!string.IsNullOrEmpty(statusText));
