@@ -276,9 +276,9 @@ public class ViewHud : View
 		return 0;
 	}
 	
-	public void SetConnectionUnstable(bool x)
+	public void SetConnectionUnstable(bool unstable)
 	{
-		goConnectionUnstable.SetActive(x);
+		goConnectionUnstable.SetActive(unstable);
 	}
 
 	/// <summary>
