@@ -33,9 +33,9 @@ public class ViewManager : MonoBehaviour
 	{
 		View[] mViews = GetComponentsInChildren<View>();
 		if( mViews.Length == 0 ) return;
-		View test = mViews[0];
-		if( test == null ) return;
-		tk2dCamera tc = test.GetComponent<tk2dCamera>();
+		View firstView = mViews[0];
+		if( firstView == null ) return;
+		tk2dCamera tc = firstView.GetComponent<tk2dCamera>();
 
 		// Views go on a near-square grid, e.g. 5 views give 3 columns and 2 rows, spaced three
 		// native screens apart.
