@@ -35,7 +35,7 @@ public class ViewManager : MonoBehaviour
 		if( mViews.Length == 0 ) return;
 		View firstView = mViews[0];
 		if( firstView == null ) return;
-		tk2dCamera tc = firstView.GetComponent<tk2dCamera>();
+		tk2dCamera viewCamera = firstView.GetComponent<tk2dCamera>();
 
 		// Views go on a near-square grid, e.g. 5 views give 3 columns and 2 rows, spaced three
 		// native screens apart.
@@ -46,7 +46,7 @@ public class ViewManager : MonoBehaviour
 
 		for( int i=0; i<mViews.Length; i++ )
 		{
-			Vector3 p = new Vector3( currCol*tc.nativeResolutionWidth*3, -currRow*tc.nativeResolutionHeight*3, 0 );
+			Vector3 p = new Vector3( currCol*viewCamera.nativeResolutionWidth*3, -currRow*viewCamera.nativeResolutionHeight*3, 0 );
 			Debug.Log ("Placing " + mViews [i].name + " at " + p + "(c: " + currCol + " r:" + currRow + ")" );
 			mViews[i].transform.position = p;
 			currCol++;
