@@ -46,9 +46,9 @@ public class ViewManager : MonoBehaviour
 
 		for( int i=0; i<mViews.Length; i++ )
 		{
-			Vector3 p = new Vector3( currCol*viewCamera.nativeResolutionWidth*3, -currRow*viewCamera.nativeResolutionHeight*3, 0 );
-			Debug.Log ("Placing " + mViews [i].name + " at " + p + "(c: " + currCol + " r:" + currRow + ")" );
-			mViews[i].transform.position = p;
+			Vector3 position = new Vector3( currCol*viewCamera.nativeResolutionWidth*3, -currRow*viewCamera.nativeResolutionHeight*3, 0 );
+			Debug.Log ("Placing " + mViews [i].name + " at " + position + "(c: " + currCol + " r:" + currRow + ")" );
+			mViews[i].transform.position = position;
 			currCol++;
 
 			if( currCol >= numCols )
