@@ -31,24 +31,24 @@ public class ViewManager : MonoBehaviour
 	[ContextMenu("Spread out Views")]
 	void SpreadViews()
 	{
-		View[] mViews = GetComponentsInChildren<View>();
-		if( mViews.Length == 0 ) return;
-		View firstView = mViews[0];
+		View[] childViews = GetComponentsInChildren<View>();
+		if( childViews.Length == 0 ) return;
+		View firstView = childViews[0];
 		if( firstView == null ) return;
 		tk2dCamera viewCamera = firstView.GetComponent<tk2dCamera>();
 
 		// Views go on a near-square grid, e.g. 5 views give 3 columns and 2 rows, spaced three
 		// native screens apart.
-		int numCols = Mathf.CeilToInt( Mathf.Sqrt( mViews.Length ) );
+		int numCols = Mathf.CeilToInt( Mathf.Sqrt( childViews.Length ) );
 
 		int currCol=0;
 		int currRow=0;
 
-		for( int i=0; i<mViews.Length; i++ )
+		for( int i=0; i<childViews.Length; i++ )
 		{
 			Vector3 position = new Vector3( currCol*viewCamera.nativeResolutionWidth*3, -currRow*viewCamera.nativeResolutionHeight*3, 0 );
-			Debug.Log ("Placing " + mViews [i].name + " at " + position + "(c: " + currCol + " r:" + currRow + ")" );
-			mViews[i].transform.position = position;
+			Debug.Log ("Placing " + childViews [i].name + " at " + position + "(c: " + currCol + " r:" + currRow + ")" );
+			childViews[i].transform.position = position;
 			currCol++;
 
 			if( currCol >= numCols )
