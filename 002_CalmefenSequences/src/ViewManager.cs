@@ -16,15 +16,15 @@ public class ViewManager : MonoBehaviour
 
 	public View GetView (Type type)
 	{
-		return Hello.ArrayExtensions.Find (views, delegate(View p) {
-			return p.GetType () == type;
+		return Hello.ArrayExtensions.Find (views, delegate(View view) {
+			return view.GetType () == type;
 		});
 	}
 
 	public T GetView<T>() where T : View
 	{	
-		return (T)Hello.ArrayExtensions.Find (views, delegate(View p) {
-			return p is T;
+		return (T)Hello.ArrayExtensions.Find (views, delegate(View view) {
+			return view is T;
 		});
 	}
 
