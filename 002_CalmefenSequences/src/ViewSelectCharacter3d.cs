@@ -15,10 +15,10 @@ public class ViewSelectCharacter3d : View
         {
             for (int i = 0; i < this.avatars.Length; i++)
             {
-                var avc = this.GetElement<TkdAvatarNew>("*/AvatarMesh" + (i + 1));
-                if (avc != null)
+                var mesh = this.GetElement<TkdAvatarNew>("*/AvatarMesh" + (i + 1));
+                if (mesh != null)
                 {
-                    this.avatars[i] = avc.gameObject.GetOrAddComponent<AvatarController>();
+                    this.avatars[i] = mesh.gameObject.GetOrAddComponent<AvatarController>();
                 }
             }
 
