@@ -130,9 +130,9 @@ public class ViewTournamentProgression : View
 
     TournamentMatchComponent GetMatch(int index)
     {
-        string str = (index + 1).ToString();
-        if (this.matches.ContainsKey(str))
-            return this.matches[str];
+        string key = (index + 1).ToString();
+        if (this.matches.ContainsKey(key))
+            return this.matches[key];
         return null;
     }
 
