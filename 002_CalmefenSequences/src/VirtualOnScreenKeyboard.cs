@@ -32,11 +32,11 @@ public class VirtualOnScreenKeyboard : IInputKeyboard
             string inputs = Input.inputString;
             for (int i = 0; i < inputs.Length; i++)
             {
-                char texted = inputs[i];
+                char typed = inputs[i];
                 // Only letters are kept; digits, spaces and control characters are dropped.
-                if (char.IsLetter(texted))
+                if (char.IsLetter(typed))
                 {
-                    this.text += texted;
+                    this.text += typed;
                 }
             }
         }
