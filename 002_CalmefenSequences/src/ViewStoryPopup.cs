@@ -105,10 +105,10 @@ public class ViewStoryPopup : View
     static IEnumerator DelayedCall(Action callback, float duration)
     {
         // The delay counts scaled frame time and yields once per frame.
-        float t = 0;
-        while(t < duration)
+        float elapsed = 0;
+        while(elapsed < duration)
         {
-            t += UnityEngine.Time.deltaTime;
+            elapsed += UnityEngine.Time.deltaTime;
             yield return null;
         }
 
