@@ -169,7 +169,7 @@ public abstract class ValidatableMonoBehaviour : MonoBehaviour, IValidatable
     {
         bool errorFound = false;
         // errorFound sticks once any result fails; later successes cannot clear it.
-        validatable.Validate((ValidationResult p) => { errorFound = !p.success || errorFound; });
+        validatable.Validate((ValidationResult result) => { errorFound = !result.success || errorFound; });
 
         if (errorFound)
         {
