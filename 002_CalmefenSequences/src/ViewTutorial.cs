@@ -187,14 +187,14 @@ public class ViewTutorial : View
 
         // Indicators that were showing are hidden while the try-it animation plays and shown again
         // when it finishes.
-        List<int> enableindicator = new List<int>();
+        List<int> hiddenIndicators = new List<int>();
 
         for (int i = 0; i < this.buttonIndicators.Length; i++)
         {
             if (buttonIndicators[i].gameObject.activeSelf)
             {
                 buttonIndicators[i].gameObject.SetActive(false);
-                enableindicator.Add(i);
+                hiddenIndicators.Add(i);
             }
         }
 
@@ -203,11 +203,11 @@ public class ViewTutorial : View
         this.animTryIt.Stop();
         this.animTryIt.SampleStart();
         
-        if(enableindicator.Count > 0)
+        if(hiddenIndicators.Count > 0)
         {
             this.animTryIt.Play(() =>
             {
-                foreach(int i in enableindicator)
+                foreach(int i in hiddenIndicators)
                 {
                     buttonIndicators[i].gameObject.SetActive(true);
                 }
